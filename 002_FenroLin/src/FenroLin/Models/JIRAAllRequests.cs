@@ -1,0 +1,14 @@
+namespace FenroLin.Models
+{
+    /// <summary>
+    /// Empty placeholder type with no members.
+    /// </summary>
+    public class JIRAAllRequests
+    {
+        
+       
+        public JIRAAllRequests()
+        {
+        }
+   }
+}

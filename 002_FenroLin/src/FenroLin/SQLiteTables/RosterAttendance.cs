@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using SQLite;
+using MimeRo.Utils;
+using FenroLin.Exceptions;
+
+namespace FenroLin.SQLiteTables
+{
+    /// <summary>
+    /// Roster and attendance data for one month, keyed by the year-month string.
+    /// </summary>
+    public class RosterAttendance : AbstractConnection
+    {
+        public RosterAttendance()
+        {
+        }
+
+        [PrimaryKey]
+        public string CalendarYearMonth
+        {
+            get; set;
+        }
+
+        public DateTime LastSyncDate
+        {
+            get; set;
+        }
+
+        public string CalendarData
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// The incoming data is wrapped in "[...]" so that the stored value is a JSON array. This
+        /// changes the caller's object, so saving the same instance twice wraps it twice.
+        /// </summary>
+        public int SaveRosterAttendanceData(RosterAttendance aRosterAttendance)
+        {
+            aRosterAttendance.CalendarData = "[" + aRosterAttendance.CalendarData + "]";
+            lock (GetConnection)
+            {
+                return GetConnection.InsertOrReplace(aRosterAttendance);
+            }
+        }
+
+        /// <summary>
+        /// Never returns null. When there is no row, a new object with CalendarData "" and a null
+        /// key is returned.
+        /// </summary>
+        public RosterAttendance GetRosterAttendanceOfYearMonth(string yearMonth)
+        {
+            List<RosterAttendance> rosterAttendanceList = new List<RosterAttendance>();
+            RosterAttendance rosterAttendance = new RosterAttendance();
+            lock (GetConnection)
+            {
+                rosterAttendanceList = GetConnection.Query<RosterAttendance>("Select * From [RosterAttendance] where CalendarYearMonth=?", yearMonth);
+            }
+            if (rosterAttendanceList.Count > 0)
+            {
+                rosterAttendance = rosterAttendanceList[0];
+            }
+            else{
+                 rosterAttendance.CalendarData = "";
+            }
+            return rosterAttendance;
+        }
+    }
+}

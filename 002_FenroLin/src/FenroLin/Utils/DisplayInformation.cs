@@ -1,0 +1,105 @@
+using System;
+using Android.Content;
+using Android.Views;
+using Android.Graphics;
+using MimeRo.Droid;
+
+namespace FenroLin.Utils
+{
+	using Android.Util;
+
+	/// <summary>
+	/// The dp fields are never assigned here, so every call converts again.
+	/// </summary>
+	public class DisplayInformation
+    {
+		static int dp8;
+		static int dp16;
+		static int dp19;
+		static int dp4;
+		static int dp6;
+		static int dp1;
+		static int dp46;
+		public DisplayInformation() 
+		{
+		}
+
+        /// <summary>
+        /// Treats the argument as dp and returns pixels: 16 at density 2.0 gives 32.
+        /// </summary>
+        public static float ConvertToDP(Context c, float px) => TypedValue.ApplyDimension(ComplexUnitType.Dip, px, c.Resources.DisplayMetrics);
+		/// <summary>
+		/// With a pixel unit the value comes back unchanged.
+		/// </summary>
+		public static float ConvertToPixel(Context c, float dp) => TypedValue.ApplyDimension(ComplexUnitType.Px, dp, c.Resources.DisplayMetrics);
+
+		public static float ScreenHeight(Context c) => c.Resources.DisplayMetrics.HeightPixels;
+		public static float ScreenWidth(Context c) => c.Resources.DisplayMetrics.WidthPixels;
+
+		public static int ScreenWidthDP()
+		{
+			// Passes the pixel width through the dp-to-pixel step, so the result is scaled by
+			// density again.
+			return (int)ConvertToDP(CustomApplication.AppContext, ScreenWidth(CustomApplication.AppContext));
+		}
+
+		public static int Convert46ToDP()
+		{
+			if(dp46>0) {
+				return dp46;
+			}
+			return (int) ConvertToDP(CustomApplication.AppContext, 46);
+		}
+
+		public static int Convert16ToDP()
+        {
+			if (dp16 > 0) {
+				return dp16;
+			}
+            return (int)ConvertToDP(CustomApplication.AppContext, 16);
+        }
+		public static int Convert8ToDP()
+		{
+			if (dp8 > 0) {
+				return dp8;
+			}
+			return (int) ConvertToDP(CustomApplication.AppContext, 8);
+		}
+
+		public static int Convert6ToDP()
+		{
+			if (dp6 > 0)
+			{
+				return dp6;
+			}
+			return (int)ConvertToDP(CustomApplication.AppContext, 6);
+		}
+
+		public static int Convert4ToDP()
+		{
+			if (dp4 > 0)
+			{
+				return dp4;
+			}
+			return (int)ConvertToDP(CustomApplication.AppContext, 4);
+		}
+
+		public static int Convert19ToDP()
+		{
+			if (dp19 > 0)
+			{
+				return dp19;
+			}
+			return (int)ConvertToDP(CustomApplication.AppContext, 19);
+		}
+
+		public static int Convert1ToDP()
+		{
+			if (dp1 > 0)
+			{
+				return dp1;
+			}
+			return (int)ConvertToDP(CustomApplication.AppContext, 1);
+		}
+    }
+}
