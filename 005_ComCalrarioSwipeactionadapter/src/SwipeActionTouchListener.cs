@@ -172,8 +172,8 @@ namespace Com.Calrario.Swipeactionadapter {
 			{
 				global::Com.Calrario.Swipeactionadapter.SwipeActionTouchListener.IActionCallbacks __this = global::Java.Lang.Object.GetObject<global::Com.Calrario.Swipeactionadapter.SwipeActionTouchListener.IActionCallbacks> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 				global::Android.Widget.ListView? p0 = global::Java.Lang.Object.GetObject<global::Android.Widget.ListView> (native_p0, JniHandleOwnership.DoNotTransfer);
-				int[]? p1 = JNIEnv.GetArray<int> (native_p1, JniHandleOwnership.DoNotTransfer, typeof(int));
-				global::Com.Calrario.Swipeactionadapter.SwipeDirection[]? p2 = JNIEnv.GetArray<global::Com.Calrario.Swipeactionadapter.SwipeDirection> (native_p2, JniHandleOwnership.DoNotTransfer, typeof(global::Com.Calrario.Swipeactionadapter.SwipeDirection));
+				int[]? p1 = (int[]?) JNIEnv.GetArray (native_p1, JniHandleOwnership.DoNotTransfer, typeof(int));
+				global::Com.Calrario.Swipeactionadapter.SwipeDirection[]? p2 = (global::Com.Calrario.Swipeactionadapter.SwipeDirection[]?) JNIEnv.GetArray (native_p2, JniHandleOwnership.DoNotTransfer, typeof(global::Com.Calrario.Swipeactionadapter.SwipeDirection));
 				__this.OnAction (p0, p1, p2);
 				// Java passes its arrays by reference. After the managed OnAction returns, any
 				// element it changed is copied back into the Java arrays so the Java caller sees

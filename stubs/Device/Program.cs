@@ -1,2 +1,63 @@
 // The start of the stand-in device: a console that runs the app as the Android host would.
-System.Console.WriteLine("device");
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Android.App;
+using Android.OS;
+
+string data = null, uri = null;
+var extras = new Bundle ();
+for (int i = 0; i < args.Length; i++) {
+	switch (args [i]) {
+	case "--data": data = args [++i]; break;
+	case "--uri": uri = args [++i]; break;
+	case "--extra":
+		var kv = args [++i].Split ('=', 2);
+		extras.PutString (kv [0], kv.Length > 1 ? kv [1] : "");
+		break;
+	default:
+		Console.Error.WriteLine ("usage: Device [--data DIR] [--uri URI] [--extra key=value]...");
+		return 2;
+	}
+}
+if (data != null)
+	Device.DataDir = data;
+
+var app = Assembly.Load ("FenroLin");
+var types = app.GetTypes ();
+var appClass = types.FirstOrDefault (t => t.GetCustomAttribute<ApplicationAttribute> () != null && typeof (Application).IsAssignableFrom (t));
+var main = types.FirstOrDefault (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true);
+if (main == null) {
+	Console.Error.WriteLine ("No activity with MainLauncher = true in " + app.GetName ().Name);
+	return 1;
+}
+Console.WriteLine ($"data folder: {Device.DataDir}");
+Device.Launch (appClass, main, Android.Net.Uri.Parse (uri), extras.IsEmpty ? null : extras);
+Console.Write (Device.Screen ());
+
+string line;
+while ((line = Console.ReadLine ()) != null) {
+	var a = Regex.Matches (line, "\"([^\"]*)\"|(\\S+)").Select (m => m.Groups [1].Success ? m.Groups [1].Value : m.Groups [2].Value).ToArray ();
+	if (a.Length == 0)
+		continue;
+	try {
+		switch (a [0]) {
+		case "tap": Device.Tap (string.Join (" ", a.Skip (1))); break;
+		case "type": Device.Type (a [1], string.Join (" ", a.Skip (2))); break;
+		case "pick": Device.Pick (a [1], int.Parse (a [2])); break;
+		case "button": Device.PressDialogButton (string.Join (" ", a.Skip (1))); break;
+		case "ime": Device.Ime (a [1], a.Length > 2 ? Enum.Parse<Android.Views.InputMethods.ImeAction> (a [2], true) : Android.Views.InputMethods.ImeAction.Done); break;
+		case "back": Device.Back (); break;
+		case "wait": Device.WaitIdle (a.Length > 1 ? int.Parse (a [1]) : 10000); break;
+		case "screen": break;
+		case "quit": return 0;
+		default:
+			Console.WriteLine ("commands: tap TARGET | type TARGET TEXT | pick TARGET N | button TEXT | ime TARGET [go|done|next|search|send] | back | wait [MS] | screen | quit");
+			continue;
+		}
+	} catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException) {
+		Console.WriteLine ("error: " + e.Message);
+		continue;
+	}
+	Console.Write (Device.Screen ());
+}
+return 0;

@@ -35,6 +35,7 @@ namespace Constants
         public static readonly int SyncIdSelfServe = 2475;
         public static readonly int SyncIdNS = 2476;
         public static readonly string applicationsEnDecKey = "YOUR_APPLICATIONS_ENCRYPTION_KEY";
+        public static string EnDecPassword = "FenroLin-device-EnDec-2026";
         public static readonly int DFormParerVersion = 1;
 
         /// <summary>

@@ -1,5 +1,5 @@
 using MimeRo.Models;
-using MimeRo.SQLiteTables;
+using FenroLin.SQLiteTables;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
 using Android.Telephony;
-using FenroLin.Models.Ssologin;
-using FenroLin.Utility;
 using System;
 using System.Collections.Generic;
 

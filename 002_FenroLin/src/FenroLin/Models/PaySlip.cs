@@ -2,7 +2,6 @@ using System;
 using FenroLin.Models;
 using FenroLin.SQLiteTables;
 using FenroLin.ViewControllers;
-using MimeRo.ViewControllers.MyTeams;
 using Android.Runtime;
 using Android.Graphics;
 using Newtonsoft.Json.Linq;

@@ -1,4 +1,4 @@
-using MimeRo.SQLiteTables;
+using FenroLin.SQLiteTables;
 
 namespace FenroLin.Models
 {

@@ -543,8 +543,7 @@ namespace FenroLin.SQLiteTables
 
         /// <summary>
         /// Lists ids with the given read value whose read change is pending
-        /// (IsOthersReadAcknoledged = 2). The pending flag checked is the read one even when isRead
-        /// is 0.
+        /// (IsOthersReadAcknoledged = 2, or IsOthersUnReadAcknoledged = 2 when isRead is 0).
         /// </summary>
         public virtual List<int> GetAllPendingOthersReadOrUnReadIdsAcknowledgements(int isRead)
         {
@@ -554,7 +553,7 @@ namespace FenroLin.SQLiteTables
             {
                 result = GetConnection.Query<NotificationMapId>("Select NRIUMDeviceMappingId From ["
                   + (Table).ToString()
-                  + "] where IsRead = " + isRead + " and IsOthersReadAcknoledged = 2");
+                  + "] where IsRead = " + isRead + (isRead == 0 ? " and IsOthersUnReadAcknoledged = 2" : " and IsOthersReadAcknoledged = 2"));
             }
             foreach (var item in result)
             {

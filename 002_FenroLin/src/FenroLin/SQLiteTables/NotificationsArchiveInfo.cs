@@ -102,7 +102,7 @@ namespace FenroLin.SQLiteTables
             }
 
             if (deleteAt > 0 & fireUpdateEvent)
-                NotificationsListView.GetNotifications().UpdateCollectionWith(new NotificationChange(NRIUMDeviceMappingId, 0, NotificationCategory.NotificationsArchiveInfo, NSActions.Delete));
+                NotificationsListView.GetNotifications().UpdateCollectionWith(new NotificationChange(NRIUMDeviceMappingId, 0, NotificationCategory.NotificationsArchiveInfo, NSActions.Delete), NRIUMDeviceMappingId);
         }
 
         public void ReadBulkArchiveNS(string dataToRead)

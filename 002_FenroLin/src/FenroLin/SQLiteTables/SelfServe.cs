@@ -140,7 +140,7 @@ namespace FenroLin.SQLiteTables
             lock (GetConnection)
             {
                 // Higher LocalRank comes first, and ties keep the server's ascending order.
-                return GetConnection.Query<SubSelfServe>("Select * from [SubSelfServe] where ParentSSId=? ORDER BY LocalRank DESC, ServerOrderId ASC", parentId);
+                return GetConnection.Query<SubSelfServe>("Select * from [SubSelfServe] where ParentSSId=? and (GeoId=? OR GeoId=0 OR (GeoId=? AND ShowToGlobalUser=1)) ORDER BY LocalRank DESC, ServerOrderId ASC", parentId, geoID, localGeoID);
             }
         }
         
@@ -491,7 +491,7 @@ namespace FenroLin.SQLiteTables
             List<SSDependencyControls> list;
             lock (GetConnection)
             {
-                list = GetConnection.Query<SSDependencyControls>("Select * From [SSDependencyControls] where ControlLoadFrom!='visible' and ControlName=? and ParentControlName=? and ParentControlValue=?", ctrlName, parentCtrlName, parentCtrlVal);
+                list = GetConnection.Query<SSDependencyControls>("Select * From [SSDependencyControls] where ControlLoadFrom!='visible' and ControlName=? and ParentControlName=? and (ParentControlValue=? or ParentControlValue='service')", ctrlName, parentCtrlName, parentCtrlVal);
             }
             if (list.Count > 0)
             {
@@ -652,7 +652,7 @@ namespace FenroLin.SQLiteTables
                 List<SSDependencyControls> list;
                 lock (GetConnection)
                 {
-                    list = GetConnection.Query<SSDependencyControls>("Select * From [SSDependencyControls] where ControlLoadFrom!='visible' and ControlName=? and ParentControlName=? and ParentControlValue=?", ctrlName, parentCtrlName, parentCtrlVal);
+                    list = GetConnection.Query<SSDependencyControls>("Select * From [SSDependencyControls] where ControlLoadFrom!='visible' and ControlName=? and ParentControlName=? and (ParentControlValue=? or ParentControlValue='service')", ctrlName, parentCtrlName, parentCtrlVal);
                 }
                 if (list.Count > 0)
                 {

@@ -42,7 +42,7 @@ namespace FenroLin.Tasks
                 // The caller's input is ignored; the request is always built from device info and
                 // stored credentials.
                 input = new ADRequestData();
-                input.AppVersion = MimeRo.Constants.Configuration.AppVersion;
+                input.AppVersion = Constants.Configuration.AppVersion;
                 input.DeviceModel = CrossDeviceInfo.Current.Model;
                 input.DeviceOS = CrossDeviceInfo.Current.Platform.ToString() + CrossDeviceInfo.Current.VersionNumber;
                 input.DeviceType = CrossDeviceInfo.Current.Platform.ToString();
@@ -65,7 +65,7 @@ namespace FenroLin.Tasks
                 // Without a Firebase instance the push registration id is left unset.
                 if (FirebaseInstanceId.Instance != null)
                     input.PushResgistrationId = FirebaseInstanceId.Instance.Token;
-                HttpClientRequestTask<ADRequestData, EmployeeData> httpClientRequestTask = new HttpClientRequestTask<ADRequestData, EmployeeData>(this, MimeRo.Constants.URLS.CloudURI, MimeRo.Constants.URLS.adAuthURI);
+                HttpClientRequestTask<ADRequestData, EmployeeData> httpClientRequestTask = new HttpClientRequestTask<ADRequestData, EmployeeData>(this, Constants.URLS.CloudURI, Constants.URLS.adAuthURI);
                 httpClientRequestTask.Execute(input);
 
                 if (httpClientRequestTask.Result.Status == CustomTaskStatus.Success)

@@ -70,7 +70,7 @@ namespace FenroLin.Tasks
             return true;
         }
 
-        public virtual void ExecuteIfRequired(T1? input, Dictionary<string, object>? extras, bool newThread)
+        public virtual void ExecuteIfRequired(T1? input, Dictionary<string, object>? extras = null, bool newThread = false)
         {
             var isExecutionRequired = this.isExecutionRequired();
             if (isExecutionRequired)
@@ -90,7 +90,7 @@ namespace FenroLin.Tasks
 
 
         protected abstract void Job(T1? input, Dictionary<string, object>? extras);
-        public virtual void Execute(T1? input, Dictionary<string, object>? extras)
+        public virtual void Execute(T1? input, Dictionary<string, object>? extras = null)
         {
             Input = input;
             Extras = extras;
@@ -100,7 +100,7 @@ namespace FenroLin.Tasks
             ExecutionEnded();
         }
 
-        public virtual void ExecuteinThreadPool(T1? input, Dictionary<string, object>? extras)
+        public virtual void ExecuteinThreadPool(T1? input, Dictionary<string, object>? extras = null)
         {
             // The Task is stored but not awaited. Exceptions are caught here and sent to the
             // server instead of reaching the caller.

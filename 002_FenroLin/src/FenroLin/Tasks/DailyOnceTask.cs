@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FenroLin.SQLiteTables.ScheduleMeeting;
-using FenroLin.ViewControllers.Push;
 using FenroLin.ViewControllers.Selfserve;
 using MimeRo.Droid;
 using MimeRo.Models;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FenroLin.SQLiteTables;
-using MimeRo.ViewModels;
 using Newtonsoft.Json;
 namespace FenroLin.Tasks
 {
@@ -49,7 +48,7 @@ namespace FenroLin.Tasks
 
                     List<Applications> appList = taskReuslt.Data.appList;
                     List<Actions> actList = taskReuslt.Data.actList;
-                    List<SelfServe> selfServeList =taskReuslt.Data.selfserveClassicList;
+                    List<SQLiteTables.SelfServe> selfServeList =taskReuslt.Data.selfserveClassicList;
                     List<SubSelfServe> subSelfServeList = taskReuslt.Data.subselfserveClassicList;
                     List<SSDependencyControls> dependentControlsList = taskReuslt.Data.ssDependentControlsList;
 
@@ -80,7 +79,7 @@ namespace FenroLin.Tasks
                     }
                     if (selfServeList != null && selfServeList.Count > 0)
                     {
-                        SelfServe getSelfServe = new SelfServe();
+                        SQLiteTables.SelfServe getSelfServe = new SQLiteTables.SelfServe();
                         getSelfServe.SaveSelfServe(selfServeList);
                     }
                     if (subSelfServeList != null && subSelfServeList.Count > 0)

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using FenroLin.ApiHandler;
 using FenroLin.Exceptions;
 using FenroLin.SQLiteTables;
-using MimeRo.Constants;
+using Constants;
 
 namespace FenroLin.Tasks
 {

@@ -43,7 +43,7 @@ namespace FenroLin.Tasks
             httpClient.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", headers);
         }
 
-        public void SetSafeTraxRequestQueryStringParams(string paramstoAppend)
+        public void SetSolteRioRequestQueryStringParams(string paramstoAppend)
         {
             queryStringparamsToAppend = paramstoAppend;
         }

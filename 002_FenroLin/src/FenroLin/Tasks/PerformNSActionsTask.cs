@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using FenroLin.ApiHandler;
 using FenroLin.Exceptions;
 using FenroLin.SQLiteTables;
 using FenroLin.Utils;
 using FenroLin.ViewControllers.Notifications;
-using MimeRo.Constants;
+using Constants;
 using MimeRo.Models;
 using MimeRo.Utils;
 
@@ -32,7 +31,7 @@ namespace FenroLin.Tasks
                 switch (Input.ContentFrom)
                 {
                     // main notifications table
-                    case 1:
+                    case 0:
                         switch (action)
                         {
                             case NSActions.Delete:
@@ -53,7 +52,7 @@ namespace FenroLin.Tasks
                         }
 
                         break;
-                    case 2: // archive table
+                    case 1: // archive table
                         switch (action)
                         {
                             case NSActions.Delete:
@@ -72,7 +71,7 @@ namespace FenroLin.Tasks
                                 break;
                         }
                         break;
-                    case 3: // trash notifications
+                    case 2: // trash notifications
                         switch (action)
                         {
                             case NSActions.Delete:
@@ -90,7 +89,7 @@ namespace FenroLin.Tasks
                                 break;
                         }
                         break;
-                    case 4: // ack notifications table			
+                    case 3: // ack notifications table			
                         switch (action)
                         {
                             case NSActions.Delete:

@@ -26,7 +26,7 @@ namespace FenroLin.Tasks
                 // throws into the catch.
                 extras.TryGetValue("SelfServeData", out object objSSVal);
                 extras.TryGetValue("isRefresh", out object isRefreshObj);
-                SelfServe obj = (SelfServe)objSSVal;
+                SQLiteTables.SelfServe obj = (SQLiteTables.SelfServe)objSSVal;
                 // isRefresh is parsed as an int, so only a value converting to "0" or a missing or
                 // unparsable value allows the cache. A boolean true becomes "True", fails to
                 // parse, and so also allows the cache.

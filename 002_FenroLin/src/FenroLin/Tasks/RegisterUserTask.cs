@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FenroLin.SQLiteTables;
 using FenroLin.ViewControllers;
 using MimeRo;
+using Analytics = MimeRo.Analytics;
 using MimeRo.Droid;
 using MimeRo.Models;
 using Newtonsoft.Json;
@@ -98,7 +99,7 @@ namespace FenroLin.Tasks
 
                         if (httpClientRequestTask.Result.Data.selfserveData != null && httpClientRequestTask.Result.Data.selfserveData.Count > 0)
                         {
-                            SelfServe getSelfServe = new SelfServe();
+                            SQLiteTables.SelfServe getSelfServe = new SQLiteTables.SelfServe();
                             getSelfServe.SaveSelfServe(httpClientRequestTask.Result.Data.selfserveData);
                         }
                         string evt = MimeRo.Analytics.FBConstants.RegisterSuccess;

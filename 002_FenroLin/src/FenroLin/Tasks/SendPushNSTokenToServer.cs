@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using FenroLin.ApiHandler;
-using FenroLin.AppSettingsHandler;
 using MimeRo.Models;
 
 namespace FenroLin.Tasks

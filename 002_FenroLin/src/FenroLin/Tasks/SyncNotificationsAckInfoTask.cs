@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using FenroLin.ApiHandler;
-using FenroLin.AppSettingsHandler;
 using FenroLin.Exceptions;
 using FenroLin.SQLiteTables;
 using FenroLin.Utils;
 using FenroLin.ViewControllers.Notifications;
-using MimeRo.Constants;
+using Constants;
 using MimeRo.Models;
 
 namespace FenroLin.Tasks
@@ -131,7 +129,7 @@ namespace FenroLin.Tasks
             input.FenroLinId = employeeData.FenroLinId;
             input.FenroLinKey = employeeData.FenroLinKey;
             input.UserToken = employeeData.UserToken;
-            input.AppVersion = MimeRo.Constants.Configuration.AppVersion;
+            input.AppVersion = Constants.Configuration.AppVersion;
             input.EmployeeId = employeeData.EmpId;
 
             NotificationsAckInfo notificationsTable = new NotificationsAckInfo();

@@ -6,14 +6,12 @@ using Android.Content;
 using Android.Net;
 using Android.OS;
 using FenroLin;
-using FenroLin.ApiHandler;
-using FenroLin.AppSettingsHandler;
 using FenroLin.Exceptions;
 using FenroLin.SQLiteTables;
 using FenroLin.Utils;
 using FenroLin.ViewControllers.Login;
 using FenroLin.ViewControllers.Notifications;
-using MimeRo.Constants;
+using Constants;
 using MimeRo.Droid;
 using MimeRo.Models;
 using MimeRo.Utils;
@@ -29,7 +27,7 @@ namespace FenroLin.Tasks
 
         public void PerformReSync(int operationType)
         {
-            if (operationType == (int)ForcedSyncOperation.ForceUnRegisterSync)
+            if (operationType == (int)ForceOperationType.Unregister)
             {
                 var input = new PostRequestData();
                 input.UnRegisteredReason = "Force Unregister";
@@ -288,7 +286,7 @@ namespace FenroLin.Tasks
             input.FenroLinId = employeeData.FenroLinId;
             input.FenroLinKey = employeeData.FenroLinKey;
             input.UserToken = employeeData.UserToken;
-            input.AppVersion = MimeRo.Constants.Configuration.AppVersion;
+            input.AppVersion = Constants.Configuration.AppVersion;
             input.EmployeeId = employeeData.EmpId;
 
             NotificationsInfo notificationsTable = new NotificationsInfo();

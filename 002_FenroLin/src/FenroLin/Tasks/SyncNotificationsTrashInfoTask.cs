@@ -148,7 +148,7 @@ namespace FenroLin.Tasks
             inputs.FenroLinId = ed.FenroLinId;
             inputs.FenroLinKey = ed.FenroLinKey;
             inputs.UserToken = ed.UserToken;
-            inputs.AppVersion = MimeRo.Constants.Configuration.AppVersion;
+            inputs.AppVersion = Constants.Configuration.AppVersion;
             inputs.EmployeeId = ed.EmpId;
             SQLiteTables.NotificationsTrashInfo objTrashInfo = new SQLiteTables.NotificationsTrashInfo();
 

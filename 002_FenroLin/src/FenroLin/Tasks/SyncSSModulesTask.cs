@@ -4,7 +4,6 @@ using MimeRo.Analytics;
 using MimeRo.Droid;
 using MimeRo.Models;
 using MimeRo.Utils;
-using Firebase.Messaging;
 using Newtonsoft.Json;
 using Plugin.DeviceInfo;
 using System.Diagnostics;
@@ -59,7 +58,7 @@ namespace FenroLin.Tasks
                     input.SSId = (int)ssId;
                 }
                 EmployeeData ed = EmployeeData.GetInstance();
-                input.EncDecCode = Crypto.SimpleDecryptWithPassword(MimeRo.Constants.Configuration.applicationsEnDecKey);
+                input.EncDecCode = Crypto.SimpleDecryptWithPassword(Constants.Configuration.applicationsEnDecKey);
                 input.FenroLinId = ed.FenroLinId;
                 input.EmpId = ed.EmpId;
                 input.FenroLinKey = ed.FenroLinKey;
@@ -67,7 +66,7 @@ namespace FenroLin.Tasks
                 input.DeviceId = ed.DeviceId;
                 input.EmpGeoId = ed.EmpGeoId;
                 input.EmpLocalGeoId = ed.EmpLocalGeoId;
-                input.AppVersion = MimeRo.Constants.Configuration.AppVersion;
+                input.AppVersion = Constants.Configuration.AppVersion;
                 // Mode 0 asks for a wide window: with today in March 2024 that is
                 // "2021-11,2024-04".
                 if(input.isSelfServeApps == 0)
@@ -86,7 +85,7 @@ namespace FenroLin.Tasks
                 }
                 // No observer is passed, so the raw request reports nothing itself; this task
                 // reports the outcome below.
-                HttpClientRequestTask<PostRequestData, string> httpClientRequestTask = new HttpClientRequestTask<PostRequestData, string>(null, MimeRo.Constants.URLS.CloudURI, MimeRo.Constants.URLS.AppActionSSFormAndControlsURI);
+                HttpClientRequestTask<PostRequestData, string> httpClientRequestTask = new HttpClientRequestTask<PostRequestData, string>(null, Constants.URLS.CloudURI, Constants.URLS.AppActionSSFormAndControlsURI);
                 httpClientRequestTask.Execute(input);
 
                 CustomTaskResult<AppSSFormsData> result = new CustomTaskResult<AppSSFormsData>();

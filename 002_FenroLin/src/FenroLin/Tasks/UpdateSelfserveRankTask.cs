@@ -33,7 +33,7 @@ namespace FenroLin.Tasks
                     // An unparsable server reply leaves serverRank at 0, which is still saved over
                     // the stored server rank.
                     int.TryParse(task.Result.Data, out serverRank);
-                    SelfServe selfServe = new SelfServe();
+                    SQLiteTables.SelfServe selfServe = new SQLiteTables.SelfServe();
                     // A missing or unparsable local rank counts as 0, so the first recorded use
                     // stores 1.
                     int.TryParse(Convert.ToString(selfServe.GetLocalRank(input.SSId)), out localRank);

@@ -1,4 +1,4 @@
-using FenroLin.Constants;
+using Constants;
 using FenroLin.Exceptions;
 using FenroLin.Models.Inspire;
 using MimeRo.Analytics;

@@ -10,7 +10,7 @@ namespace FenroLin.Utils
         /// Null, empty or "#" gives white; "#abc" widens to "aabbcc"; any other length except 6
         /// throws.
         /// </summary>
-        public static Color ToColor(string hexString)
+        public static Color ToColor(this string hexString)
         {
             //check if the hexadecimal string conatins hash in the beginning
             hexString = hexString?.Replace("#", "");

@@ -8,7 +8,7 @@ namespace FenroLin.Utils
         /// <summary>
         /// Gives null when the value is not a named member of its enum.
         /// </summary>
-        public static string ConvertToString<T>(T type)
+        public static string ConvertToString<T>(this T type)
         {
             return Enum.GetName(type.GetType(), type);
         }

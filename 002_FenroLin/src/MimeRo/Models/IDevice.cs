@@ -5,7 +5,8 @@ namespace MimeRo.Models
         NotificationsInfo,
         NotificationsArchiveInfo,
         NotificationsTrashInfo,
-        NotificationsAckInfo
+        NotificationsAckInfo,
+        All
     }
 
     public enum ForceOperationType

@@ -44,7 +44,7 @@ namespace Java.Lang
 		public static T GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class
 			=> PeerRegistry.GetObject<T> (handle);
 
-		public virtual string ToString () => base.ToString ();
+		public override string ToString () => base.ToString ();
 
 		public virtual bool Equals (Object obj) => ReferenceEquals (this, obj);
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FenroLin.Models.AssetManagement;
 using FenroLin.Tasks.AssetManagement;
 using Debug = FenroLin.Exceptions.Debug;
-using Java.Util.Functions;
 using System.Net.Http;
 using Android.Widget;
 

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using FenroLin.Adapters;
 using FenroLin.Exceptions;
 using FenroLin.Models;
-using FenroLin.Tasks.Contacts;
-using FenroLin.Tasks.MyQR;
-using FenroLin.Tasks.NewHireRequest;
 using MimeRo.Models;
 using Debug = FenroLin.Exceptions.Debug;
 

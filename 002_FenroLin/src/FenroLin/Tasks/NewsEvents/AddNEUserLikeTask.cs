@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FenroLin.Models.NewH;
-using FenroLin.Tasks.NewHireRequest;
-using MimeRo.Constants;
+using Constants;
 using MimeRo.Models;
 using MimeRo.Models.NewsEvents;
 using Debug = FenroLin.Exceptions.Debug;
@@ -30,12 +28,12 @@ namespace FenroLin.Tasks.NewsEvents
                 input.FenroLinId = employeeDetails.FenroLinId;
                 input.FenroLinKey = employeeDetails.FenroLinKey;
                 input.UserToken = employeeDetails.UserToken;
-                input.AppVersion = FenroLin.Constants.Configuration.AppVersion;
+                input.AppVersion = Constants.Configuration.AppVersion;
                 input.EmpGeoId = employeeDetails.EmpGeoId;
                 input.EmpLocalGeoId = employeeDetails.EmpLocalGeoId;
 
                 // The parent is null, so this request is not linked to the task.
-                var t = new HttpClientRequestTask<NEIUserMapping, float>(null, FenroLin.Constants.URLS.CloudURI, FenroLin.Constants.URLS.AddNEUserLike);
+                var t = new HttpClientRequestTask<NEIUserMapping, float>(null, Constants.URLS.CloudURI, Constants.URLS.AddNEUserLike);
                 t.Execute(input);
                 if (t.Result.Status == CustomTaskStatus.Success)
                 {
@@ -89,11 +87,11 @@ namespace FenroLin.Tasks.NewsEvents
                 input.FenroLinId = employeeDetails.FenroLinId;
                 input.FenroLinKey = employeeDetails.FenroLinKey;
                 input.UserToken = employeeDetails.UserToken;
-                input.AppVersion = FenroLin.Constants.Configuration.AppVersion;
+                input.AppVersion = Constants.Configuration.AppVersion;
                 input.EmpGeoId = employeeDetails.EmpGeoId;
                 input.EmpLocalGeoId = employeeDetails.EmpLocalGeoId;
 
-                var t = new HttpClientRequestTask<NEIUserVotingInfo, string>(null, FenroLin.Constants.URLS.CloudURI, FenroLin.Constants.URLS.AddNEUserVoting);
+                var t = new HttpClientRequestTask<NEIUserVotingInfo, string>(null, Constants.URLS.CloudURI, Constants.URLS.AddNEUserVoting);
                 t.Execute(input);
                 if (t.Result.Status == CustomTaskStatus.Success)
                 {

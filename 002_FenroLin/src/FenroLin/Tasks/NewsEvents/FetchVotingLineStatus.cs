@@ -2,7 +2,6 @@ using System;
 using FenroLin.Exceptions;
 using FenroLin.Models.NewsEvents;
 using MimeRo.Models;
-using MimeRo.Screens.NewsEvents;
 using System.Collections.Generic;
 using Debug = FenroLin.Exceptions.Debug;
 

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FenroLin.Models;
-using FenroLin.Tasks.NewHireRequest;
-using MimeRo.Constants;
+using Constants;
 using MimeRo.Models;
 using MimeRo.Models.NewsEvents;
 using Newtonsoft.Json;
@@ -35,7 +34,7 @@ namespace FenroLin.Tasks.NewsEvents
                 input.FenroLinId = employeeDetails.FenroLinId;
                 input.FenroLinKey = employeeDetails.FenroLinKey;
                 input.UserToken = employeeDetails.UserToken;
-                input.AppVersion = FenroLin.Constants.Configuration.AppVersion;
+                input.AppVersion = Constants.Configuration.AppVersion;
                 input.EmpGeoId = employeeDetails.EmpGeoId;
                 input.EmpLocalGeoId = employeeDetails.EmpLocalGeoId;
                 input.EmpCity = employeeDetails.EmpCity;
@@ -50,7 +49,7 @@ namespace FenroLin.Tasks.NewsEvents
                     input.FenroLinId = Int32.Parse(employeeDetails.NonEmpId);;
                 }
 
-                var t = new HttpClientRequestTask<AppRequestInputs, NEListDashboard>(null, FenroLin.Constants.URLS.CloudURI, FenroLin.Constants.URLS.GetNEMainInfo);
+                var t = new HttpClientRequestTask<AppRequestInputs, NEListDashboard>(null, Constants.URLS.CloudURI, Constants.URLS.GetNEMainInfo);
                 t.Execute(input);
                 // This serialization happens after the request is sent and its string is never
                 // used, so it does not affect what was posted.

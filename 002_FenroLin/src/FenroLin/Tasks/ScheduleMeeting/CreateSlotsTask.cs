@@ -4,9 +4,7 @@ using FenroLin.Models;
 using Microsoft.Exchange.WebServices.Data;
 using MimeRo.Models;
 using MimeRo.Utils;
-using MimeRo.EWS;
 using FenroLin.SQLiteTables.ScheduleMeeting;
-using MimeRo.Resources;
 
 namespace FenroLin.Tasks.ScheduleMeeting
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FenroLin.SQLiteTables.ScheduleMeeting;
-using MimeRo.Resources;
 
 
 namespace FenroLin.Tasks.ScheduleMeeting

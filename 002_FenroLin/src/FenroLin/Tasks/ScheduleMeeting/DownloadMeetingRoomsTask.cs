@@ -1,6 +1,5 @@
 using FenroLin.SQLiteTables.ScheduleMeeting;
 using System.Collections.Generic;
-using Tasks;
 using SQLite;
 using FenroLin.Exceptions;
 using MimeRo.Models;

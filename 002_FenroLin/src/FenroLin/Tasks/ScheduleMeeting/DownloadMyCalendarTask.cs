@@ -2,7 +2,6 @@ using System;
 using FenroLin.SQLiteTables.ScheduleMeeting;
 using System.Collections.Generic;
 using Microsoft.Exchange.WebServices.Data;
-using Tasks;
 using FenroLin.Models;
 using MimeRo.Models;
 using MimeRo.Utils;

@@ -10,7 +10,6 @@ using System.Net.Http.Headers;
 using MimeRo.Models;
 using MimeRo.Utils;
 using FenroLin.Exceptions;
-using Tasks;
 
 namespace FenroLin.Tasks.ScheduleMeeting
 {

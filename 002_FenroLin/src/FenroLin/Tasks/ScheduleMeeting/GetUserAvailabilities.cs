@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FenroLin.SQLiteTables.ScheduleMeeting;
-using MimeRo.EWS;
 using MimeRo.Models;
 using Microsoft.Exchange.WebServices.Data;
 using MimeRo.Utils;

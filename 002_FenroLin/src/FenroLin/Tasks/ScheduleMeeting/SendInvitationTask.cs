@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Exchange.WebServices.Data;
-using MimeRo.EWS;
 using MimeRo.Models;
 using FenroLin.Models;
 using MimeRo.Utils;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FenroLin.Exceptions;
-using FenroLin.Tasks.Notification;
 
 namespace FenroLin.Tasks.TMS
 {

@@ -1,4 +1,4 @@
-using FenroLin.Constants;
+using Constants;
 using FenroLin.Models.Inspire;
 using MimeRo.Models.Jira;
 using System;

@@ -1,0 +1,60 @@
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Views.InputMethods;
+using AndroidX.AppCompat.App;
+
+namespace MimeRo.Droid.Activities
+{
+    /// <summary>
+    /// Base of the app's screens: the loading hooks a screen fills in, the default opening
+    /// animation and the soft keyboard.
+    /// </summary>
+    public class CustomAppCompactActivity : AppCompatActivity
+    {
+        /// <summary>
+        /// A screen that animates its own opening turns this off.
+        /// </summary>
+        protected virtual bool DefaultAnim { get; set; } = true;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            if (DefaultAnim)
+                OverridePendingTransition(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut);
+        }
+
+        public virtual void ShowLoading(string msg = null)
+        {
+        }
+
+        public virtual void HideLoading()
+        {
+        }
+
+        public void HideKeyboard(View view)
+        {
+            var inputMethodManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
+            inputMethodManager.HideSoftInputFromWindow(view.WindowToken, HideSoftInputFlags.None);
+        }
+
+        public void ShowKeyboard(View view)
+        {
+            view.RequestFocus();
+            var inputMethodManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
+            inputMethodManager.ShowSoftInput(view, ShowFlags.Implicit);
+        }
+
+        /// <summary>
+        /// Closes the screen sliding out the way "L-R" (left to right) names; any other value fades.
+        /// </summary>
+        public void Custom_Finish_Animation(string direction)
+        {
+            Finish();
+            if (direction == "L-R")
+                OverridePendingTransition(Android.Resource.Animation.SlideInLeft, Android.Resource.Animation.SlideOutRight);
+            else
+                OverridePendingTransition(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut);
+        }
+    }
+}

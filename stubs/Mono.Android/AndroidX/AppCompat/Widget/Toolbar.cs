@@ -1,0 +1,48 @@
+// Stand-in for androidx.appcompat Toolbar, ActionBar and the support action bar of AppCompatActivity.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+
+namespace AndroidX.AppCompat.Widget
+{
+	public partial class Toolbar : ViewGroup
+	{
+		protected Toolbar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public Toolbar (Context context) : this (context, null) { }
+		public Toolbar (Context context, IAttributeSet attrs) : base (context, attrs) { Title = Attr (attrs, "title"); }
+		public string Title { get; set; }
+		public int NavigationIcon { get; private set; }
+		public void SetNavigationIcon (int resId) => NavigationIcon = resId;
+		public event EventHandler<NavigationClickEventArgs> NavigationClick;
+		protected internal override string ScreenState () => Title == null ? null : "\"" + Title + "\"";
+		public partial class NavigationClickEventArgs : EventArgs { }
+	}
+}
+
+namespace AndroidX.AppCompat.App
+{
+	public partial class ActionBar : Java.Lang.Object
+	{
+		internal Widget.Toolbar toolbar;
+		public string Title { get => toolbar?.Title; set { if (toolbar != null) toolbar.Title = value; } }
+		public bool ShowTitle { get; private set; } = true;
+		public void SetDisplayShowTitleEnabled (bool showTitle) => ShowTitle = showTitle;
+		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) { }
+	}
+
+	public partial class AppCompatActivity
+	{
+		public ActionBar SupportActionBar { get; private set; }
+		public void SetSupportActionBar (Widget.Toolbar toolbar) => SupportActionBar = toolbar == null ? null : new ActionBar { toolbar = toolbar };
+	}
+}
+
+namespace AndroidX.AppCompat.View
+{
+	public partial class ContextThemeWrapper : Android.Content.ContextWrapper
+	{
+		public ContextThemeWrapper (Context baseContext, int themeResId) : base (baseContext) { }
+	}
+}

@@ -1,0 +1,158 @@
+// Stand-in for Microsoft.Exchange.WebServices (EWS managed API): items, calendar views and availability
+// results as the app uses them, read from the in-memory server of ExchangeService.cs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Microsoft.Exchange.WebServices.Data
+{
+    public abstract class Item
+    {
+        protected Item(ExchangeService service) { Service = service; }
+
+        public ExchangeService Service { get; }
+        public string Subject { get; set; }
+    }
+
+    public class Appointment : Item
+    {
+        public Appointment(ExchangeService service) : base(service) { }
+
+        public DateTime Start { get; set; }
+        public DateTime End { get; set; }
+        public AttendeeCollection RequiredAttendees { get; } = new AttendeeCollection();
+    }
+
+    public class Attendee
+    {
+        public Attendee() { }
+        public Attendee(string smtpAddress) { Address = smtpAddress; }
+
+        public string Address { get; set; }
+    }
+
+    public class AttendeeCollection : IEnumerable<Attendee>
+    {
+        readonly List<Attendee> attendees = new List<Attendee>();
+
+        public void Add(Attendee attendee) => attendees.Add(attendee);
+        public int Count => attendees.Count;
+        public IEnumerator<Attendee> GetEnumerator() => attendees.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class PropertyDefinitionBase
+    {
+        internal PropertyDefinitionBase(string name) { Name = name; }
+        public string Name { get; }
+    }
+
+    public static class ItemSchema
+    {
+        public static readonly PropertyDefinitionBase Subject = new PropertyDefinitionBase("Subject");
+    }
+
+    public static class AppointmentSchema
+    {
+        public static readonly PropertyDefinitionBase Start = new PropertyDefinitionBase("Start");
+        public static readonly PropertyDefinitionBase End = new PropertyDefinitionBase("End");
+    }
+
+    public class PropertySet
+    {
+        public PropertySet(params PropertyDefinitionBase[] additionalProperties) { Properties = additionalProperties; }
+        public PropertyDefinitionBase[] Properties { get; }
+    }
+
+    public class CalendarView
+    {
+        public CalendarView(DateTime startDate, DateTime endDate, int maxItemsReturned)
+        {
+            StartDate = startDate;
+            EndDate = endDate;
+            MaxItemsReturned = maxItemsReturned;
+        }
+
+        public DateTime StartDate { get; }
+        public DateTime EndDate { get; }
+        public int MaxItemsReturned { get; }
+        public PropertySet PropertySet { get; set; }
+    }
+
+    public class FindItemsResults<TItem> : IEnumerable<TItem> where TItem : Item
+    {
+        internal FindItemsResults(List<TItem> items, bool moreAvailable)
+        {
+            Items = items.AsReadOnly();
+            MoreAvailable = moreAvailable;
+        }
+
+        public IReadOnlyList<TItem> Items { get; }
+        public bool MoreAvailable { get; }
+        public IEnumerator<TItem> GetEnumerator() => Items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>The calendar folder of the signed-in mailbox.</summary>
+    public class CalendarFolder
+    {
+        readonly ExchangeService service;
+        readonly string mailbox;
+
+        CalendarFolder(ExchangeService service, string mailbox)
+        {
+            this.service = service;
+            this.mailbox = mailbox;
+        }
+
+        public static Task<CalendarFolder> Bind(ExchangeService service, WellKnownFolderName name)
+        {
+            if (name != WellKnownFolderName.Calendar)
+                throw new ServiceRequestException("The specified folder is not a calendar folder.");
+            return Task.FromResult(new CalendarFolder(service, service.Mailbox));
+        }
+
+        /// <summary>The appointments overlapping the view's window, at most MaxItemsReturned of them.</summary>
+        public Task<FindItemsResults<Appointment>> FindAppointments(CalendarView view)
+        {
+            var found = ExchangeServer.Calendar(mailbox, service.ToUtc(view.StartDate), service.ToUtc(view.EndDate));
+            var items = found.Take(view.MaxItemsReturned)
+                .Select(b => new Appointment(service) { Subject = b.Subject, Start = service.FromUtc(b.Start), End = service.FromUtc(b.End) })
+                .ToList();
+            return Task.FromResult(new FindItemsResults<Appointment>(items, found.Count > items.Count));
+        }
+    }
+
+    public class AttendeeInfo
+    {
+        public string SmtpAddress { get; set; }
+        public MeetingAttendeeType AttendeeType { get; set; }
+    }
+
+    public class AvailabilityOptions
+    {
+        public FreeBusyViewType RequestedFreeBusyView { get; set; }
+        public int MeetingDuration { get; set; }
+        public SuggestionQuality MinimumSuggestionQuality { get; set; }
+        public TimeWindow DetailedSuggestionsWindow { get; set; }
+    }
+
+    public class CalendarEvent
+    {
+        public DateTime StartTime { get; internal set; }
+        public DateTime EndTime { get; internal set; }
+        public LegacyFreeBusyStatus FreeBusyStatus { get; internal set; }
+    }
+
+    public class AttendeeAvailability
+    {
+        public List<CalendarEvent> CalendarEvents { get; } = new List<CalendarEvent>();
+    }
+
+    public class GetUserAvailabilityResults
+    {
+        public List<AttendeeAvailability> AttendeesAvailability { get; } = new List<AttendeeAvailability>();
+    }
+}

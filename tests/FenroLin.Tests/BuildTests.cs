@@ -1,8 +1,0 @@
-namespace FenroLin.Tests
-{
-    public class BuildTests
-    {
-        [Fact]
-        public void Placeholder() => Assert.True(true);
-    }
-}
