@@ -31,8 +31,8 @@ if (main == null) {
 	return 1;
 }
 Console.WriteLine ($"data folder: {Device.DataDir}");
-Device.Launch (appClass, main, Android.Net.Uri.Parse (uri), extras.IsEmpty ? null : extras);
-Console.Write (Device.Screen ());
+Device.Launch (appClass, main, Android.Net.Uri.Parse (uri), extras.IsEmpty ? null : extras, 0);
+Settle ();
 
 string line;
 while ((line = Console.ReadLine ()) != null) {
@@ -41,23 +41,39 @@ while ((line = Console.ReadLine ()) != null) {
 		continue;
 	try {
 		switch (a [0]) {
-		case "tap": Device.Tap (string.Join (" ", a.Skip (1))); break;
-		case "type": Device.Type (a [1], string.Join (" ", a.Skip (2))); break;
-		case "pick": Device.Pick (a [1], int.Parse (a [2])); break;
-		case "button": Device.PressDialogButton (string.Join (" ", a.Skip (1))); break;
-		case "ime": Device.Ime (a [1], a.Length > 2 ? Enum.Parse<Android.Views.InputMethods.ImeAction> (a [2], true) : Android.Views.InputMethods.ImeAction.Done); break;
-		case "back": Device.Back (); break;
-		case "wait": Device.WaitIdle (a.Length > 1 ? int.Parse (a [1]) : 10000); break;
-		case "screen": break;
+		case "tap": Device.Tap (string.Join (" ", a.Skip (1)), 0); break;
+		case "type": Device.Type (a [1], string.Join (" ", a.Skip (2)), 0); break;
+		case "pick": Device.Pick (a [1], int.Parse (a [2]), 0); break;
+		case "button": Device.PressDialogButton (string.Join (" ", a.Skip (1)), 0); break;
+		case "ime": Device.Ime (a [1], a.Length > 2 ? Enum.Parse<Android.Views.InputMethods.ImeAction> (a [2], true) : Android.Views.InputMethods.ImeAction.Done, 0); break;
+		case "back": Device.Back (0); break;
+		case "wait": Settle (a.Length > 1 ? int.Parse (a [1]) : 10000); continue;
+		case "location": if (a [1] == "on" || a [1] == "off") Device.LocationEnabled = a [1] == "on"; else Device.Position = (double.Parse (a [1], System.Globalization.CultureInfo.InvariantCulture), double.Parse (a [2], System.Globalization.CultureInfo.InvariantCulture)); break;
+		case "screen": Console.Write (Device.Screen ()); continue;
 		case "quit": return 0;
 		default:
-			Console.WriteLine ("commands: tap TARGET | type TARGET TEXT | pick TARGET N | button TEXT | ime TARGET [go|done|next|search|send] | back | wait [MS] | screen | quit");
+			Console.WriteLine ("commands: tap TARGET | type TARGET TEXT | pick TARGET N | button TEXT | ime TARGET [go|done|next|search|send] | back | wait [MS] | location LAT LNG|on|off | screen | quit");
 			continue;
 		}
 	} catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException) {
 		Console.WriteLine ("error: " + e.Message);
 		continue;
 	}
-	Console.Write (Device.Screen ());
+	Settle ();
 }
 return 0;
+
+// Prints each new state of the screen until the app is idle (or the timeout passes): a splash, then where it leads.
+void Settle (int timeoutMillis = 10000)
+{
+	var clock = System.Diagnostics.Stopwatch.StartNew ();
+	string last = null;
+	while (true) {
+		var idle = Device.WaitIdle (200);
+		var s = Device.Screen ();
+		if (s != last)
+			Console.Write (last = s);
+		if (idle || clock.ElapsedMilliseconds > timeoutMillis)
+			return;
+	}
+}

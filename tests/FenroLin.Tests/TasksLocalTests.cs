@@ -20,6 +20,29 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void DailyOnceTask_RunsOncePerDay_AndClosesWhenItsTasksAreDone()
+        {
+            AppSettings.PreviousDayOnceTaskExecutedTime = DateTime.Now;
+            var closed = new DailyOnceTask();
+            var closedSeen = Watch(closed);
+            closed.ExecuteIfRequired(DateTime.Now);
+            Assert.Empty(closedSeen);
+
+            AppSettings.PreviousDayOnceTaskExecutedTime = DateTime.Now.AddDays(-1);
+            AppSettings.PreviousAuthenticatedTime = DateTime.Now;
+            AppSettings.PreviousBaseTablesTaskExecutedTime = DateTime.Now;
+            AppSettings.PreviousSSModulesTime = DateTime.Now;
+            AppSettings.PreviousSettingsTaskTime = DateTime.Now;
+            var open = new DailyOnceTask();
+            var openSeen = Watch(open);
+            open.ExecuteIfRequired(DateTime.Now);
+
+            Assert.Equal(new[] { CustomTaskStatus.Started, CustomTaskStatus.Ended }, openSeen);
+            Assert.Equal(CustomTaskStatus.Success, open.Result.Status);
+            Assert.False(new DailyOnceTask().isExecutionRequired());
+        }
+
+        [Fact]
         public void DownloadBaseTablesTask_RunsOncePerDay()
         {
             AppSettings.PreviousBaseTablesTaskExecutedTime = DateTime.Now;

@@ -711,6 +711,8 @@ namespace FenroLin.SQLiteTables
             }
             if (Table == NotificationCategory.NotificationsInfo)
                 ReadStatusChange?.Invoke();
+            if (deleteValue > 0 && fireUpdateEvent)
+                NotificationChangeFactory.RaiseNotificationsDeleteEvent(Table, NRIUMDeviceMappingId);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace FenroLin.Tasks
             try
             {
                 var task = new HttpClientRequestTask<PaySlipInputModel, List<PaySlipDetail>>(null, Constants.URLS.CloudURI, Constants.URLS.GUAGetPayrollSummary);
-                input.EmpId = int.Parse(CredentialsStoreImplementation.RetriveAccount().EmpId);
+                input.EmpId = int.TryParse(CredentialsStoreImplementation.RetriveAccount().EmpId, out int empId) ? empId : 0;
                 input.CycleId = input.CycleId;
                 task.Execute(input, null);
                 if (task.Result.Status == CustomTaskStatus.Success)

@@ -119,7 +119,7 @@ namespace Android.App
 		}
 
 		/// <summary>Starts the app as the launcher does: its Application class (if any), then the main activity, with an optional data URI and extras.</summary>
-		public static Activity Launch (System.Type appClass, System.Type mainActivity, Android.Net.Uri data = null, Bundle extras = null)
+		public static Activity Launch (System.Type appClass, System.Type mainActivity, Android.Net.Uri data = null, Bundle extras = null, int waitMillis = 10000)
 		{
 			if (mainActivity.Assembly.GetType ("MimeRo.Droid.Resource") != null)
 				AppAssembly = mainActivity.Assembly;
@@ -133,7 +133,7 @@ namespace Android.App
 			if (extras != null)
 				intent.PutExtras (extras);
 			Post (() => Launch (null, intent, -1));
-			WaitIdle ();
+			WaitIdle (waitMillis);
 			return TopActivity;
 		}
 
@@ -148,6 +148,7 @@ namespace Android.App
 				dialogs.Clear ();
 				toasts.Clear ();
 				ExternalIntents.Clear ();
+				externalsShown = errorsShown = 0;
 			});
 			WaitIdle ();
 			lock (Errors)

@@ -90,7 +90,7 @@ namespace Android.App
 			parts.Add (v.GetType ().Name);
 			if (v is TextView t) {
 				if (t.Text.Length > 0)
-					parts.Add ("\"" + t.Text + "\"");
+					parts.Add ("\"" + t.Text.Replace ("\n", "\\n") + "\"");
 				else if (v is EditText)
 					parts.Add ("\"\"" + (t.Hint == null ? "" : " hint=\"" + t.Hint + "\""));
 			}
@@ -109,7 +109,7 @@ namespace Android.App
 			var extra = v.ScreenState ();
 			if (extra != null)
 				parts.Add (extra);
-			return id != null || parts.Count > 1 || v.HasOnClickListeners ? string.Join (" ", parts) : null;
+			return id != null || parts.Count > 1 || v.HasOnClickListeners || v.GetType ().Assembly != typeof (View).Assembly ? string.Join (" ", parts) : null;
 		}
 
 		#region Input

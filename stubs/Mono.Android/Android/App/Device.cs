@@ -195,6 +195,7 @@ namespace Android.App
 			switch (name) {
 			case Context.LayoutInflaterService: return LayoutInflater.From (context);
 			case Context.InputMethodService: return new Android.Views.InputMethods.InputMethodManager ();
+			case Context.LocationService: return Android.Locations.LocationManager.Instance;
 			default: return null;
 			}
 		}

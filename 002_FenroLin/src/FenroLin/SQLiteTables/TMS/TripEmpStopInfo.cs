@@ -32,7 +32,7 @@ namespace FenroLin.SQLiteTables.TMS
         {
             lock (GetConnection)
             {
-                return GetConnection.Query<TripEmpStopInfo>("Select * From [TripEmpStopInfo] where TripId =" + TripId + " order by StopTime ASC");
+                return GetConnection.Query<TripEmpStopInfo>("Select * From [TripEmpStopInfo] where TripId =" + TripId.ToString(System.Globalization.CultureInfo.InvariantCulture) + " order by StopTime ASC");
             }
         }
         /// <summary>
@@ -44,7 +44,7 @@ namespace FenroLin.SQLiteTables.TMS
         {
             lock (GetConnection)
             {
-                GetConnection.Execute("delete from [TripEmpStopInfo] where TripId = " + empStops[0].TripId);
+                GetConnection.Execute("delete from [TripEmpStopInfo] where TripId = " + empStops[0].TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 // The true argument wraps the inserts in a transaction.
                 GetConnection.InsertAll(empStops, true);
             }
@@ -53,7 +53,7 @@ namespace FenroLin.SQLiteTables.TMS
         {
             lock (GetConnection)
             {
-                return GetConnection.ExecuteScalar<int>("Select count(TripId) From [TripEmpStopInfo] where TripId =" + TripId);
+                return GetConnection.ExecuteScalar<int>("Select count(TripId) From [TripEmpStopInfo] where TripId =" + TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
     }

@@ -49,9 +49,8 @@ namespace FenroLin.SQLiteTables.TMS
         {
             lock (GetConnection)
             {
-                // ExecuteScalar on an update yields no row, so this returns 0 even when a row was
-                // updated; callers cannot use the result as a success flag.
-                int cancelStatus = GetConnection.ExecuteScalar<int>("update [TripsInfo] set IsFeedbackSubmitted = 1 where TripId =" + TripId);
+                // Returns the number of rows changed, so 0 means no trip with that id.
+                int cancelStatus = GetConnection.Execute("update [TripsInfo] set IsFeedbackSubmitted = 1 where TripId =" + TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 return cancelStatus;
             }
         }
@@ -62,7 +61,7 @@ namespace FenroLin.SQLiteTables.TMS
                 // Stamped here so GetEmpTripsInfo lists the most recently refreshed trips first.
                 trip.LastRefreshDate = DateTime.Now;
                 // Delete then Insert replaces any existing row for this trip, leaving exactly one.
-                GetConnection.Execute("delete from [TripsInfo] where TripId = " + trip.TripId);
+                GetConnection.Execute("delete from [TripsInfo] where TripId = " + trip.TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 GetConnection.Insert(trip);
             }
         }

@@ -9,7 +9,6 @@ using Android.Graphics;
 using Android.Util;
 using Android.Views;
 using MimeRo.Models;
-using MimeRo.Resources;
 using Android.Runtime;
 using FenroLin.ViewControllers.Form.FormValidations;
 using DateValidation = FenroLin.ViewControllers.Form.FormValidations.DateValidation;

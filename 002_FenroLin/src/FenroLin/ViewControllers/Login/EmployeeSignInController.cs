@@ -69,7 +69,7 @@ namespace FenroLin.ViewControllers.Login
             registrationType = (RegistrationType)Enum.Parse(typeof(RegistrationType), this.Intent.Extras.GetString("registerType"));
             SetContentView(Resource.Layout.employee_sign_in);
             Password = FindViewById<EditText>(Resource.Id.txtNTPassword);
-            EditText welcomeUserName = FindViewById<EditText>(Resource.Id.welcomeUserName);
+            TextView welcomeUserName = FindViewById<TextView>(Resource.Id.welcomeUserNameTxt);
             ImageView backArrow = FindViewById<ImageView>(Resource.Id.backArrow);
             password = FindViewById<ImageView>(Resource.Id.password_image);
             domainsSpinner = FindViewById<Spinner>(Resource.Id.domainsSpinner);
@@ -538,6 +538,7 @@ namespace FenroLin.ViewControllers.Login
                 if (domainsDictionary.Count > 0)
                 {
                     UpdateDomainsDropDownUI();
+                    FillUserNameDomain();
                     LoginAttemptMethod(UserId, "1", UserAgent);
                 }
                 else
@@ -636,6 +637,7 @@ namespace FenroLin.ViewControllers.Login
                         });
                     }
                     EmployeeData empData1 = EmployeeData.GetInstance();
+                    empData1.EmpNTId = UserId.Trim();
                     Dictionary<string, object> parameters = new Dictionary<string, object>();
                     // An empty password field falls back to the stored employee password, which is
                     // encrypted the same way as typed input.

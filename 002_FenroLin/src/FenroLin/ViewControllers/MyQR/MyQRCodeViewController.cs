@@ -1,4 +1,6 @@
 using Android.App;
+using Android.OS;
+using Android.Widget;
 using MimeRo.Droid.Activities;
 
 namespace FenroLin.ViewControllers.MyQR
@@ -9,5 +11,14 @@ namespace FenroLin.ViewControllers.MyQR
     [Activity(Label = "MyQRCodeViewController")]
     public class MyQRCodeViewController : CustomAppCompactActivity
     {
+        /// <summary>
+        /// Shows the QR content cached by the pending fetch or the base-table download.
+        /// </summary>
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.my_qr_code);
+            FindViewById<TextView>(Resource.Id.txtMyQRCode).Text = AppSettings.MyQRCodeContent;
+        }
     }
 }

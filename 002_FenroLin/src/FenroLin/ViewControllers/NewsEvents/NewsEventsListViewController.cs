@@ -65,6 +65,16 @@ namespace FenroLin.ViewControllers.NewsEvents
             base.OnCreate(savedInstanceState);
             context = Context;
             FB.SetCurrentScreen(Context, Activity, this.Class.SimpleName, this.Class.SimpleName);
+            Initiliaze();
+            ratingSubmitedBroadcastReceiver = new NESubmitStatusReceiver();
+            ratingSubmitedBroadcastReceiver.RatingSubmitted += RatingSubmitedBroadcastReceiver_RatingSubmitted;
+            AndroidX.LocalBroadcastManager.Content.LocalBroadcastManager.GetInstance(context).RegisterReceiver(ratingSubmitedBroadcastReceiver, new IntentFilter(NESubmitStatusReceiver.RatingSubmittedIntent));
+        }
+
+        public override void OnDestroy()
+        {
+            AndroidX.LocalBroadcastManager.Content.LocalBroadcastManager.GetInstance(context).UnregisterReceiver(ratingSubmitedBroadcastReceiver);
+            base.OnDestroy();
         }
 
         /// <summary>
@@ -144,8 +154,8 @@ namespace FenroLin.ViewControllers.NewsEvents
         }
 
         /// <summary>
-        /// Each resume rebuilds the lists and adapters, hooks the collection handlers, reloads news
-        /// and events from the server, and checks the feedback survey. SetRecyclerView must run
+        /// Each resume rebuilds the lists and adapters, reloads news and events from the server, and
+        /// checks the feedback survey. SetRecyclerView must run
         /// before the fetch, because the fetch callbacks notify the adapters it creates.
         /// </summary>
         public override void OnResume()
@@ -153,7 +163,6 @@ namespace FenroLin.ViewControllers.NewsEvents
             base.OnResume();
             SetRecyclerView(View);
             AddEvents();
-            Initiliaze();
             FetchNewsEvents();
             fetchUserFeedbackStatus();
         }
@@ -206,6 +215,8 @@ namespace FenroLin.ViewControllers.NewsEvents
             // The loading overlay is looked up here, before any task can call ShowLoading or
             // HideLoading.
             loadingLayout = view.FindViewById<LinearLayout>(Resource.Id.loading_media_layout);
+            swipeRefreshLayout = view.FindViewById<SwipeRefreshLayout>(Resource.Id.swipe_refresh_layout);
+            swipeRefreshLayout.Refresh += SwipeRefreshLayout_Refresh;
 
             return view;
         }
@@ -250,9 +261,9 @@ namespace FenroLin.ViewControllers.NewsEvents
             {
                 Activity.RunOnUiThread(() =>
                 {
-                    // The empty view depends only on the event adapter's count. An empty event
-                    // strip shows it even when news exists.
-                    if (cardviewAdapter.ItemCount == 0)
+                    // The empty view shows only when both the event strip and the news list are
+                    // empty.
+                    if (cardviewAdapter.ItemCount == 0 && verticalCardAdapter.ItemCount == 0)
                     {
                         noImageView.Visibility = ViewStates.Visible;
                         noText.Visibility = ViewStates.Visible;
@@ -736,7 +747,8 @@ namespace FenroLin.ViewControllers.NewsEvents
             }
         }
         /// <summary>
-        /// Items with Type_Id 1 go to news. Every other type goes to events. If an item fails, the
+        /// Items with Type_Id 1 go to news. Every other type goes to events; data holds them all,
+        /// for the register and like results to find. If an item fails, the
         /// exception is reported and the items added before it remain.
         /// </summary>
         public NEMainInfo FilterByID(List<NEMainInfo> nEMainInfos)
@@ -746,6 +758,7 @@ namespace FenroLin.ViewControllers.NewsEvents
                 {                
                 foreach (NEMainInfo nEInfo in nEMainInfos)
                     {
+                    data.AddCell(nEInfo);
                     if (nEInfo.Type_Id == 1)
                     {
                         news.AddCell(nEInfo);
@@ -782,19 +795,23 @@ namespace FenroLin.ViewControllers.NewsEvents
                         UpdatePullToRefreshIndicator(false);
                         break;
                     }
-                // Pull to refresh fills only the combined data collection. The Started and Ended
-                // states drive the spinner instead of the loading overlay.
+                // Pull to refresh refills the lists as a resume does. The Started and Ended states
+                // drive the spinner instead of the loading overlay.
                 case CustomTaskStatus.Success:
                     {
                         if (arg1.Result.Data.neList.Count > 0)
                         {
                             data.ClearCells();
-                            data.AddCells(arg1.Result.Data.neList.ToArray());
+                            news.ClearCells();
+                            events.ClearCells();
+                            FilterByID(arg1.Result.Data.neList);
                             isAdmin = arg1.Result.Data.IsAdmin;
                         }
                         else
                         {
                             data.ClearCells();
+                            news.ClearCells();
+                            events.ClearCells();
                             ShowNoNewsEventsView();
                         }
 

@@ -477,11 +477,10 @@ namespace FenroLin.ViewControllers.Notifications
                         handler = new Android.OS.Handler(Looper);
                 }
 
-                // Changes are ignored unless the filter shows all categories. Of the changes that
-                // remain, only a Delete on the archive table reaches the switch.
-                if (Filter.Category != NotificationCategory.All)
-                    return;
-                if (change.Table != NotificationCategory.NotificationsArchiveInfo || change.Action != NSActions.Delete)
+                // Changes to a table other than the one shown are ignored, except an archive
+                // Delete, which removes the archived row from the inbox.
+                if (Filter.Category != NotificationCategory.All && change.Table != Filter.Category
+                    && (change.Table != NotificationCategory.NotificationsArchiveInfo || change.Action != NSActions.Delete))
                     return;
                 switch (change.Action)
                 {

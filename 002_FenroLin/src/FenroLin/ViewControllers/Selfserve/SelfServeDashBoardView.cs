@@ -99,6 +99,7 @@ namespace FenroLin.ViewControllers.Selfserve
             if (ssList == null)
             {
                 homeActivityContext = Activity as LatestHomeViewController;
+                homeActivityContext.SSTabFocused += HomeActivityContext_SSTabFocused;
                 loadingLayout.Visibility = ViewStates.Visible;                
                 await LoadSSListAsync();                
                 // The fragment's view can be gone by the time the background load finishes. The
@@ -257,11 +258,7 @@ namespace FenroLin.ViewControllers.Selfserve
                         StartActivity(intent);
                         break;
                     case "NonAdherence":
-                        // This screen receives the first JIRAITDesk entry from the list instead of
-                        // the tapped one. If no such entry exists, the extra holds the JSON text
-                        // "null".
-                        var nrAdherenceRequests = ssList.FindAll(x => x.SSRequestType == "JIRAITDesk");
-                        var nrAdherenceSS = JsonConvert.SerializeObject(nrAdherenceRequests.FirstOrDefault());
+                        var nrAdherenceSS = serializedSs;
                         intent = new Intent(Context, typeof(FenroLin.NonAdherence.NonAdherenceDetailViewController));
                         intent.PutExtra("SSModel", nrAdherenceSS);
                         StartActivity(intent);

@@ -256,7 +256,7 @@ namespace FenroLin.ViewControllers.Selfserve
 
                         ((Android.App.Activity)(this.Context as CustomAppCompactActivity)).RunOnUiThread(() =>
                         {
-                            DFSpinner spinner = (DFSpinner)arg1.GetValueOfKey<DFSpinner>("spinner");
+                            AbstractDFView spinner = arg1.GetValueOfKey<AbstractDFView>("spinner");
                             // "&amp;" is turned back into "&" in the display text only. The hidden
                             // values are sent back exactly as they were received.
                             strData = strData.Replace("&amp;", "&");
@@ -292,8 +292,8 @@ namespace FenroLin.ViewControllers.Selfserve
         }
 
         /// <summary>
-        /// Only visible rows are checked, and only the first control in each row. Checking stops at
-        /// the first invalid row, and the status returned is the status of that last row checked.
+        /// Only visible rows are checked, each control of a row in turn. Checking stops at
+        /// the first invalid control, and the status returned is the status of that last control checked.
         /// </summary>
         public Tuple<bool, string> isValidForm()
         {
@@ -305,7 +305,9 @@ namespace FenroLin.ViewControllers.Selfserve
                 if (v is DFRowLayout && v.Visibility == ViewStates.Visible)
                 {
                     DFRowLayout row = v as DFRowLayout;
-                    View c = row.GetChildAt(0);
+                    for (int j = 0; j < row.ChildCount; j++)
+                    {
+                    View c = row.GetChildAt(j);
                     IDFVIewValidations validations = c.Tag as IDFVIewValidations;
                     status = validations.IsValidData();
                     // When mandatory validations are defined, their result replaces the plain data
@@ -324,6 +326,11 @@ namespace FenroLin.ViewControllers.Selfserve
                     fcs.ControlId = (c.Tag as IDFViewAtributes).ControlName;
                     fcs.ControlValue = (c.Tag as AbstractDFView).GetValue();
                     fcsList.Add(fcs);
+                    }
+                    if (status == false)
+                    {
+                        break;
+                    }
 
                 }
             }
@@ -428,7 +435,9 @@ namespace FenroLin.ViewControllers.Selfserve
                     if (v is DFRowLayout)
                     {
                         DFRowLayout row = v as DFRowLayout;
-                        View c = row.GetChildAt(0);
+                        for (int j = 0; j < row.ChildCount; j++)
+                        {
+                        View c = row.GetChildAt(j);
                         AbstractDFView ab = c.Tag as AbstractDFView;
                         if ((sp.DependedntControlNames != null) && (sp.DependedntControlNames.Contains(ab.ControlName)))
                         {
@@ -456,6 +465,7 @@ namespace FenroLin.ViewControllers.Selfserve
                                 dataParams.Add("spinner", ab);
                                 ab.LoadDataFromService(ss, dataParams, HttpRequest_StatusListener);
                             }
+                        }
                         }
                     }
                 }

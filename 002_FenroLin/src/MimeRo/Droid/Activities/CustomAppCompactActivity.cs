@@ -24,6 +24,18 @@ namespace MimeRo.Droid.Activities
                 OverridePendingTransition(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut);
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            MimeRo.Utils.GlobalConstants.isAppInForeground = true;
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+            MimeRo.Utils.GlobalConstants.isAppInForeground = false;
+        }
+
         public virtual void ShowLoading(string msg = null)
         {
         }

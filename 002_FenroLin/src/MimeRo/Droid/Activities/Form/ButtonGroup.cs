@@ -39,14 +39,10 @@ namespace MimeRo.Droid.Activities.Form
             btn1.Text = asociatedRow.data.content.GetValueOrDefault("positiveButtonTitle").ToString();
             btn2.Text = asociatedRow.data.content.GetValueOrDefault("negitiveButtonTitle").ToString();
 
-            this.btn1.Click += (s, e) =>
-            {
-                FormValidateAndSubmit?.Invoke(s, new SubmitFormEventArgs(int.Parse(asociatedRow.data.content.GetValueOrDefault("positiveButtonActionId").ToString())));
-            };
-            this.btn2.Click += (s, e) =>
-            {
-                FormValidateAndSubmit?.Invoke(s, new SubmitFormEventArgs(int.Parse(asociatedRow.data.content.GetValueOrDefault("negitiveButtonActionId").ToString())));
-            };
+            this.btn1.Click -= Btn1_Click;
+            this.btn1.Click += Btn1_Click;
+            this.btn2.Click -= Btn2_Click;
+            this.btn2.Click += Btn2_Click;
             if (form.data.FormSubmitted == 1 && form.data.AllowReSubmit == 0)
             {
                 Drawable value = btn1.Background;
@@ -65,6 +61,14 @@ namespace MimeRo.Droid.Activities.Form
                 value1.SetColorFilter(Color.ParseColor("#00C4FF"), PorterDuff.Mode.SrcAtop);
                 this.btn2.Background = value1;
             }
+        }
+        private void Btn1_Click(object s, EventArgs e)
+        {
+            FormValidateAndSubmit?.Invoke(s, new SubmitFormEventArgs(int.Parse(asociatedRow.data.content.GetValueOrDefault("positiveButtonActionId").ToString())));
+        }
+        private void Btn2_Click(object s, EventArgs e)
+        {
+            FormValidateAndSubmit?.Invoke(s, new SubmitFormEventArgs(int.Parse(asociatedRow.data.content.GetValueOrDefault("negitiveButtonActionId").ToString())));
         }
         public void DeAssignSizeandPostion()
         {

@@ -441,7 +441,7 @@ namespace MimeRo.Droid.Activities.Form
         string selectedValue = null;
         public void SetPreviousState(JsonData data)
         {
-            if (asociatedRow.SelectedValue != null && !string.IsNullOrWhiteSpace(asociatedRow.SelectedValue.ToString()))
+            if (asociatedRow.SelectedKey != null && !string.IsNullOrWhiteSpace(asociatedRow.SelectedKey.ToString()))
             {
                 var allNames = asociatedRow.SelectedKey.ToString();
                 string[] All = allNames.Split(',');

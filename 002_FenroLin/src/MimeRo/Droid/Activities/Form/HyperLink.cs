@@ -29,7 +29,7 @@ namespace MimeRo.Droid.Activities.Form
     /// </summary>
     public class HyperLink : RelativeLayout, IFormView, IFormRefreshDependentView
     {
-        Button btn;
+        Android.Widget.Button btn;
         JsonForm formRef;
         #region IFormView implementation
 
@@ -55,6 +55,7 @@ namespace MimeRo.Droid.Activities.Form
         public void BindData(JsonForm form)
         {
             formRef = form;
+            RemoveAllViews();
             // The view inflates no layout until this branch runs, so a row that is not a local
             // parent row with content shows nothing.
             if (asociatedRow.data.family == Family.Parent.ToString() &&
@@ -67,7 +68,7 @@ namespace MimeRo.Droid.Activities.Form
                 {
                     LayoutInflater inflater = (LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService);
                     inflater.Inflate(Resource.Layout.HyperLinkFieldButton, this);
-                    btn = FindViewById<Button>(Resource.Id.btn);
+                    btn = FindViewById<Android.Widget.Button>(Resource.Id.btn);
                     btn.Text = asociatedRow.data.content.GetValueOrDefault("title").ToString();
                     btn.Click += buttonHandler;
                 }

@@ -10,10 +10,10 @@ using Android.Net;
 using Android.Provider;
 using Android.Webkit;
 using Android.Widget;
-using Java.Net;
 using FenroLin.ViewControllers.Payslips;
 using MimeRo.Models.NewsEvents;
 using FenroLin.Utils;
+using MimeRo.Utils;
 using Google.Android.Material.Card;
 
 namespace MimeRo.Droid.Activities.LatestDashboard
@@ -64,7 +64,7 @@ namespace MimeRo.Droid.Activities.LatestDashboard
                 // The month is shown followed by the cycle id, separated by one space.
                 holder.tvMonth.Text = items[position].month +" "+ items[position].cycle_id;
                // total_salary is stored encrypted and decrypted only for display.
-               holder.tvPay.Text = "GTQ " + DecryptionCode.DecryptCode(items[position].total_salary);
+               holder.tvPay.Text = "GTQ " + Crypto.SimpleDecryptWithPassword(items[position].total_salary);
                 holder.tvPeriod.Text = items[position].cycle_name;
             }
             catch (Exception ex)
@@ -121,7 +121,7 @@ namespace MimeRo.Droid.Activities.LatestDashboard
             public void ShowDetails(object sender, EventArgs e)
             {
                 Intent intent = new Intent(context, typeof(PaySlipDetailViewController));
-                intent.PutExtra("cycleId", items[this.BindingAdapterPosition].id);
+                intent.PutExtra("cycleId", items[this.BindingAdapterPosition].cycle_id);
                 intent.PutExtra("month", items[this.BindingAdapterPosition].month);
                 // ClearTop reuses an existing detail screen in the back stack instead of stacking
                 // another on top of it.

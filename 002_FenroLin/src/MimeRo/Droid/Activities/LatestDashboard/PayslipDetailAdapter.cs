@@ -11,7 +11,6 @@ using Android.Net;
 using Android.Provider;
 using Android.Webkit;
 using Android.Widget;
-using Java.Net;
 using FenroLin.ViewControllers.Payslips;
 using MimeRo.Models.NewsEvents;
 using FenroLin.Utils;

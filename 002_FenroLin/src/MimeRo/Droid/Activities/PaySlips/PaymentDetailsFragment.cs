@@ -2,9 +2,9 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using FenroLin.Adapters;
 using FenroLin.Models.PaySlips;
 using FenroLin.Utils;
+using MimeRo.Utils;
 using AndroidX.Fragment.App;
 using System.Collections.Generic;
 using Xamarin.Essentials;
@@ -54,7 +54,7 @@ namespace MimeRo.Droid.Activities.PaySlips
         public void UpdateData(PaySlipDetail paySlipDetail)
         {
             // netPay arrives encrypted and is decrypted for display with a quetzal prefix.
-            tvTotal.Text = "GTQ " + DecryptionCode.DecryptCode(paySlipDetail.netPay);
+            tvTotal.Text = "GTQ " + Crypto.SimpleDecryptWithPassword(paySlipDetail.netPay);
             incomesListAdapter = new IncomesListAdapter(paySlipDetail.incommes);
             discountsListAdapter = new IncomesListAdapter(paySlipDetail.discounts);
             rvBonus.SetAdapter(incomesListAdapter);
@@ -81,7 +81,7 @@ namespace MimeRo.Droid.Activities.PaySlips
         {
             IncomeViewHolder viewHolder = holder as IncomeViewHolder;
             viewHolder.tvName.Text = mList[position].name;
-            var amount = DecryptionCode.DecryptCode(mList[position].amount);
+            var amount = Crypto.SimpleDecryptWithPassword(mList[position].amount);
             // An amount that decrypts to null or empty shows a bare "0" without the currency
             // prefix, unlike real amounts.
             if (string.IsNullOrEmpty(amount))

@@ -90,7 +90,7 @@ namespace MimeRo.Droid.Activities.TMS
             {
                 dt = TimeConversions.UnixTimeStampToDateTime(item.StartTime);
             }
-            viewHolder.time.Text = TimeConversions.ListViewTimeFormat(dt);
+            viewHolder.time.Text = TimeConversions.NSListViewTimeFormat(dt);
             viewHolder.subject.Text = item.TripLabel + " @ "+ TimeConversions.CovertToLocalTimezone(dt).ToString("h:mm tt");
             // The drawable is looked up by name via reflection, using TripIcon up to its first
             // dot, so "cab.png" gives the field "cab". A name with no matching drawable field

@@ -1,0 +1,16 @@
+// Stand-in for java.lang.Object as Mono.Android exposes it: the int conversions used for view tags (a boxed java.lang.Integer).
+namespace Java.Lang
+{
+	public partial class Object
+	{
+		sealed class Integer : Object
+		{
+			internal readonly int Value;
+			internal Integer (int value) { Value = value; }
+			public override string ToString () => Value.ToString ();
+		}
+
+		public static implicit operator Object (int value) => new Integer (value);
+		public static explicit operator int (Object value) => ((Integer) value).Value;
+	}
+}
