@@ -30,6 +30,27 @@ namespace MimeRo.Droid
             public const int lvInvitees = 0x7f08d008;
             public const int txtScope = 0x7f08d009;
             public const int btnSendInvite = 0x7f08d00a;
+            public const int wvSpeedTest = 0x7f08d00b;
+            public const int tvCafeCity = 0x7f08d00c;
+            public const int tvCafeAverage = 0x7f08d00d;
+            public const int lvCafeCounterAverages = 0x7f08d00e;
+            public const int lvCafeCounters = 0x7f08d00f;
+            public const int lvAssets = 0x7f08d010;
+            public const int tvAssetDetail = 0x7f08d011;
+            public const int lvAssetActions = 0x7f08d012;
+            public const int txtAssetComments = 0x7f08d013;
+            public const int btnReportIncident = 0x7f08d014;
+            public const int assetAdminPanel = 0x7f08d015;
+            public const int tvAssetSearchBy = 0x7f08d016;
+            public const int txtAssetSearch = 0x7f08d017;
+            public const int btnAssetSearch = 0x7f08d018;
+            public const int assetEditPanel = 0x7f08d019;
+            public const int tvAssetStatus = 0x7f08d01a;
+            public const int txtAssetMapTo = 0x7f08d01b;
+            public const int btnAssetMapUser = 0x7f08d01c;
+            public const int btnAssetMapProgram = 0x7f08d01d;
+            public const int txtAssetNotes = 0x7f08d01e;
+            public const int btnSaveAsset = 0x7f08d01f;
             public const int tms_pager = 0x7f08e000;
             public const int tab_schedules = 0x7f08e001;
             public const int tab_trips = 0x7f08e002;
@@ -231,11 +252,42 @@ namespace MimeRo.Droid
             public const int tvDate = 0x7f088029;
             public const int imgIconReadMore = 0x7f08802a;
             public const int tvLocation = 0x7f08802b;
+            public const int ne_title = 0x7f08b000;
+            public const int ne_date = 0x7f08b001;
+            public const int ne_location = 0x7f08b002;
+            public const int ne_detail = 0x7f08b003;
+            public const int ne_faq = 0x7f08b004;
+            public const int ne_remind = 0x7f08b005;
+            public const int ne_photos = 0x7f08b006;
+            public const int feedback_rating = 0x7f08b007;
+            public const int feedback_comments = 0x7f08b008;
+            public const int inspire_themes = 0x7f08b009;
+            public const int inspire_title = 0x7f08b00a;
+            public const int inspire_details = 0x7f08b00b;
+            public const int inspire_help = 0x7f08b00c;
+            public const int inspire_submit = 0x7f08b00d;
+            public const int inspire_progress = 0x7f08b00e;
+            public const int inspire_suggestions = 0x7f08b00f;
+            public const int myref_title = 0x7f08b010;
+            public const int myref_location = 0x7f08b011;
+            public const int myref_description = 0x7f08b012;
+            public const int myref_experience = 0x7f08b013;
+            public const int gallery_tabs = 0x7f08b014;
+            public const int gallery_pager = 0x7f08b015;
+            public const int gallery_albums = 0x7f08b016;
+            public const int photos_pager = 0x7f08b017;
+            public const int image_likes = 0x7f08b018;
+            public const int image_download = 0x7f08b019;
+            public const int photoImageView = 0x7f08b01a;
+            public const int loadingLayout = 0x7f08b01b;
         }
 
         public partial class Layout
         {
             public const int schedule_meeting = 0x7f0bd000;
+            public const int speed_test = 0x7f0bd001;
+            public const int cafeteria_dashboard = 0x7f0bd002;
+            public const int my_assets = 0x7f0bd003;
             public const int tms_tab = 0x7f0be000;
             public const int tms_my_trips = 0x7f0be001;
             public const int notifications_list_row_view = 0x7f0be002;
@@ -296,6 +348,14 @@ namespace MimeRo.Droid
             public const int fragment_news_events_list = 0x7f0b8004;
             public const int news_events_list_item_view = 0x7f0b8005;
             public const int dashboard_latest_events_list_item = 0x7f0b8006;
+            public const int ne_details = 0x7f0bb000;
+            public const int inspire_dashboard = 0x7f0bb001;
+            public const int inspire_progress = 0x7f0bb002;
+            public const int profitpals_dashboard = 0x7f0bb003;
+            public const int gallery_tab = 0x7f0bb004;
+            public const int gallery_albums = 0x7f0bb005;
+            public const int image_detail = 0x7f0bb006;
+            public const int PhotoViewFile = 0x7f0bb007;
         }
 
         public partial class Style
@@ -330,6 +390,7 @@ namespace MimeRo.Droid
             public const int torteviaimg = 0x7f078001;
             public const int newsimg = 0x7f078002;
             public const int ss_default_icon = 0x7f078003;
+            public const int no_image = 0x7f07b000;
         }
 
         public partial class Mipmap

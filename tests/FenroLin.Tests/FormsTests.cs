@@ -183,6 +183,30 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void JsonForm_RefreshedButtonsSubmitOnce_AndRestoredUploadsShowTheirFiles()
+        {
+            var order = new[] { new { selectedDataKey = "True", layoutOrder = new[] { 2, 3, 4 } }, new { selectedDataKey = "False", layoutOrder = new[] { 2, 3, 4 } } };
+            var rows = new object[]
+            {
+                new { id = 1, viewType = "CheckBox", decendentChildsLayoutOrder = order, data = new { family = "Parent", dataSource = "Local", content = new { text = "Urgent" } } },
+                Row(2, "ButtonGroup", new { positiveButtonTitle = "Approve", negitiveButtonTitle = "Reject", positiveButtonActionId = 1, negitiveButtonActionId = 2 }),
+                new { id = 3, viewType = "MultiUpload", SelectedValue = 2, SelectedKey = "a.pdf,b.pdf", data = new { family = "Parent", dataSource = "Local", content = new { sliderRange = "0-2", MaxFileSizeInMB = 5 } } },
+                new { id = 4, viewType = "MultiUpload", SelectedValue = 1, data = new { family = "Parent", dataSource = "Local", content = new { sliderRange = "0-2", MaxFileSizeInMB = 5 } } },
+            };
+            var json = JsonConvert.SerializeObject(new { formID = 9, skipValidations = 1, childsLayoutOrder = new[] { 1, 2, 3, 4 }, rows });
+            Open<SSJSONViewController>(new SelfServe { SSId = 29, SSName = "Approval", SSFormContent = json });
+            Assert.Empty(Device.Errors);
+            Assert.Contains("File: b.pdf", Device.Screen());
+            var posted = new List<string>();
+            Device.Ui(() => Find<JsonForm>().PostDataToServer += posted.Add);
+
+            Device.Tap("Urgent");
+            Device.Tap("Approve");
+            Assert.Single(posted);
+            Assert.Equal(1, JsonConvert.DeserializeObject<JsonData>(posted[0]).formSubmitedActionID);
+        }
+
+        [Fact]
         public void HyperLink_OpensTheScreenItsTypeNames()
         {
             var child = JsonConvert.SerializeObject(new { formID = 3, childsLayoutOrder = new[] { 1 }, rows = new[] { Row(1, "Header", placeHolder: "Child form") } });

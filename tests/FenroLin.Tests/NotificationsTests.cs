@@ -84,11 +84,23 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void HomesNotificationsTab_HostsTheInboxList()
+        {
+            Device.Launch(typeof(CustomApplication), typeof(FenroLin.ViewControllers.LatestHomeViewController));
+            while (Device.Screen().Contains("[OK]"))
+                Device.PressDialogButton("OK"); // home's news and self-serve fetches, their address hidden
+            Device.Tap("NOTIFICATIONS");
+            Assert.Equal(new[] { "Approve travel", "Leave approved", "Town hall" }, Rows());
+        }
+
+        [Fact]
         public void Drawer_FiltersByReadStateActionAppAndSearch_AndClears()
         {
             OpenList();
             Device.Tap("btnFilter");
-            Assert.Contains("\"Unread\"", Device.Screen());
+            var drawer = Device.Screen();
+            Assert.Matches("\"Unread\"\\s+#filterUnreadCount TextView\\s+#filterCount TextView \"2\"", drawer);
+            Assert.Matches("\"Leave\"\\s+#filterUnreadCount TextView \"1\"\\s+#filterCount TextView \"2\"", drawer);
             Device.Tap("Unread");
             Assert.Equal(new[] { "Approve travel", "Town hall" }, Rows());
             Assert.DoesNotContain("#drawer", Device.Screen());

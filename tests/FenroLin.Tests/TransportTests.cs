@@ -98,10 +98,11 @@ namespace FenroLin.Tests
         [Fact]
         public void TransportTile_OpensTheTabs_MyTripsListsTheSavedTripsWithTheCount_AndATripOpensItsDetail()
         {
-            // India (UTC+5:30): 20:00 UTC yesterday is 1:30 AM today, for the list and the detail alike.
+            // India (UTC+5:30): a trip at 1:30 AM today there (20:00 UTC the day before) shows today in the list and the detail alike.
             Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
             TimeZoneInfo.ClearCachedData();
-            SaveTrip(101, "Login trip", Yesterday.AddHours(20), "Hinjewadi to Office");
+            var today = TimeZoneInfo.ConvertTime(DateTime.UtcNow, TimeZoneInfo.Local).Date;
+            SaveTrip(101, "Login trip", TimeZoneInfo.ConvertTimeToUtc(today.AddHours(1.5), TimeZoneInfo.Local), "Hinjewadi to Office");
             SaveTrip(102, "Logout trip", Yesterday.AddHours(12), "Office to Hinjewadi");
 
             OpenMyTrips();

@@ -139,7 +139,7 @@ namespace Android.App
 
 		public static TActivity Start<TActivity> (Android.Net.Uri data = null, Bundle extras = null) where TActivity : Activity => Launch (null, typeof (TActivity), data, extras) as TActivity;
 
-		/// <summary>Closes every activity and forgets dialogs, toasts and errors; optionally moves to another data folder (a fresh install if new).</summary>
+		/// <summary>Closes every activity and forgets dialogs, toasts, errors and delayed posts; optionally moves to another data folder (a fresh install if new).</summary>
 		public static void Reset (string dataDir = null)
 		{
 			Ui (() => {
@@ -151,6 +151,8 @@ namespace Android.App
 				externalsShown = errorsShown = 0;
 			});
 			WaitIdle ();
+			lock (gate)
+				queue.RemoveAll (q => q.due > clock.ElapsedMilliseconds);
 			lock (Errors)
 				Errors.Clear ();
 			if (dataDir != null)

@@ -43,6 +43,7 @@ namespace Android.Webkit
 
 	public partial class WebViewClient : Java.Lang.Object
 	{
+		[Obsolete ("deprecated")]
 		public virtual bool ShouldOverrideUrlLoading (WebView view, string url) => false;
 		public virtual void OnPageStarted (WebView view, string url, Android.Graphics.Bitmap favicon) { }
 		public virtual void OnPageFinished (WebView view, string url) { }

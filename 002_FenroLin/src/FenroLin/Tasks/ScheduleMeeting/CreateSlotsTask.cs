@@ -118,8 +118,7 @@ namespace FenroLin.Tasks.ScheduleMeeting
             }
 
             // The room calendar is read with the user's own credentials. It goes through the same
-            // normalisation as above, except that its tail entry is placed on the day after the
-            // selected one.
+            // normalisation as above.
             var calanders = exWS.GetCalanderOf(currentUserInfo.EmpEmailId, Crypto.SimpleDecryptWithPassword(currentUserInfo.EmpPwd), SelectedRoom.Address, timeWindow);
             foreach (var c in calanders)
             {
@@ -141,9 +140,7 @@ namespace FenroLin.Tasks.ScheduleMeeting
                             roomAppointments.Add(c);
 
                             var appt = new ConnectAppointment();
-                            // Unlike the own-calendar branch, this tail starts on the following
-                            // day.
-                            appt.StartTime = Convert.ToDateTime(timeWindow.StartTime.AddDays(1).ToShortDateString() + " " + "00:00:01");
+                            appt.StartTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "00:00:01");
                             appt.EndTime = Convert.ToDateTime(c.StartTime.ToShortDateString() + " " + spanTime);
                             appt.Subject = c.Subject;
                             appt.isMyCalander = c.isMyCalander;

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Android.Widget;
 using FenroLin.Models.GenericFeedback;
 using FenroLin.Tasks;
 using MimeRo.Droid.Activities;
@@ -25,12 +27,38 @@ namespace FenroLin.ViewControllers.NewsEvents
             this.context = context;
         }
 
+        /// <summary>
+        /// The overall rating and comments, and a rating per additional data point when the
+        /// survey asks for them. Missing mandatory comments are refused and the survey shown again.
+        /// </summary>
         public void ShowDailog(UserFeedbackActiveIO feedback)
         {
-            var points = Enumerable.Range(1, 5).Select(x => x.ToString()).ToArray();
+            var form = new LinearLayout(context) { Orientation = Orientation.Vertical };
+            var rating = new RatingBar(context) { Id = MimeRo.Droid.Resource.Id.feedback_rating, NumStars = 5 };
+            var comments = new EditText(context) { Id = MimeRo.Droid.Resource.Id.feedback_comments, Hint = "Comments" };
+            form.AddView(rating);
+            form.AddView(comments);
+            var points = new List<(AdditionalDataPointsMaster master, RatingBar bar)>();
+            if (feedback.ShowAdditionalDataPoints == 1)
+                foreach (var master in feedback.DataPointList ?? new List<AdditionalDataPointsMaster>())
+                {
+                    var bar = new RatingBar(context) { NumStars = 5 };
+                    form.AddView(new TextView(context) { Text = master.DataPoint });
+                    form.AddView(bar);
+                    points.Add((master, bar));
+                }
             new AlertDialog.Builder(context)
                 .SetTitle(feedback.FeedbackGivenFor)
-                .SetItems(points, (s, e) => Submit(feedback, e.Which + 1))
+                .SetView(form)
+                .SetPositiveButton("Submit", (s, e) =>
+                {
+                    if (feedback.OverAllCommentsMandatory == 1 && string.IsNullOrWhiteSpace(comments.Text))
+                    {
+                        CustomAlert.ShowSimpleAlert(context, Constants.Text.FeedbackCommentsMandotory, () => ShowDailog(feedback));
+                        return;
+                    }
+                    Submit(feedback, rating.Rating, comments.Text, points.Select(p => new AdditionalDataPointsInfo { DataPointId = p.master.DataPointId, DataPointRating = p.bar.Rating }).ToList());
+                })
                 .SetNegativeButton("Remind me later", (s, e) =>
                 {
                     AppSettings.isRemindmeFeedback = true;
@@ -39,7 +67,7 @@ namespace FenroLin.ViewControllers.NewsEvents
                 .Show();
         }
 
-        private void Submit(UserFeedbackActiveIO feedback, int rating)
+        private void Submit(UserFeedbackActiveIO feedback, double rating, string comments, List<AdditionalDataPointsInfo> points)
         {
             var task = new SubmitGenericFeedbackTask();
             task.StatusListener += (t, status) =>
@@ -58,7 +86,9 @@ namespace FenroLin.ViewControllers.NewsEvents
                 EmployeeId = feedback.EmployeeId,
                 FeedbackToken = feedback.FeedbackToken,
                 FeedbackGivenFor = feedback.FeedbackGivenFor,
-                UserRating = rating
+                UserRating = rating,
+                UserComments = comments,
+                DataPointInfo = points
             });
         }
     }

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using FenroLin.Tasks;
 using FenroLin.Tasks.NewsEvents;
+using FenroLin.ViewControllers.Selfserve;
+using MimeRo.Droid.Activities;
 using MimeRo.Models.NewsEvents;
 using MimeRo.Models.Ratings;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
@@ -32,9 +35,25 @@ namespace FenroLin.ViewControllers.NewsEvents
                 .SetItems(points, (s, e) =>
                 {
                     var task = new AddNEUserVotingTask();
-                    task.ExecuteinThreadPool(new NEIUserVotingInfo(), new Dictionary<string, object> { { "selectedEvent", eventInfo }, { "rating", e.Which + 1 } });
+                    task.StatusListener += Vote_StatusListener;
+                    var vote = new NEIUserVotingInfo { NE_Id = eventInfo.NE_Id, NE_Voting_Option_Id = eventInfo.NE_Voting_Option_Id, NEUserVoting = e.Which + 1 };
+                    task.ExecuteinThreadPool(vote, new Dictionary<string, object> { { "selectedEvent", eventInfo }, { "rating", e.Which + 1 } });
                 })
                 .Show();
+        }
+
+        /// <summary>
+        /// A counted vote becomes the event's own vote.
+        /// </summary>
+        private void Vote_StatusListener(CustomTask<NEIUserVotingInfo, string> task, CustomTaskStatus status)
+        {
+            if (status == CustomTaskStatus.Success)
+            {
+                eventInfo.NEUserVoting = task.Input.NEUserVoting;
+                CustomAlert.ShowSimpleAlert(context, Constants.Text.RatingSubmittedSuccessfully);
+            }
+            else if (status != CustomTaskStatus.Started && status != CustomTaskStatus.Ended)
+                SSJSONViewController.ShowFailure(context, status);
         }
     }
 }

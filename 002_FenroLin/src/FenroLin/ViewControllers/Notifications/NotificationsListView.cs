@@ -204,7 +204,7 @@ namespace FenroLin.ViewControllers.Notifications
             {
                 if (status == CustomTaskStatus.Started || status == CustomTaskStatus.Ended)
                     ShowLoading(status == CustomTaskStatus.Started);
-                else if (status == CustomTaskStatus.Success)
+                else if (status == CustomTaskStatus.Success || status == CustomTaskStatus.RefreshData)
                     Activity?.RunOnUiThread(Reload);
                 else
                     SSJSONViewController.ShowFailure(Activity, status);

@@ -16,6 +16,10 @@ namespace MimeRo.Models.NewsEvents
     {
         public int NE_Id { get; set; }
         public int IsRegistered { get; set; }
+        /// <summary>
+        /// The answers of the event's RSVP form, when it has one.
+        /// </summary>
+        public string SubmittedJson { get; set; }
         public int FenroLinId { get; set; }
         public string FenroLinKey { get; set; }
         public int DeviceId { get; set; }
@@ -41,6 +45,7 @@ namespace MimeRo.Models.NewsEvents
     /// </summary>
     public class NEUserReminder
     {
+        public int NE_Id { get; set; }
         public int FenroLinId { get; set; }
         public string FenroLinKey { get; set; }
         public int DeviceId { get; set; }
@@ -71,6 +76,9 @@ namespace MimeRo.Models.NewsEvents
     /// </summary>
     public class NEIUserVotingInfo
     {
+        public int NE_Id { get; set; }
+        public int NE_Voting_Option_Id { get; set; }
+        public float NEUserVoting { get; set; }
         public int FenroLinId { get; set; }
         public string FenroLinKey { get; set; }
         public int DeviceId { get; set; }

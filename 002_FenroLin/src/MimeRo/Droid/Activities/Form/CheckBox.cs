@@ -107,9 +107,9 @@ namespace MimeRo.Droid.Activities.Form
 
                 if (validate.ToString() == "True")
                 {
-                    selectedValue = "True";
+                    selectedValue = "False";
                     UpdateDecendentChilds();
-                    this.Checkbox1.Checked = true;
+                    this.Checkbox1.Checked = false;
                     val = true;
                 }
                 else

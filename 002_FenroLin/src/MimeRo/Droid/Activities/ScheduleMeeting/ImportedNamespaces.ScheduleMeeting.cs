@@ -1,0 +1,3 @@
+// Namespaces the meeting parts import that hold nothing they use.
+namespace FenroLin.Enums { }
+namespace FenroLin.Bridge.RequestDataModels.ScheduleMeetingRoom { }
