@@ -31,6 +31,8 @@ if (main == null) {
 	return 1;
 }
 Console.WriteLine ($"data folder: {Device.DataDir}");
+string last = null;
+Device.Shown += a => Show ();
 Device.Launch (appClass, main, Android.Net.Uri.Parse (uri), extras.IsEmpty ? null : extras, 0);
 Settle ();
 
@@ -63,16 +65,20 @@ while ((line = Console.ReadLine ()) != null) {
 }
 return 0;
 
+void Show ()
+{
+	var s = Device.Screen ();
+	if (s != last)
+		Console.Write (last = s);
+}
+
 // Prints each new state of the screen until the app is idle (or the timeout passes): a splash, then where it leads.
 void Settle (int timeoutMillis = 10000)
 {
 	var clock = System.Diagnostics.Stopwatch.StartNew ();
-	string last = null;
 	while (true) {
 		var idle = Device.WaitIdle (200);
-		var s = Device.Screen ();
-		if (s != last)
-			Console.Write (last = s);
+		Show ();
 		if (idle || clock.ElapsedMilliseconds > timeoutMillis)
 			return;
 	}

@@ -110,6 +110,7 @@ namespace FenroLin.Tests
             Device.Tap("Town hall");
             Assert.IsType<DetailsViewController>(Device.TopActivity);
             Assert.Equal(1, JsonConvert.DeserializeObject<NEMainInfo>(Device.TopActivity.Intent.GetStringExtra("selectedEvent")).NE_Id);
+            DismissAlerts(Constants.Text.NoNetwork);
             Device.Back();
             DismissAlerts(Constants.Text.NoNetwork);
             Assert.Contains("Town hall", Device.Screen());

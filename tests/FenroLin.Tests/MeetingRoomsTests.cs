@@ -1,10 +1,16 @@
 using Android.App;
 using Android.OS;
+using FenroLin.Models.AssetManagement;
 using FenroLin.SQLiteTables;
+using FenroLin.SQLiteTables.CafteriaFeedback;
 using FenroLin.SQLiteTables.ScheduleMeeting;
 using FenroLin.Tasks.ScheduleMeeting;
+using FenroLin.ViewControllers.CafteriaFeedback;
+using FenroLin.ViewControllers.RealTimeCameras;
 using FenroLin.ViewControllers.ScheduleMeeting;
+using FenroLin.ViewControllers.Selfserve.AssetManagement;
 using MimeRo.Droid;
+using MimeRo.Models;
 using Newtonsoft.Json;
 using static Constants.Text;
 
@@ -117,6 +123,101 @@ namespace FenroLin.Tests
             var screen = Device.Screen();
             Assert.Contains(Slot(day.AddHours(32)) + " Booked", screen);
             Assert.Contains(Slot(day.AddHours(33)) + "\"", screen);
+        }
+
+        [Fact]
+        public void MeetingScreen_ReportsABookingExchangeRefused_AsFailed()
+        {
+            var me = EmployeeData.GetInstance();
+            me.EmpEmailId = "";
+            Assert.True(CredentialsStoreImplementation.SaveAccount(me));
+            EmployeeData.ResetInstance();
+            OpenMeetings("d");
+            PickDate(new DateTime(2030, 4, 10));
+            Device.Pick("lvRooms", 0);
+            Device.Pick("lvSlots", 20);
+            Device.Tap("btnAddInvitee");
+            Device.PressDialogButton("Ravi Kumar");
+            Device.Type("txtScope", "Budget");
+
+            Device.Tap("btnSendInvite");
+
+            Alert(ServerReturnedFailedIssue);
+            Assert.DoesNotContain(MeetinInvitationCreatedSuccess, Device.Screen());
+        }
+
+        static SelfServe Tile(string name) => new SelfServe { SSId = 40, SSName = name, SSRequestType = name, GeoId = 0, ServerOrderId = 40, SSFormContent = "" };
+
+        [Fact]
+        public void MyAssets_RunsItsTasks_AndShowsTheFailureOfTheHiddenAddress()
+        {
+            Open<MyAssetsViewController>(Tile("Assets"));
+            Alert(ServerConnectivityIssue);
+
+            Device.Tap("btnReportIncident");
+            Alert(InvalidComments);
+            Device.Type("txtAssetComments", "Laptop charger missing");
+            Device.Tap("btnReportIncident");
+            Alert(ServerConnectivityIssue);
+        }
+
+        [Fact]
+        public void AssetDetail_ShowsTheAssetHandedToIt_AndSendsTheHoldersAnswer()
+        {
+            var asset = new AssetsDetailsReadView
+            {
+                FenroLinAssetId = 77, AddedOn = "2026-01-02T10:00:00", Category = "Laptop", Make = "Acme", Model = "X13", AMMSerialNumber = "SN-991", AssetStatus = "Assigned", ShowActionButtons = 1,
+                statusList = new List<AssetsDetailsReadView.AssetStatusInfo> { new AssetsDetailsReadView.AssetStatusInfo { AssetStatus = "In stock", UpdatedOn = "2026-01-02", UpdatedBy = "Admin" } },
+                actionButtons = new List<AssetUserActionedButtons> { new AssetUserActionedButtons { ActionedButtonId = 1, ActionButtonText = "Accept" }, new AssetUserActionedButtons { ActionedButtonId = 2, ActionButtonText = "Dispute" } }
+            };
+            var extras = new Bundle();
+            extras.PutString(MyAssetsViewController.DataSourceExtra, nameof(AssetsDataSource.InMemory));
+            extras.PutString(MyAssetsViewController.AssetExtra, JsonConvert.SerializeObject(asset));
+            Device.Launch(typeof(CustomApplication), typeof(MyAssetsViewController), extras: extras);
+
+            var screen = Device.Screen();
+            Assert.Contains("Laptop\\nAcme\\nX13\\nSN-991\\nAssigned\\nIn stock 2026-01-02 Admin", screen);
+            Assert.Contains("#lvAssetActions ListView (2 items)", screen);
+            Device.Tap("Dispute");
+            Assert.Contains(AssetReject, Device.Screen());
+            Device.PressDialogButton("Yes");
+            Alert(ServerConnectivityIssue);
+        }
+
+        [Fact]
+        public void CafeteriaScreens_ShowTheCountersAndFeedbackTheDeviceHolds()
+        {
+            new CafeCountersData().SaveCounters(new List<CafeCountersData> { new CafeCountersData { CafeCounterId = 1, CounterNo = "C1", CounterDescription = "South Indian" }, new CafeCountersData { CafeCounterId = 2, CounterNo = "C2", CounterDescription = "Salads" } });
+            new CafeFeedinfoMaster().Save(new List<CafeFeedinfoMaster>
+            {
+                new CafeFeedinfoMaster { CafeFeedMasterId = 1, CafeCounterId = 1, CounterDesc = "South Indian", EmpName = "Asha", EmpCity = "Pune", RatingAverage = 4, RatingComments = "Crisp", RatingQues = new List<CafeRatingData>() },
+                new CafeFeedinfoMaster { CafeFeedMasterId = 2, CafeCounterId = 1, CounterDesc = "South Indian", EmpName = "Ravi", EmpCity = "Chennai", RatingAverage = 2, RatingComments = "Cold", RatingQues = new List<CafeRatingData>() },
+                new CafeFeedinfoMaster { CafeFeedMasterId = 3, CafeCounterId = 2, CounterDesc = "Salads", EmpName = "Meera", EmpCity = "Pune", RatingAverage = 5, RatingComments = "Fresh", RatingQues = new List<CafeRatingData>() }
+            });
+            Open<UserDashboardController>(Tile("Cafeteria"));
+            var screen = Device.Screen();
+            Assert.Contains("\"C1 South Indian\"", screen);
+            Assert.Contains("#tvCafeAverage TextView \"3.7 (3)\"", screen);
+            Assert.Contains("\"South Indian 3.0 (2)\"", screen);
+
+            Device.Tap("tvCafeCity");
+            Device.PressDialogButton("Chennai");
+            screen = Device.Screen();
+            Assert.Contains("#tvCafeAverage TextView \"2.0 (1)\"", screen);
+            Assert.DoesNotContain("Salads 5.0", screen);
+            Device.Tap("South Indian 3.0 (2)");
+            Assert.Contains("Asha 4 Crisp", Device.Screen());
+
+            Device.Reset();
+            Open<CafteriaFootCount>(Tile("Cafe Tracker"));
+            Assert.Contains("== CafteriaFootCount \"Cafe Tracker\" ==", Device.Screen());
+        }
+
+        [Fact]
+        public void SpeedTestScreen_OpensTheAndroidSpeedTestPage()
+        {
+            Open<SpeedTestController>(Tile("Speed Test"));
+            Assert.Contains("#wvSpeedTest WebView url=" + Constants.URLS.SpeedTestURLAndroid, Device.Screen());
         }
     }
 }

@@ -174,7 +174,7 @@ namespace FenroLin.Tests
         }
 
         [Fact]
-        public void StoreChanges_InsertReadDeleteAndDeleteAll_ShowInTheOpenList()
+        public void StoreChanges_InsertReadSavedDeleteAndDeleteAll_ShowInTheOpenList()
         {
             OpenList();
             var table = new NotificationsInfo();
@@ -189,10 +189,14 @@ namespace FenroLin.Tests
             WaitFor(() => Device.Screen().Split("#is_read").Length - 1 == 2);
             Assert.Contains("#nsBadge TextView \"2\"", Device.Screen());
 
+            table.SaveNotificationsInfo(false, new List<NotificationsInfo> { Ns(99, "Welcome pack", 1, 4, 25) });
+            LocalNotificationManager.Send(LocaNotificationActions.SaveNSSuccess);
+            WaitFor(() => Rows().LastOrDefault() == "Welcome pack");
+
             table.DeleteNotification(true, 102);
             WaitFor(() => !Rows().Contains("Leave approved"));
 
-            table.BulkDeleteNotificationsFromTable("101,103,104");
+            table.BulkDeleteNotificationsFromTable("99,101,103,104");
             NotificationChangeFactory.RaiseAllNotificationsDeleteEvent(NotificationCategory.NotificationsInfo);
             WaitFor(() => Rows().Count == 0);
             Assert.Contains(Constants.Text.NoNotificationFound, Device.Screen());

@@ -63,6 +63,7 @@ namespace Android.App
 			}
 			act.DoStart ();
 			act.DoResume ();
+			Shown?.Invoke (act);
 			if (top != null && stack.Contains (top) && !top.Stopped) {
 				top.DoStop ();
 				if (Info (top.GetType ())?.NoHistory == true || (top.Intent?.Flags & ActivityFlags.NoHistory) != 0)
@@ -117,6 +118,9 @@ namespace Android.App
 			a.DoStop ();
 			a.DoDestroy ();
 		}
+
+		/// <summary>Raised on the UI thread when a new activity has resumed: the moment a phone draws its first frame.</summary>
+		public static event Action<Activity> Shown;
 
 		/// <summary>Starts the app as the launcher does: its Application class (if any), then the main activity, with an optional data URI and extras.</summary>
 		public static Activity Launch (System.Type appClass, System.Type mainActivity, Android.Net.Uri data = null, Bundle extras = null, int waitMillis = 10000)

@@ -135,7 +135,7 @@ namespace Android.App
 				?? all.FirstOrDefault (v => v is TextView t && string.Equals (t.Text.Trim (), target, StringComparison.OrdinalIgnoreCase))
 				?? all.FirstOrDefault (v => v is TextView t && t.Text.Contains (target, StringComparison.OrdinalIgnoreCase))
 				?? all.FirstOrDefault (v => v.GetType ().Name == target)
-				?? throw new ArgumentException ("No view '" + target + "' on the screen");
+				?? throw new ArgumentException ("No view '" + target + "' on the screen" + (dialogs.Count > 0 ? " (a dialog is in front)" : ""));
 		});
 
 		static void Act (Action a, int waitMillis)

@@ -50,9 +50,8 @@ namespace FenroLin.Tasks.ScheduleMeeting
 
                 var bookMeeting = exWS.BookMeeting(currentUserInfo.EmpEmailId, Crypto.SimpleDecryptWithPassword(currentUserInfo.EmpPwd), Scope, timeWindow, input);
 
-                // Success is reported after BookMeeting returns, without checking its return
-                // value.
-                NotifyTaskStatusToObserver(CustomTaskStatus.Success);
+                Result.Data = bookMeeting;
+                NotifyTaskStatusToObserver(bookMeeting ? CustomTaskStatus.Success : CustomTaskStatus.Failed);
             }
             catch (Exception ev)
             {

@@ -9,7 +9,8 @@ using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 namespace FenroLin.ViewControllers.NewsEvents
 {
     /// <summary>
-    /// The periodic feedback survey: a 1-5 rating sent with SubmitGenericFeedbackTask, or
+    /// The periodic feedback survey: a 1-5 rating with comments (and the survey's additional data
+    /// points) sent with SubmitGenericFeedbackTask, or
     /// "Remind me later", which stores the reminder and the server's date so the survey waits
     /// seven days.
     /// </summary>

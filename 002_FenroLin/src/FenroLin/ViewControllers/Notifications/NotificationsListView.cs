@@ -29,6 +29,7 @@ namespace FenroLin.ViewControllers.Notifications
         View actions, loading;
         NotificationsListAdapter adapter;
         readonly NSFilterChangeReceiver filterReceiver = new NSFilterChangeReceiver();
+        readonly SavedNotificationsReceiver savedReceiver = new SavedNotificationsReceiver();
 
         public override void OnCreate(Bundle savedInstanceState)
         {
@@ -40,6 +41,7 @@ namespace FenroLin.ViewControllers.Notifications
                 notifications.Filter = section;
                 Reload();
             };
+            savedReceiver.Saved += Reload;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -71,6 +73,7 @@ namespace FenroLin.ViewControllers.Notifications
             AbstractNotification.ReadStatusChange += UpdateBadge;
             var filter = new IntentFilter(NSFilterChangeReceiver.FilterChangedIntent);
             LocalBroadcastManager.GetInstance(Activity).RegisterReceiver(filterReceiver, filter);
+            LocalBroadcastManager.GetInstance(Activity).RegisterReceiver(savedReceiver, new IntentFilter(LocaNotificationActions.SaveNSSuccess));
             Reload();
             UpdateBadge();
         }
@@ -81,6 +84,7 @@ namespace FenroLin.ViewControllers.Notifications
             notifications.CollectionUpdated -= Notifications_CollectionUpdated;
             AbstractNotification.ReadStatusChange -= UpdateBadge;
             LocalBroadcastManager.GetInstance(Activity).UnregisterReceiver(filterReceiver);
+            LocalBroadcastManager.GetInstance(Activity).UnregisterReceiver(savedReceiver);
         }
 
         /// <summary>
@@ -215,6 +219,16 @@ namespace FenroLin.ViewControllers.Notifications
         void ShowLoading(bool show)
         {
             Activity?.RunOnUiThread(() => loading.Visibility = show ? ViewStates.Visible : ViewStates.Gone);
+        }
+
+        /// <summary>
+        /// Told through LocalNotificationManager that notifications were saved.
+        /// </summary>
+        class SavedNotificationsReceiver : BroadcastReceiver
+        {
+            public event System.Action Saved;
+
+            public override void OnReceive(Context context, Intent intent) => Saved?.Invoke();
         }
     }
 }

@@ -39,6 +39,7 @@ namespace FenroLin.ViewControllers.Selfserve.AssetManagement
         int assetId, roleId, searchByIndex = -1, statusId;
         string mappedEmpId, mappedProgram;
         List<(int Id, string Text)> rows = new List<(int, string)>();
+        AssetsDataSource rowsSource;
         AssetsDetailsReadView asset;
         int running;
 
@@ -64,7 +65,7 @@ namespace FenroLin.ViewControllers.Selfserve.AssetManagement
             if (ss != null)
                 Title = JsonConvert.DeserializeObject<SelfServe>(ss).SSName;
 
-            assets.ItemClick += (s, e) => OpenAsset(rows[e.Position].Id, adminPanel.Visibility == ViewStates.Visible ? AssetsDataSource.FetchLatest : AssetsDataSource.FetchLatestNewApi);
+            assets.ItemClick += (s, e) => OpenAsset(rows[e.Position].Id, rowsSource);
             actions.ItemClick += Actions_ItemClick;
             FindViewById<Button>(Resource.Id.btnReportIncident).Click += ReportIncident_Click;
             var searchOptions = new[] { Text.AssetSearchBySerialNum, Text.AssetSearchByAssetKeyword, Text.AssetSearchByEmployeeId, Text.AssetSearchByEmployeeName };
@@ -138,16 +139,20 @@ namespace FenroLin.ViewControllers.Selfserve.AssetManagement
             new AlertDialog.Builder(this).SetItems(options, (s, e) => chosen(e.Which)).Show();
         }
 
-        void ShowRows(IEnumerable<(int Id, string Text)> list)
+        /// <summary>
+        /// My assets open in the holder view, search results in the admin view.
+        /// </summary>
+        void ShowRows(IEnumerable<(int Id, string Text)> list, AssetsDataSource source)
         {
             rows = list.ToList();
+            rowsSource = source;
             assets.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, rows.Select(x => x.Text).ToList());
         }
 
         #region My assets
         void ShowAssets(MyAssetsListReponseModel data)
         {
-            ShowRows((data.MyAssets ?? new List<Asset>()).Select(x => (x.FenroLinAssetId, x.AssetListViewFirstLine + " " + x.AssetListViewSecondLine + " " + x.AssetListViewThirdLine + " " + x.AssetListViewDate)));
+            ShowRows((data.MyAssets ?? new List<Asset>()).Select(x => (x.FenroLinAssetId, x.AssetListViewFirstLine + " " + x.AssetListViewSecondLine + " " + x.AssetListViewThirdLine + " " + x.AssetListViewDate)), AssetsDataSource.FetchLatestNewApi);
             if (data.IsAdmin == 1 && data.AdminRolesList?.Count > 0)
             {
                 roleId = data.AdminRolesList[0].AssetRoleId;
@@ -218,7 +223,7 @@ namespace FenroLin.ViewControllers.Selfserve.AssetManagement
                 CustomAlert.ShowSimpleAlert(this, Text.SearchLettersMinimumLength);
             else
                 Run(new SearchAssets(), new AssetsSearchCommonInput { Searchby = searchByIndex + 1, SearchKeyInput = search.Text.Trim(), AdminEmpId = empId, RoleId = roleId }, data =>
-                    ShowRows((data.listItems ?? new List<AssetsSearchCommonList>()).Select(x => (int.TryParse(x.IdColumn, out var id) ? id : 0, x.AssetListViewFirstLine + " " + x.AssetListViewSecondLine + " " + x.AssetListViewThirdLine))));
+                    ShowRows((data.listItems ?? new List<AssetsSearchCommonList>()).Select(x => (int.TryParse(x.IdColumn, out var id) ? id : 0, x.AssetListViewFirstLine + " " + x.AssetListViewSecondLine + " " + x.AssetListViewThirdLine)), AssetsDataSource.FetchLatest));
         }
 
         void ShowEdit(AssetsDataForEdit data)
