@@ -207,5 +207,22 @@ namespace FenroLin.Tests
             Assert.Contains(ServerIssue, Device.Screen());
             Assert.Equal("QR:guest-42", AppSettings.MyQRCodeContent);
         }
+            [Fact]
+        public void Registration_HandsTheNotificationsItBringsToTheStore()
+        {
+            Install(false);
+            var extras = new Bundle();
+            extras.PutString("UserName", "asha");
+            extras.PutString("registerType", "Register");
+            var screen = Device.Start<EmployeeSignInController>(extras: extras);
+            var task = new FenroLin.Tasks.RegisterUserTask();
+            task.Result.Data = new EmpAndNotificationsInfo { mainNotificationsSyncList = new List<NotificationsInfo> { new NotificationsInfo { NotificationRequestId = 1, NRIUMDeviceMappingId = 101, AppId = 9 } } };
+
+            Device.Ui(() => typeof(EmployeeSignInController).GetMethod("RegisterUser_StatusListener", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(screen, new object[] { task, FenroLin.Tasks.CustomTaskStatus.Success }));
+            Device.WaitIdle();
+
+            Assert.Equal(new[] { 101 }, CoreDevice.Ids("NotificationsInfo"));
+        }
     }
 }

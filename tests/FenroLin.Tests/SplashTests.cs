@@ -132,6 +132,25 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void DailyCheckAuthenticationFailure_SendsTheUserBackToThePasswordScreen()
+        {
+            InstalledBefore();
+            SaveStaff("asha", 1);
+            SplashView splash = null;
+            Action<Activity> shown = a => splash ??= a as SplashView;
+            Device.Shown += shown;
+            try { Assert.IsType<LatestHomeViewController>(Launch()); } finally { Device.Shown -= shown; }
+
+            SaveStaff("asha", 0);
+            EmployeeData.ResetInstance();
+            Device.Ui(() => typeof(SplashView).GetMethod("DayOnceTask_AuthenticationFailed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(splash, new object[] { false }));
+            Device.WaitIdle();
+
+            var top = Assert.IsType<EmployeeSignInController>(Device.TopActivity);
+            Assert.Equal("asha", top.Intent.GetStringExtra("UserName"));
+        }
+
+        [Fact]
         public void SignedInNonStaff_OpensTheMyQRScreens_ByConnectivityAndCachedQR()
         {
             InstalledBefore();

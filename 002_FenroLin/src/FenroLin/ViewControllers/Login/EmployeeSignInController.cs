@@ -859,6 +859,7 @@ namespace FenroLin.ViewControllers.Login
                         PostRequestData postRequestData = new PostRequestData();
                         postRequestData.isSelfServeApps = 0;
                         syncSSModulesTask.ExecuteinThreadPool(postRequestData, null);
+                        new SaveNotificationsInfoAfterRegisterationTask().ExecuteinThreadPool(arg1.Result.Data.mainNotificationsSyncList);
                         HideLoading();
                         // Unlike login, success here does not re-enable the button; it relies on
                         // the Ended status to do that.
