@@ -51,10 +51,11 @@ while ((line = Console.ReadLine ()) != null) {
 		case "back": Device.Back (0); break;
 		case "wait": Settle (a.Length > 1 ? int.Parse (a [1]) : 10000); continue;
 		case "location": if (a [1] == "on" || a [1] == "off") Device.LocationEnabled = a [1] == "on"; else Device.Position = (double.Parse (a [1], System.Globalization.CultureInfo.InvariantCulture), double.Parse (a [2], System.Globalization.CultureInfo.InvariantCulture)); break;
+		case "network": Device.IsConnected = a [1] == "on"; break;
 		case "screen": Console.Write (Device.Screen ()); continue;
 		case "quit": return 0;
 		default:
-			Console.WriteLine ("commands: tap TARGET | type TARGET TEXT | pick TARGET N | button TEXT | ime TARGET [go|done|next|search|send] | back | wait [MS] | location LAT LNG|on|off | screen | quit");
+			Console.WriteLine ("commands: tap TARGET | type TARGET TEXT | pick TARGET N | button TEXT | ime TARGET [go|done|next|search|send] | back | wait [MS] | location LAT LNG|on|off | network on|off | screen | quit");
 			continue;
 		}
 	} catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException) {
