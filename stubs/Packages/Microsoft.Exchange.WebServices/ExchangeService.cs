@@ -99,11 +99,16 @@ namespace Microsoft.Exchange.WebServices.Data
                     responses.Add(new ServiceResponse(ServiceResult.Error, "ErrorCalendarEndDateIsEarlierThanStartDate"));
                     continue;
                 }
+                if (a.RequiredAttendees.Any(x => string.IsNullOrEmpty(x.Address)))
+                {
+                    responses.Add(new ServiceResponse(ServiceResult.Error, "ErrorInvalidRecipients"));
+                    continue;
+                }
                 var booking = new ExchangeServer.Booking(a.Subject, ToUtc(a.Start), ToUtc(a.End), organizer);
                 if (messageDisposition != MessageDisposition.SendOnly)
                     ExchangeServer.Deliver(organizer, booking);
                 if (sendInvitationsMode != SendInvitationsMode.SendToNone)
-                    foreach (var attendee in a.RequiredAttendees.Where(x => !string.IsNullOrEmpty(x.Address)))
+                    foreach (var attendee in a.RequiredAttendees)
                         ExchangeServer.Deliver(attendee.Address, booking);
                 responses.Add(new ServiceResponse(ServiceResult.Success, null));
             }

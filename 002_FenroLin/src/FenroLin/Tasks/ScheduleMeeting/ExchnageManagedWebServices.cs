@@ -50,8 +50,6 @@ namespace FenroLin.Tasks.ScheduleMeeting
 				{
 					appointment.RequiredAttendees.Add(new Attendee(email));
 				}
-				// An attendee with no address is added after the listed ones.
-				appointment.RequiredAttendees.Add(new Attendee());
 				// Create a collection of appointments to save to the calendar.
 				Collection<Appointment> appointments = new Collection<Appointment>();
 				appointments.Add(appointment);
