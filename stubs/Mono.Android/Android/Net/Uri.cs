@@ -15,7 +15,7 @@ namespace Android.Net
 		public string Host => Abs ? uri.Host : null;
 		public string Path => Abs ? uri.AbsolutePath : text;
 		public string Query => Abs && uri.Query.Length > 1 ? uri.Query.Substring (1) : null;
-		public System.Collections.Generic.IList<string> PathSegments => Path.Split ('/', StringSplitOptions.RemoveEmptyEntries).ToList ();
+		public System.Collections.Generic.IList<string> PathSegments => Path.Split ('/', StringSplitOptions.RemoveEmptyEntries).Select (System.Uri.UnescapeDataString).ToList ();
 		public string LastPathSegment => PathSegments.LastOrDefault ();
 		public string GetQueryParameter (string key)
 		{
