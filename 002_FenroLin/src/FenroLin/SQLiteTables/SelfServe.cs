@@ -480,8 +480,7 @@ namespace FenroLin.SQLiteTables
         }
 
         /// <summary>
-        /// Unlike the Info and LoadType lookups, this one needs an exact ParentControlValue and
-        /// does not accept 'service' rows.
+        /// Like the Info and LoadType lookups, this one also accepts 'service' rows.
         /// </summary>
         public SSDependencyControls RetriveSSChildControlDataFromLocal(string ctrlName, string parentCtrlName, string parentCtrlVal)
         {
@@ -639,7 +638,7 @@ namespace FenroLin.SQLiteTables
 
 
         /// <summary>
-        /// Child options need an exact ParentControlValue, with no 'service' fallback. The same
+        /// Child options also accept a 'service' ParentControlValue. The same
         /// comma-list pairing and first-duplicate-wins rule apply, without WFH filtering.
         /// </summary>
         public Dictionary<string, string> GetSSChildControlDataFromLocal(string ctrlName,string parentCtrlName,string parentCtrlVal)

@@ -731,7 +731,7 @@ namespace FenroLin.ViewControllers.NewsEvents
                 case CustomTaskStatus.NoConectivity:
                     {
                         // With no network, the empty view may appear, depending on what the event
-                        // list already holds.
+                        // and news lists already hold.
                         ShowNoNewsEventsView();
                         CustomAlert.ShowSimpleAlert(context, Constants.Text.NoNetwork, null);
                         HideLoading();
