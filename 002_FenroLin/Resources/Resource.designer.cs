@@ -274,7 +274,6 @@ namespace MimeRo.Droid
             public const int myref_experience = 0x7f08b013;
             public const int gallery_tabs = 0x7f08b014;
             public const int gallery_pager = 0x7f08b015;
-            public const int gallery_albums = 0x7f08b016;
             public const int photos_pager = 0x7f08b017;
             public const int image_likes = 0x7f08b018;
             public const int image_download = 0x7f08b019;

@@ -13,6 +13,7 @@ using MimeRo.Droid;
 using MimeRo.Models;
 using Newtonsoft.Json;
 using static Constants.Text;
+using static FenroLin.Tests.TasksDevice;
 
 namespace FenroLin.Tests
 {
@@ -30,20 +31,6 @@ namespace FenroLin.Tests
         {
             Device.Reset();
             TasksDevice.Stop();
-        }
-
-        static Activity Open<T>(SelfServe ss = null) where T : Activity
-        {
-            var extras = new Bundle();
-            if (ss != null)
-                extras.PutString("SSModel", JsonConvert.SerializeObject(ss));
-            return Assert.IsType<T>(Device.Launch(typeof(CustomApplication), typeof(T), extras: extras));
-        }
-
-        static void Alert(string message)
-        {
-            Assert.Contains("  " + message + Environment.NewLine, Device.Screen());
-            Device.PressDialogButton("OK");
         }
 
         /// <summary>Rooms and employees as a sync leaves them; rooms are named for the test so the Exchange calendars stay apart.</summary>

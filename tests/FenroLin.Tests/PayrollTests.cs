@@ -16,6 +16,7 @@ using MimeRo.Models;
 using MimeRo.Utils;
 using Newtonsoft.Json;
 using static Constants.Text;
+using static FenroLin.Tests.TasksDevice;
 
 namespace FenroLin.Tests
 {
@@ -37,20 +38,6 @@ namespace FenroLin.Tests
 
         static SelfServe Tile(int id, string name, string type) =>
             new SelfServe { SSId = id, SSName = name, SSRequestType = type, GeoId = 0, ServerOrderId = id, SSFormContent = "" };
-
-        static Activity Open<T>(SelfServe ss = null) where T : Activity
-        {
-            var extras = new Bundle();
-            if (ss != null)
-                extras.PutString("SSModel", JsonConvert.SerializeObject(ss));
-            return Assert.IsType<T>(Device.Launch(typeof(CustomApplication), typeof(T), extras: extras));
-        }
-
-        static void Alert(string message)
-        {
-            Assert.Contains("  " + message + Environment.NewLine, Device.Screen());
-            Device.PressDialogButton("OK");
-        }
 
         static void DismissAlerts()
         {

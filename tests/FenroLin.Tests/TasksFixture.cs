@@ -2,10 +2,12 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using Android.App;
+using Android.OS;
 using FenroLin.SQLiteTables;
 using MimeRo.Droid;
 using MimeRo.Models;
 using MimeRo.Utils;
+using Newtonsoft.Json;
 
 namespace FenroLin.Tests
 {
@@ -28,6 +30,22 @@ namespace FenroLin.Tests
             Assert.True(CredentialsStoreImplementation.SaveAccount(e));
             EmployeeData.ResetInstance();
             return EmployeeData.GetInstance();
+        }
+
+        /// <summary>Opens a screen as a tile does, with the tile as its SSModel extra.</summary>
+        public static Activity Open<T>(SelfServe ss = null) where T : Activity
+        {
+            var extras = new Bundle();
+            if (ss != null)
+                extras.PutString("SSModel", JsonConvert.SerializeObject(ss));
+            return Assert.IsType<T>(Device.Launch(typeof(CustomApplication), typeof(T), extras: extras));
+        }
+
+        /// <summary>The alert in front holds the message as a line of its own; OK closes it.</summary>
+        public static void Alert(string message)
+        {
+            Assert.Contains("  " + message + Environment.NewLine, Device.Screen());
+            Device.PressDialogButton("OK");
         }
 
         public static void Stop()

@@ -16,8 +16,6 @@ namespace com.dorberel.materialcalendarview
 
 		int year, month, day;
 
-		public int Year => year;
-		public int Month => month;
 		public int Day => day;
 		internal DateTime Local => new DateTime (year, month + 1, day);
 
@@ -132,16 +130,6 @@ namespace com.dorberel.materialcalendarview
 		[JavaClass ("com/dorberel/materialcalendarview/CalendarDay$1", "android/os/Parcelable$Creator")]
 		public partial class Creator : JavaObject
 		{
-			[JavaMember ("createFromParcel.(Landroid/os/Parcel;)Ljava/lang/Object;")]
-			CalendarDay CreateFromParcel (Parcel source)
-			{
-				var d = new CalendarDay ();
-				d.Init (source);
-				return d;
-			}
-
-			[JavaMember ("newArray.(I)[Ljava/lang/Object;")]
-			CalendarDay [] NewArray (int size) => new CalendarDay [size];
 		}
 	}
 }

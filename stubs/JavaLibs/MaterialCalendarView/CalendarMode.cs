@@ -10,18 +10,16 @@ namespace com.dorberel.materialcalendarview
 	public sealed partial class CalendarMode : JavaObject
 	{
 		[JavaMember ("MONTHS.Lcom/dorberel/materialcalendarview/CalendarMode;")]
-		public static readonly CalendarMode MONTHS = new CalendarMode ("MONTHS", 0);
+		public static readonly CalendarMode MONTHS = new CalendarMode ("MONTHS");
 
 		[JavaMember ("WEEKS.Lcom/dorberel/materialcalendarview/CalendarMode;")]
-		public static readonly CalendarMode WEEKS = new CalendarMode ("WEEKS", 1);
+		public static readonly CalendarMode WEEKS = new CalendarMode ("WEEKS");
 
 		readonly string name;
-		readonly int ordinal;
 
-		CalendarMode (string name, int ordinal)
+		CalendarMode (string name)
 		{
 			this.name = name;
-			this.ordinal = ordinal;
 		}
 
 		[JavaMember ("values.()[Lcom/dorberel/materialcalendarview/CalendarMode;")]
@@ -30,12 +28,6 @@ namespace com.dorberel.materialcalendarview
 		[JavaMember ("valueOf.(Ljava/lang/String;)Lcom/dorberel/materialcalendarview/CalendarMode;")]
 		static CalendarMode ValueOf (string name) => Values ().FirstOrDefault (m => m.name == name)
 			?? throw new ArgumentException ("No enum constant com.dorberel.materialcalendarview.CalendarMode." + name);
-
-		[JavaMember ("name.()Ljava/lang/String;")]
-		string Name () => name;
-
-		[JavaMember ("ordinal.()I")]
-		int Ordinal () => ordinal;
 
 		public override string ToString () => name;
 	}

@@ -10,27 +10,25 @@ namespace com.calrario.swipeactionadapter
 	public sealed partial class SwipeDirection : JavaObject
 	{
 		[JavaMember ("DIRECTION_FAR_LEFT.Lcom/calrario/swipeactionadapter/SwipeDirection;")]
-		public static readonly SwipeDirection DIRECTION_FAR_LEFT = new SwipeDirection ("DIRECTION_FAR_LEFT", 0);
+		public static readonly SwipeDirection DIRECTION_FAR_LEFT = new SwipeDirection ("DIRECTION_FAR_LEFT");
 
 		[JavaMember ("DIRECTION_NORMAL_LEFT.Lcom/calrario/swipeactionadapter/SwipeDirection;")]
-		public static readonly SwipeDirection DIRECTION_NORMAL_LEFT = new SwipeDirection ("DIRECTION_NORMAL_LEFT", 1);
+		public static readonly SwipeDirection DIRECTION_NORMAL_LEFT = new SwipeDirection ("DIRECTION_NORMAL_LEFT");
 
 		[JavaMember ("DIRECTION_NEUTRAL.Lcom/calrario/swipeactionadapter/SwipeDirection;")]
-		public static readonly SwipeDirection DIRECTION_NEUTRAL = new SwipeDirection ("DIRECTION_NEUTRAL", 2);
+		public static readonly SwipeDirection DIRECTION_NEUTRAL = new SwipeDirection ("DIRECTION_NEUTRAL");
 
 		[JavaMember ("DIRECTION_NORMAL_RIGHT.Lcom/calrario/swipeactionadapter/SwipeDirection;")]
-		public static readonly SwipeDirection DIRECTION_NORMAL_RIGHT = new SwipeDirection ("DIRECTION_NORMAL_RIGHT", 3);
+		public static readonly SwipeDirection DIRECTION_NORMAL_RIGHT = new SwipeDirection ("DIRECTION_NORMAL_RIGHT");
 
 		[JavaMember ("DIRECTION_FAR_RIGHT.Lcom/calrario/swipeactionadapter/SwipeDirection;")]
-		public static readonly SwipeDirection DIRECTION_FAR_RIGHT = new SwipeDirection ("DIRECTION_FAR_RIGHT", 4);
+		public static readonly SwipeDirection DIRECTION_FAR_RIGHT = new SwipeDirection ("DIRECTION_FAR_RIGHT");
 
 		readonly string name;
-		readonly int ordinal;
 
-		SwipeDirection (string name, int ordinal)
+		SwipeDirection (string name)
 		{
 			this.name = name;
-			this.ordinal = ordinal;
 		}
 
 		/// <summary>The direction a swipe by dx reaches: far past farFraction of the width, normal past normalFraction.</summary>
@@ -50,12 +48,6 @@ namespace com.calrario.swipeactionadapter
 		[JavaMember ("valueOf.(Ljava/lang/String;)Lcom/calrario/swipeactionadapter/SwipeDirection;")]
 		static SwipeDirection ValueOf (string name) => Values ().FirstOrDefault (d => d.name == name)
 			?? throw new ArgumentException ("No enum constant com.calrario.swipeactionadapter.SwipeDirection." + name);
-
-		[JavaMember ("name.()Ljava/lang/String;")]
-		string Name () => name;
-
-		[JavaMember ("ordinal.()I")]
-		int Ordinal () => ordinal;
 
 		public override string ToString () => name;
 	}

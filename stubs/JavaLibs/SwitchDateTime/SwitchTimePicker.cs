@@ -15,7 +15,7 @@ namespace com.velvolia.switchdatetime.time
 	[JavaClass ("com/velvolia/switchdatetime/time/SwitchTimePicker", "com/velvolia/switchdatetime/time/RadialPickerLayout$OnValueSelectedListener")]
 	public partial class SwitchTimePicker : JavaObject
 	{
-		public const int AM = 0, PM = 1, HOUR_INDEX = 0, MINUTE_INDEX = 1, AMPM_INDEX = 2, ENABLE_PICKER_INDEX = 3;
+		public const int AM = 0, PM = 1, HOUR_INDEX = 0, MINUTE_INDEX = 1, AMPM_INDEX = 2;
 		const string KeyHour = "hour_of_day", KeyMinute = "minute", Key24 = "is_24_hour_view", KeyShowing = "current_item_showing", KeyHighlight = "highlight_selected_AM_PM_view";
 
 		Context context;

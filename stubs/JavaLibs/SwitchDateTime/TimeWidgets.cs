@@ -16,7 +16,7 @@ namespace com.velvolia.switchdatetime.time.widget
 	public partial class TimeCircleView : JavaObject
 	{
 		int circleColor = unchecked ((int) 0xFFFFFFFF), centerColor = unchecked ((int) 0xFF000000);
-		bool is24HourMode, initialized;
+		bool is24HourMode;
 
 		internal static TimeCircleView Create (Context context)
 		{
@@ -38,7 +38,6 @@ namespace com.velvolia.switchdatetime.time.widget
 		internal void Initialize (Context context, bool is24HourMode)
 		{
 			this.is24HourMode = is24HourMode;
-			initialized = true;
 		}
 
 		[JavaMember ("onDraw.(Landroid/graphics/Canvas;)V")]

@@ -6,7 +6,6 @@ namespace Android
 		public partial class Layout
 		{
 			public const int SimpleSpinnerItem = 17367048;
-			public const int SimpleSpinnerDropDownItem = 17367049;
 			public const int SimpleListItem1 = 17367043;
 		}
 	}

@@ -1,6 +1,6 @@
 // Stand-in for Firebase Analytics (Xamarin.Firebase.Analytics) as the app's FB wrapper calls it: there is
-// no analytics server here, so events, user id/properties and screens are kept in memory and written to
-// the device log.
+// no analytics server here, so events are kept in memory, and events, user id/properties and screens are
+// written to the device log.
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
@@ -15,9 +15,6 @@ namespace Firebase.Analytics
 
         /// <summary>Logged events in order: name and parameters.</summary>
         public List<(string Name, Bundle Parameters)> Events { get; } = new List<(string, Bundle)>();
-        public string UserId { get; private set; }
-        public Dictionary<string, string> UserProperties { get; } = new Dictionary<string, string>();
-        public string CurrentScreen { get; private set; }
 
         public void LogEvent(string name, Bundle parameters)
         {
@@ -26,14 +23,10 @@ namespace Firebase.Analytics
             Android.Util.Log.Info("FirebaseAnalytics", name);
         }
 
-        public void SetUserId(string id) => UserId = id;
+        public void SetUserId(string id) => Android.Util.Log.Info("FirebaseAnalytics", "user id " + id);
 
-        public void SetUserProperty(string name, string value)
-        {
-            lock (UserProperties)
-                UserProperties[name] = value;
-        }
+        public void SetUserProperty(string name, string value) => Android.Util.Log.Info("FirebaseAnalytics", name + "=" + value);
 
-        public void SetCurrentScreen(Activity activity, string screenName, string screenClassOverride) => CurrentScreen = screenName;
+        public void SetCurrentScreen(Activity activity, string screenName, string screenClassOverride) => Android.Util.Log.Info("FirebaseAnalytics", "screen " + screenName);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Firebase.Common's FirebaseApp: the app-wide Firebase instance, made once from the app's context.
+// Stand-in for Xamarin.Firebase.Common's FirebaseApp: the app-wide Firebase instance, made once.
 using Android.Content;
 
 namespace Firebase
@@ -7,15 +7,13 @@ namespace Firebase
     {
         static FirebaseApp instance;
 
-        FirebaseApp(Context context)
-        {
-        }
+        FirebaseApp() { }
 
         /// <summary>The first call makes the instance; later calls return it.</summary>
         public static FirebaseApp InitializeApp(Context context)
         {
             lock (typeof(FirebaseApp))
-                return instance ??= new FirebaseApp(context.ApplicationContext);
+                return instance ??= new FirebaseApp();
         }
     }
 }

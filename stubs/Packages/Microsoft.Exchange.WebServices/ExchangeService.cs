@@ -4,26 +4,24 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 
 namespace Microsoft.Exchange.WebServices.Data
 {
-    public enum ExchangeVersion { Exchange2007_SP1, Exchange2010, Exchange2010_SP1, Exchange2010_SP2, Exchange2013, Exchange2013_SP1, Exchange2016 }
-    public enum WellKnownFolderName { Calendar, Inbox, SentItems }
-    public enum MessageDisposition { SaveOnly, SendOnly, SendAndSaveCopy }
-    public enum SendInvitationsMode { SendToNone, SendOnlyToAll, SendToAllAndSaveCopy }
-    public enum ServiceResult { Success, Warning, Error }
-    public enum MeetingAttendeeType { Organizer, Required, Optional, Room, Resource }
-    public enum FreeBusyViewType { None, MergedOnly, FreeBusy, FreeBusyMerged, Detailed, DetailedMerged }
-    public enum SuggestionQuality { Excellent, Good, Fair, Poor }
-    public enum AvailabilityData { FreeBusy, Suggestions, FreeBusyAndSuggestions }
-    public enum LegacyFreeBusyStatus { Free, Tentative, Busy, OOF, WorkingElsewhere, NoData }
+    public enum ExchangeVersion { Exchange2016 }
+    public enum WellKnownFolderName { Calendar }
+    public enum MessageDisposition { SendAndSaveCopy }
+    public enum SendInvitationsMode { SendToAllAndSaveCopy }
+    public enum ServiceResult { Success, Error }
+    public enum MeetingAttendeeType { Organizer }
+    public enum FreeBusyViewType { FreeBusy }
+    public enum SuggestionQuality { Good }
+    public enum AvailabilityData { FreeBusyAndSuggestions }
+    public enum LegacyFreeBusyStatus { Busy }
 
     public interface ITraceListener
     {
-        void Trace(string traceType, string traceMessage);
     }
 
     public class WebCredentials
@@ -31,24 +29,21 @@ namespace Microsoft.Exchange.WebServices.Data
         public WebCredentials(string username, string password)
         {
             Username = username;
-            Password = password;
         }
 
         public string Username { get; }
-        public string Password { get; }
     }
 
     public class TimeWindow
     {
-        public TimeWindow() { }
         public TimeWindow(DateTime startTime, DateTime endTime)
         {
             StartTime = startTime;
             EndTime = endTime;
         }
 
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
+        public DateTime StartTime { get; }
+        public DateTime EndTime { get; }
     }
 
     public class ServiceRequestException : Exception
@@ -58,16 +53,15 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class ExchangeService
     {
-        public ExchangeService() : this(ExchangeVersion.Exchange2013_SP1, TimeZoneInfo.Local) { }
+        readonly TimeZoneInfo timeZone = TimeZoneInfo.Local;
+
+        public ExchangeService() { }
 
         public ExchangeService(ExchangeVersion requestedServerVersion, TimeZoneInfo timeZone)
         {
-            RequestedServerVersion = requestedServerVersion;
-            TimeZone = timeZone;
+            this.timeZone = timeZone;
         }
 
-        public ExchangeVersion RequestedServerVersion { get; }
-        public TimeZoneInfo TimeZone { get; }
         public WebCredentials Credentials { get; set; }
         public Uri Url { get; set; }
 
@@ -84,9 +78,9 @@ namespace Microsoft.Exchange.WebServices.Data
             }
         }
 
-        internal DateTime ToUtc(DateTime t) => t.Kind == DateTimeKind.Utc ? t : t.Kind == DateTimeKind.Local ? t.ToUniversalTime() : TimeZoneInfo.ConvertTimeToUtc(t, TimeZone);
+        internal DateTime ToUtc(DateTime t) => t.Kind == DateTimeKind.Utc ? t : t.Kind == DateTimeKind.Local ? t.ToUniversalTime() : TimeZoneInfo.ConvertTimeToUtc(t, timeZone);
 
-        internal DateTime FromUtc(DateTime t) => TimeZone == TimeZoneInfo.Utc ? DateTime.SpecifyKind(t, DateTimeKind.Utc) : TimeZone == TimeZoneInfo.Local ? t.ToLocalTime() : DateTime.SpecifyKind(TimeZoneInfo.ConvertTimeFromUtc(t, TimeZone), DateTimeKind.Unspecified);
+        internal DateTime FromUtc(DateTime t) => timeZone == TimeZoneInfo.Utc ? DateTime.SpecifyKind(t, DateTimeKind.Utc) : timeZone == TimeZoneInfo.Local ? t.ToLocalTime() : DateTime.SpecifyKind(TimeZoneInfo.ConvertTimeFromUtc(t, timeZone), DateTimeKind.Unspecified);
 
         public Task<ServiceResponseCollection<ServiceResponse>> CreateItems(IEnumerable<Item> items, WellKnownFolderName? parentFolderName, MessageDisposition? messageDisposition, SendInvitationsMode? sendInvitationsMode)
         {
@@ -96,21 +90,19 @@ namespace Microsoft.Exchange.WebServices.Data
             {
                 if (a.End <= a.Start)
                 {
-                    responses.Add(new ServiceResponse(ServiceResult.Error, "ErrorCalendarEndDateIsEarlierThanStartDate"));
+                    responses.Add(new ServiceResponse(ServiceResult.Error));
                     continue;
                 }
                 if (a.RequiredAttendees.Any(x => string.IsNullOrEmpty(x.Address)))
                 {
-                    responses.Add(new ServiceResponse(ServiceResult.Error, "ErrorInvalidRecipients"));
+                    responses.Add(new ServiceResponse(ServiceResult.Error));
                     continue;
                 }
                 var booking = new ExchangeServer.Booking(a.Subject, ToUtc(a.Start), ToUtc(a.End), organizer);
-                if (messageDisposition != MessageDisposition.SendOnly)
-                    ExchangeServer.Deliver(organizer, booking);
-                if (sendInvitationsMode != SendInvitationsMode.SendToNone)
-                    foreach (var attendee in a.RequiredAttendees)
-                        ExchangeServer.Deliver(attendee.Address, booking);
-                responses.Add(new ServiceResponse(ServiceResult.Success, null));
+                ExchangeServer.Deliver(organizer, booking);
+                foreach (var attendee in a.RequiredAttendees)
+                    ExchangeServer.Deliver(attendee.Address, booking);
+                responses.Add(new ServiceResponse(ServiceResult.Success));
             }
             return Task.FromResult(responses);
         }
@@ -161,14 +153,12 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class ServiceResponse
     {
-        public ServiceResponse(ServiceResult result, string errorMessage)
+        public ServiceResponse(ServiceResult result)
         {
             Result = result;
-            ErrorMessage = errorMessage;
         }
 
         public ServiceResult Result { get; }
-        public string ErrorMessage { get; }
     }
 
     public class ServiceResponseCollection<TResponse> : IEnumerable<TResponse> where TResponse : ServiceResponse
@@ -177,10 +167,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
         internal void Add(TResponse response) => responses.Add(response);
 
-        public int Count => responses.Count;
-
-        public ServiceResult OverallResult => responses.Any(r => r.Result == ServiceResult.Error) ? ServiceResult.Error
-            : responses.Any(r => r.Result == ServiceResult.Warning) ? ServiceResult.Warning : ServiceResult.Success;
+        public ServiceResult OverallResult => responses.Any(r => r.Result == ServiceResult.Error) ? ServiceResult.Error : ServiceResult.Success;
 
         public IEnumerator<TResponse> GetEnumerator() => responses.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

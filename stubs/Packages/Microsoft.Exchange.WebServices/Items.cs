@@ -10,15 +10,12 @@ namespace Microsoft.Exchange.WebServices.Data
 {
     public abstract class Item
     {
-        protected Item(ExchangeService service) { Service = service; }
-
-        public ExchangeService Service { get; }
         public string Subject { get; set; }
     }
 
     public class Appointment : Item
     {
-        public Appointment(ExchangeService service) : base(service) { }
+        public Appointment(ExchangeService service) { }
 
         public DateTime Start { get; set; }
         public DateTime End { get; set; }
@@ -27,10 +24,9 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class Attendee
     {
-        public Attendee() { }
         public Attendee(string smtpAddress) { Address = smtpAddress; }
 
-        public string Address { get; set; }
+        public string Address { get; }
     }
 
     public class AttendeeCollection : IEnumerable<Attendee>
@@ -38,32 +34,28 @@ namespace Microsoft.Exchange.WebServices.Data
         readonly List<Attendee> attendees = new List<Attendee>();
 
         public void Add(Attendee attendee) => attendees.Add(attendee);
-        public int Count => attendees.Count;
         public IEnumerator<Attendee> GetEnumerator() => attendees.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class PropertyDefinitionBase
     {
-        internal PropertyDefinitionBase(string name) { Name = name; }
-        public string Name { get; }
     }
 
     public static class ItemSchema
     {
-        public static readonly PropertyDefinitionBase Subject = new PropertyDefinitionBase("Subject");
+        public static readonly PropertyDefinitionBase Subject = new PropertyDefinitionBase();
     }
 
     public static class AppointmentSchema
     {
-        public static readonly PropertyDefinitionBase Start = new PropertyDefinitionBase("Start");
-        public static readonly PropertyDefinitionBase End = new PropertyDefinitionBase("End");
+        public static readonly PropertyDefinitionBase Start = new PropertyDefinitionBase();
+        public static readonly PropertyDefinitionBase End = new PropertyDefinitionBase();
     }
 
     public class PropertySet
     {
-        public PropertySet(params PropertyDefinitionBase[] additionalProperties) { Properties = additionalProperties; }
-        public PropertyDefinitionBase[] Properties { get; }
+        public PropertySet(params PropertyDefinitionBase[] additionalProperties) { }
     }
 
     public class CalendarView
@@ -83,15 +75,11 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class FindItemsResults<TItem> : IEnumerable<TItem> where TItem : Item
     {
-        internal FindItemsResults(List<TItem> items, bool moreAvailable)
-        {
-            Items = items.AsReadOnly();
-            MoreAvailable = moreAvailable;
-        }
+        readonly List<TItem> items;
 
-        public IReadOnlyList<TItem> Items { get; }
-        public bool MoreAvailable { get; }
-        public IEnumerator<TItem> GetEnumerator() => Items.GetEnumerator();
+        internal FindItemsResults(List<TItem> items) { this.items = items; }
+
+        public IEnumerator<TItem> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
@@ -109,19 +97,16 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public static Task<CalendarFolder> Bind(ExchangeService service, WellKnownFolderName name)
         {
-            if (name != WellKnownFolderName.Calendar)
-                throw new ServiceRequestException("The specified folder is not a calendar folder.");
             return Task.FromResult(new CalendarFolder(service, service.Mailbox));
         }
 
         /// <summary>The appointments overlapping the view's window, at most MaxItemsReturned of them.</summary>
         public Task<FindItemsResults<Appointment>> FindAppointments(CalendarView view)
         {
-            var found = ExchangeServer.Calendar(mailbox, service.ToUtc(view.StartDate), service.ToUtc(view.EndDate));
-            var items = found.Take(view.MaxItemsReturned)
+            var items = ExchangeServer.Calendar(mailbox, service.ToUtc(view.StartDate), service.ToUtc(view.EndDate)).Take(view.MaxItemsReturned)
                 .Select(b => new Appointment(service) { Subject = b.Subject, Start = service.FromUtc(b.Start), End = service.FromUtc(b.End) })
                 .ToList();
-            return Task.FromResult(new FindItemsResults<Appointment>(items, found.Count > items.Count));
+            return Task.FromResult(new FindItemsResults<Appointment>(items));
         }
     }
 

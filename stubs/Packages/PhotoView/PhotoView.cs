@@ -6,7 +6,6 @@ namespace ImageViews.Photo
 {
     public partial class PhotoView : Android.Widget.ImageView
     {
-        public PhotoView(Context context) : base(context) { }
         public PhotoView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

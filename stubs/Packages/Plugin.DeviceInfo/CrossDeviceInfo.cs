@@ -5,7 +5,7 @@ using System.Text;
 
 namespace Plugin.DeviceInfo.Abstractions
 {
-    public enum Platform { Unknown, Android, iOS, WindowsPhone, Windows }
+    public enum Platform { Android }
 }
 
 namespace Plugin.DeviceInfo

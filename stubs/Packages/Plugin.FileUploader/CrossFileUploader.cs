@@ -22,16 +22,14 @@ namespace Plugin.FileUploader
 {
     public class FileUploadResponse
     {
-        public FileUploadResponse(string message, int statusCode, string tag = null)
+        public FileUploadResponse(string message, int statusCode)
         {
             Message = message;
             StatusCode = statusCode;
-            Tag = tag;
         }
 
         public string Message { get; }
         public int StatusCode { get; }
-        public string Tag { get; }
     }
 
     public class FilePathItem
@@ -48,16 +46,14 @@ namespace Plugin.FileUploader
 
     public class FileUploadProgress
     {
-        public FileUploadProgress(long totalBytesSent, long totalLength, string tag)
+        public FileUploadProgress(long totalBytesSent, long totalLength)
         {
             TotalBytesSent = totalBytesSent;
             TotalLength = totalLength;
-            Tag = tag;
         }
 
         public long TotalBytesSent { get; }
         public long TotalLength { get; }
-        public string Tag { get; }
         public double Percentage => TotalLength > 0 ? 100.0 * TotalBytesSent / TotalLength : 0;
     }
 
@@ -74,7 +70,7 @@ namespace Plugin.FileUploader
         public event EventHandler<FileUploadProgress> FileUploadProgress = delegate { };
         public event EventHandler<FileUploadResponse> FileUploadError = delegate { };
 
-        /// <summary>Posts the files (each under its field name) and the parameters as one multipart form; <paramref name="tag"/> names the upload in its events.</summary>
+        /// <summary>Posts the files (each under its field name) and the parameters as one multipart form.</summary>
         public async Task<FileUploadResponse> UploadFileAsync(string url, FilePathItem[] files, string tag, IDictionary<string, string> headers = null, IDictionary<string, string> parameters = null, string boundary = null)
         {
             try
@@ -86,19 +82,19 @@ namespace Plugin.FileUploader
                     form.Add(new ByteArrayContent(File.ReadAllBytes(f.Path)), f.FieldName, Path.GetFileName(f.Path));
                 var body = new MemoryStream();
                 await form.CopyToAsync(body);
-                var content = new ProgressContent(body.ToArray(), form.Headers.ContentType, (sent, total) => FileUploadProgress(this, new FileUploadProgress(sent, total, tag)));
+                var content = new ProgressContent(body.ToArray(), form.Headers.ContentType, (sent, total) => FileUploadProgress(this, new FileUploadProgress(sent, total)));
                 using var client = new HttpClient { Timeout = TimeSpan.FromMilliseconds(FileUploadManager.UploadTimeoutUnit.ToMillis(FileUploadManager.SocketUploadTimeout + FileUploadManager.ConnectUploadTimeout)) };
                 foreach (var h in headers ?? new Dictionary<string, string>())
                     client.DefaultRequestHeaders.TryAddWithoutValidation(h.Key, h.Value);
                 var response = await client.PostAsync(url, content);
-                var result = new FileUploadResponse(await response.Content.ReadAsStringAsync(), (int)response.StatusCode, tag);
+                var result = new FileUploadResponse(await response.Content.ReadAsStringAsync(), (int)response.StatusCode);
                 if (!response.IsSuccessStatusCode)
                     FileUploadError(this, result);
                 return result;
             }
             catch (Exception ex)
             {
-                var result = new FileUploadResponse(ex.Message, -1, tag);
+                var result = new FileUploadResponse(ex.Message, -1);
                 FileUploadError(this, result);
                 return result;
             }

@@ -1,4 +1,4 @@
-// Stand-in for Square.Picasso's Resize and Into with callbacks: a local file loads (success), anything else shows the error drawable (error).
+// Stand-in for Square.Picasso's Resize and Into with callbacks: success when the image loaded (a local file), else error.
 using System;
 using Android.Widget;
 
@@ -10,12 +10,8 @@ namespace Square.Picasso
 
         public void Into(ImageView target, Action onSuccess, Action onError)
         {
-            Into(target);
-            if (!string.IsNullOrWhiteSpace(path) && System.IO.File.Exists(path))
-            {
-                target.SetImageURI(Android.Net.Uri.Parse(path));
+            if (Show(target))
                 onSuccess?.Invoke();
-            }
             else
                 onError?.Invoke();
         }

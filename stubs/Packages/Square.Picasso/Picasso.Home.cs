@@ -1,5 +1,5 @@
-// Stand-in for Square.Picasso's With/Load/Placeholder/Error/Into: nothing is fetched off this machine, so a remote
-// image shows the error drawable (the placeholder when none is given), as a failed load does on a phone.
+// Stand-in for Square.Picasso's With/Load/Placeholder/Error/Into: a local file loads; nothing is fetched off this machine,
+// so a remote image shows the error drawable (the placeholder when none is given), as a failed load does on a phone.
 using Android.Content;
 using Android.Widget;
 
@@ -23,11 +23,19 @@ namespace Square.Picasso
 
         public RequestCreator Error(int resId) { error = resId; return this; }
 
-        public void Into(ImageView target)
+        public void Into(ImageView target) => Show(target);
+
+        /// <summary>True when the image loaded.</summary>
+        bool Show(ImageView target)
         {
             target.SetImageResource(placeholder);
             if (string.IsNullOrWhiteSpace(path) || !System.IO.File.Exists(path))
+            {
                 target.SetImageResource(error != 0 ? error : placeholder);
+                return false;
+            }
+            target.SetImageURI(Android.Net.Uri.Parse(path));
+            return true;
         }
     }
 }

@@ -6,7 +6,6 @@ namespace Xamarin.Essentials
     public static partial class Clipboard
     {
         static string text;
-        public static bool HasText => !string.IsNullOrEmpty(text);
         public static Task SetTextAsync(string value) { text = value; return Task.CompletedTask; }
         public static Task<string> GetTextAsync() => Task.FromResult(text);
     }

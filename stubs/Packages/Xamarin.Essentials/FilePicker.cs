@@ -11,15 +11,11 @@ using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 
 namespace Xamarin.Essentials
 {
-    public readonly struct DevicePlatform : IEquatable<DevicePlatform>
+    public readonly struct DevicePlatform
     {
         readonly string name;
         DevicePlatform(string name) { this.name = name; }
         public static DevicePlatform Android { get; } = new DevicePlatform("Android");
-        public bool Equals(DevicePlatform other) => name == other.name;
-        public override bool Equals(object obj) => obj is DevicePlatform p && Equals(p);
-        public override int GetHashCode() => name?.GetHashCode() ?? 0;
-        public override string ToString() => name;
     }
 
     public partial class FilePickerFileType
@@ -40,7 +36,6 @@ namespace Xamarin.Essentials
         public FileResult(string fullPath) { FullPath = fullPath; FileName = Path.GetFileName(fullPath); }
         public string FullPath { get; }
         public string FileName { get; }
-        public string ContentType => FilePicker.MimeOf(FullPath);
         public Task<Stream> OpenReadAsync() => Task.FromResult<Stream>(File.OpenRead(FullPath));
     }
 
@@ -65,7 +60,7 @@ namespace Xamarin.Essentials
             var done = new TaskCompletionSource<FileResult>(TaskCreationOptions.RunContinuationsAsynchronously);
             Device.Post(() =>
             {
-                var dialog = new AlertDialog.Builder(Platform.AppContext is Activity ? Platform.AppContext : Device.TopActivity)
+                var dialog = new AlertDialog.Builder(Device.TopActivity)
                     .SetTitle(options?.PickerTitle ?? "Select File")
                     .SetItems(files.Select(Path.GetFileName).ToArray(), (s, e) => done.TrySetResult(new FileResult(files[e.Which])))
                     .SetNegativeButton("Cancel", (s, e) => done.TrySetResult(null))

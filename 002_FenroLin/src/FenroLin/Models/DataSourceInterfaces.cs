@@ -6,12 +6,10 @@ namespace FenroLin.Models
         int UniqueValue { get; }
     }
 
-    /// <summary>The in-memory side of a paged list; told when a fetch starts and ends.</summary>
+    /// <summary>The in-memory side of a paged list; told when a fetch starts.</summary>
     public interface IMemoryDataSource
     {
         void FetchStarted();
-        void FetchCompleted();
-        void FetchFailed();
     }
 
     /// <summary>The side of a paged list that loads more items.</summary>
@@ -34,13 +32,7 @@ namespace FenroLin
 
 namespace FenroLin.UIControls
 {
-    /// <summary>What a referral campaign row shows.</summary>
     public interface IMyRefCampaignListView
     {
-        string RoleTitle { get; }
-        string JobLocation { get; }
-        string Experience { get; }
-        string CampagnCreatedDate { get; }
-        string CampaignIcon { get; }
     }
 }

@@ -16,12 +16,8 @@ namespace FenroLin.Tasks
         Ended
     }
 
-    /// <summary>
-    /// A task that can be started with its input and optional extras.
-    /// </summary>
     public interface ICustomTask<T1>
     {
-        void Execute(T1 input, System.Collections.Generic.Dictionary<string, object> extras = null);
     }
 
     /// <summary>

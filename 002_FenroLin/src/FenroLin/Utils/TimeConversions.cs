@@ -28,11 +28,6 @@ namespace FenroLin.Utils
             return time.ToString("dd/MM/yy");
         }
 
-        public static string ListViewTimeFormat(DateTime localTime)
-        {
-            return NSListViewTimeFormatWithoutConversion(localTime);
-        }
-
         public static DateTime UnixTimeStampToDateTime(long unixTimeStamp)
         {
             return DateTimeOffset.FromUnixTimeSeconds(unixTimeStamp).UtcDateTime;

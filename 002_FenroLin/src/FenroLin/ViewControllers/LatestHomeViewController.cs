@@ -166,14 +166,8 @@ namespace FenroLin.ViewControllers
                 case CustomTaskStatus.SuccessFailed:
                     CustomAlert.ShowSimpleAlert(this, Text.SettingsFilterFail, null);
                     break;
-                case CustomTaskStatus.Exception:
-                    CustomAlert.ShowSimpleAlert(this, Text.ServerConnectivityIssue, null);
-                    break;
-                case CustomTaskStatus.NoConectivity:
-                    CustomAlert.ShowSimpleAlert(this, Text.NoNetwork, null);
-                    break;
-                case CustomTaskStatus.Failed:
-                    CustomAlert.ShowSimpleAlert(this, Text.ServerReturnedFailedIssue, null);
+                default:
+                    Selfserve.SSJSONViewController.ShowFailure(this, status);
                     break;
             }
         }

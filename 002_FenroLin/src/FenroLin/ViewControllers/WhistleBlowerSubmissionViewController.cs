@@ -82,19 +82,7 @@ namespace FenroLin.ViewControllers
 
         void WhistleBlower_StatusListener(CustomTask<WhistleBlowerSubmitInput, WhistleBlowerResponse> task, CustomTaskStatus status)
         {
-            switch (status)
-            {
-                case CustomTaskStatus.Started:
-                case CustomTaskStatus.Ended:
-                    RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-                    break;
-                case CustomTaskStatus.Success:
-                    RunOnUiThread(Finish);
-                    break;
-                default:
-                    Selfserve.SSJSONViewController.ShowFailure(this, status);
-                    break;
-            }
+            OnTaskStatus(status, loading, Finish);
         }
     }
 }

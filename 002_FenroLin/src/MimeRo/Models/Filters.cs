@@ -49,16 +49,7 @@ namespace MimeRo.Models
         public int NRIUMDeviceMappingId { get; set; }
     }
 
-    /// <summary>What a notification row offers the list.</summary>
     public interface INotification
     {
-        int NRIUMDeviceMappingId { get; set; }
-        string AppImgFile { get; set; }
-        string NotificationSubject { get; set; }
-        string NotificationCaption { get; set; }
-        int IsRead { get; set; }
-        int IsWebArchival { get; set; }
-        void UpdateModel();
-        void LIconNotFound();
     }
 }

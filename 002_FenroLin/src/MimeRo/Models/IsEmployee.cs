@@ -1,11 +1,10 @@
 namespace MimeRo.Models
 {
     /// <summary>
-    /// EmployeeData.IsEmployee values: the account store keeps "0" for a non-employee and "1" for staff.
+    /// EmployeeData.IsEmployee value the account store keeps for a non-employee.
     /// </summary>
     public enum IsEmployee
     {
-        NonEmployee = 0,
-        Employee = 1
+        NonEmployee = 0
     }
 }

@@ -14,7 +14,6 @@ namespace Android.Animation
 		public string PropertyName { get; set; }
 		public float [] Values { get; private set; }
 		public long Duration { get; private set; } = 300;
-		public bool IsStarted { get; private set; }
 
 		public static ObjectAnimator OfFloat (Java.Lang.Object target, string propertyName, params float [] values)
 			=> new ObjectAnimator { Target = target, PropertyName = propertyName, Values = values };
@@ -25,6 +24,6 @@ namespace Android.Animation
 			return this;
 		}
 
-		public void Start () => IsStarted = true;
+		public void Start () { }
 	}
 }

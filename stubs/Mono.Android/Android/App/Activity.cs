@@ -8,8 +8,6 @@ using Android.Widget;
 
 namespace Android.App
 {
-	public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
-
 	public partial class Activity : ContextWrapper
 	{
 		public Activity () { }
@@ -34,28 +32,18 @@ namespace Android.App
 		public T FindViewById<T> (int id) where T : View => FindViewById (id) as T;
 		public virtual void SetTheme (int resid) { }
 		public void RunOnUiThread (Action action) { if (Device.IsUiThread) action (); else Device.Post (action); }
-		public override void StartActivity (Intent intent) => Device.StartActivity (this, intent, -1);
 		public void StartActivity (Intent intent, Bundle options) => StartActivity (intent);
-		public void StartActivityForResult (Intent intent, int requestCode) => Device.StartActivity (this, intent, requestCode);
-		public void StartActivityForResult (Type activityType, int requestCode) => StartActivityForResult (new Intent (this, activityType), requestCode);
-		internal Result ResultCode = Result.Canceled;
-		internal Intent ResultData;
-		public void SetResult (Result resultCode) => ResultCode = resultCode;
-		public void SetResult (Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
 		public virtual void Finish () => Device.Finish (this);
 		public void FinishAffinity () { foreach (var a in Device.Activities) a.Finish (); }
-		public void MoveTaskToBack (bool nonRoot) => Device.Ui (() => { foreach (var a in Device.Activities) a.Finish (); });
 
 		protected virtual void OnCreate (Bundle savedInstanceState) { }
 		protected virtual void OnStart () { }
-		protected virtual void OnRestart () { }
 		protected virtual void OnResume () { }
 		protected virtual void OnPostResume () { }
 		protected virtual void OnPause () { }
 		protected virtual void OnStop () { }
 		protected virtual void OnDestroy () { }
 		protected virtual void OnNewIntent (Intent intent) { }
-		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) { }
 		public virtual void OnBackPressed () => Finish ();
 		public virtual bool OnKeyDown (Keycode keyCode, KeyEvent e)
 		{
@@ -72,13 +60,11 @@ namespace Android.App
 		internal void DoCreate (Bundle b) => OnCreate (b);
 		internal bool Stopped;
 		internal void DoStart () { Stopped = false; OnStart (); }
-		internal void DoRestart () => OnRestart ();
 		internal void DoResume () { Resumed = true; OnResume (); OnPostResume (); }
 		internal void DoPause () { Resumed = false; OnPause (); }
 		internal void DoStop () { Stopped = true; OnStop (); }
 		internal void DoDestroy () { IsDestroyed = true; OnDestroy (); }
 		internal void DoNewIntent (Intent i) => OnNewIntent (i);
-		internal void DoActivityResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 	}
 }
 

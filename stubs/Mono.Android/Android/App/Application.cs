@@ -21,6 +21,5 @@ namespace Android.App
 		}
 		public override Context ApplicationContext => this;
 		public virtual void OnCreate () { }
-		public virtual void OnTerminate () { }
 	}
 }

@@ -12,21 +12,14 @@ namespace Android.App
 		public string Label { get; set; }
 		public bool MainLauncher { get; set; }
 		public string Icon { get; set; }
-		public string RoundIcon { get; set; }
 		public string Theme { get; set; }
 		public bool NoHistory { get; set; }
 		public bool Exported { get; set; }
 		public bool Enabled { get; set; }
-		public bool AlwaysRetainTaskState { get; set; }
-		public bool ClearTaskOnLaunch { get; set; }
-		public bool ExcludeFromRecents { get; set; }
-		public bool HardwareAccelerated { get; set; }
 		public ConfigChanges ConfigurationChanges { get; set; }
 		public ScreenOrientation ScreenOrientation { get; set; }
 		public SoftInput WindowSoftInputMode { get; set; }
 		public LaunchMode LaunchMode { get; set; }
-		public string ParentActivity { get; set; }
-		public string TaskAffinity { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = false, Inherited = false)]
@@ -46,14 +39,7 @@ namespace Android.App
 		public string [] Categories { get; set; }
 		public string DataScheme { get; set; }
 		public string DataHost { get; set; }
-		public string DataPath { get; set; }
-		public string DataPathPrefix { get; set; }
-		public string DataPathPattern { get; set; }
-		public string DataMimeType { get; set; }
-		public string [] DataSchemes { get; set; }
-		public string [] DataHosts { get; set; }
 		public bool AutoVerify { get; set; }
-		public int Priority { get; set; }
 		public string Label { get; set; }
 		public string Icon { get; set; }
 	}

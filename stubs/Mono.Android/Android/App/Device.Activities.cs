@@ -11,7 +11,6 @@ namespace Android.App
 	public static partial class Device
 	{
 		static readonly List<Activity> stack = new List<Activity> ();
-		static readonly Dictionary<Activity, (Activity caller, int code)> callers = new Dictionary<Activity, (Activity, int)> ();
 		/// <summary>Intents no activity of the app handles (a browser, dialer, share sheet would take them).</summary>
 		public static List<Intent> ExternalIntents { get; } = new List<Intent> ();
 
@@ -20,9 +19,9 @@ namespace Android.App
 
 		static ActivityAttribute Info (System.Type t) => t.GetCustomAttribute<ActivityAttribute> ();
 
-		internal static void StartActivity (Context from, Intent intent, int requestCode) => Post (() => Launch (from as Activity, new Intent (intent), requestCode));
+		internal static void StartActivity (Intent intent) => Post (() => Launch (new Intent (intent)));
 
-		static void Launch (Activity caller, Intent intent, int requestCode)
+		static void Launch (Intent intent)
 		{
 			var type = intent.Component;
 			if (type == null || !typeof (Activity).IsAssignableFrom (type)) {
@@ -53,8 +52,6 @@ namespace Android.App
 			var act = (Activity) Activator.CreateInstance (type);
 			act.Intent = intent;
 			act.Title = Android.Content.Res.Resources.System.Resolve (Info (type)?.Label);
-			if (requestCode >= 0 && caller != null)
-				callers [act] = (caller, requestCode);
 			stack.Add (act);
 			act.DoCreate (null);
 			if (act.IsFinishing) {
@@ -84,7 +81,6 @@ namespace Android.App
 		static void Resume (Activity a)
 		{
 			if (a.Stopped) {
-				a.DoRestart ();
 				a.DoStart ();
 			}
 			if (!a.Resumed)
@@ -99,7 +95,7 @@ namespace Android.App
 			Post (() => Remove (a));
 		}
 
-		/// <summary>Takes an activity off the stack: pause/stop/destroy it, resume the one under it if it was on top, deliver its result.</summary>
+		/// <summary>Takes an activity off the stack: pause/stop/destroy it, resume the one under it if it was on top.</summary>
 		static void Remove (Activity a, bool resumeNext = true)
 		{
 			a.IsFinishing = true;
@@ -109,12 +105,8 @@ namespace Android.App
 			dialogs.RemoveAll (d => d.Context == a);
 			if (a.Resumed)
 				a.DoPause ();
-			if (wasTop && resumeNext && stack.LastOrDefault () is Activity next) {
-				if (callers.TryGetValue (a, out var c) && c.caller == next)
-					next.DoActivityResult (c.code, a.ResultCode, a.ResultData);
+			if (wasTop && resumeNext && stack.LastOrDefault () is Activity next)
 				Resume (next);
-			}
-			callers.Remove (a);
 			a.DoStop ();
 			a.DoDestroy ();
 		}
@@ -136,7 +128,7 @@ namespace Android.App
 			var intent = new Intent (Application.Context, mainActivity) { Action = data == null ? Intent.ActionMain : Intent.ActionView, Data = data };
 			if (extras != null)
 				intent.PutExtras (extras);
-			Post (() => Launch (null, intent, -1));
+			Post (() => Launch (intent));
 			WaitIdle (waitMillis);
 			return TopActivity;
 		}

@@ -16,26 +16,18 @@ namespace Android.Content
 		public virtual string PackageName => Device.PackageName;
 		public virtual Java.IO.File FilesDir => new Java.IO.File (Device.Dir ("files"));
 		public virtual Java.IO.File CacheDir => new Java.IO.File (Device.Dir ("cache"));
-		public virtual void StartActivity (Intent intent) => Device.StartActivity (this, intent, -1);
+		public virtual void StartActivity (Intent intent) => Device.StartActivity (intent);
 		public virtual void StartActivity (Type type) => StartActivity (new Intent (this, type));
 		public virtual string GetString (int resId) => Resources.GetString (resId);
 		public virtual string GetString (int resId, params Java.Lang.Object [] formatArgs) => Resources.GetString (resId, formatArgs);
 		public virtual Java.Lang.Object GetSystemService (string name) => Device.SystemService (this, name);
 		public const string LayoutInflaterService = "layout_inflater";
 		public const string InputMethodService = "input_method";
-		public const string ConnectivityService = "connectivity";
-		public const string NotificationService = "notification";
-		public const string ClipboardService = "clipboard";
-		public const string WindowService = "window";
-		public const string AlarmService = "alarm";
-		public const string VibratorService = "vibrator";
 	}
 
 	public partial class ContextWrapper : Context
 	{
 		protected ContextWrapper () { }
-		public ContextWrapper (Context baseContext) { BaseContext = baseContext; }
 		protected ContextWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-		public Context BaseContext { get; private set; }
 	}
 }

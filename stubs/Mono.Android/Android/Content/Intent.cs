@@ -23,11 +23,9 @@ namespace Android.Content
 		public Bundle Extras => extras;
 		Bundle E => extras ??= new Bundle ();
 
-		public Intent SetAction (string action) { Action = action; return this; }
 		public Intent SetData (Android.Net.Uri data) { Data = data; return this; }
 		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
 		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
-		public Intent SetClass (Context context, Type type) { Component = type; return this; }
 		public Intent PutExtras (Bundle b) { E.PutAll (b); return this; }
 		public Intent PutExtra (string key, string value) { E.map [key] = value; return this; }
 		public Intent PutExtra (string key, int value) { E.map [key] = value; return this; }
@@ -35,20 +33,12 @@ namespace Android.Content
 		public Intent PutExtra (string key, double value) { E.map [key] = value; return this; }
 		public Intent PutExtra (string key, bool value) { E.map [key] = value; return this; }
 		public Intent PutExtra (string key, Bundle value) { E.map [key] = value; return this; }
-		public Intent PutStringArrayListExtra (string key, IList<string> value) { E.map [key] = value; return this; }
-		public bool HasExtra (string key) => extras?.ContainsKey (key) == true;
 		public string GetStringExtra (string key) => extras?.GetString (key);
 		public int GetIntExtra (string key, int def) => extras == null ? def : extras.GetInt (key, def);
-		public long GetLongExtra (string key, long def) => extras == null ? def : extras.GetLong (key, def);
-		public double GetDoubleExtra (string key, double def) => extras == null ? def : extras.GetDouble (key, def);
-		public bool GetBooleanExtra (string key, bool def) => extras == null ? def : extras.GetBoolean (key, def);
-		public Bundle GetBundleExtra (string key) => extras?.GetBundle (key);
-		public IList<string> GetStringArrayListExtra (string key) => extras?.GetStringArrayList (key);
 
 		public const string ActionView = "android.intent.action.VIEW";
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionSend = "android.intent.action.SEND";
-		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
 		public const string CategoryDefault = "android.intent.category.DEFAULT";
 		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 	}

@@ -1,10 +1,7 @@
-// Stand-in for Google Play services common (imported by the sign-in screen): the result code for success.
+// Stand-in for Google Play services common (imported by the sign-in screen).
 namespace Android.Gms.Common
 {
-	public partial class ConnectionResult : Java.Lang.Object
-	{
-		public const int Success = 0;
-	}
+	public partial class ConnectionResult : Java.Lang.Object { }
 }
 
 namespace Android.Gms.Common.Apis

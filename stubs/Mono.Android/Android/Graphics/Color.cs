@@ -6,7 +6,6 @@ namespace Android.Graphics
 {
 	public partial struct Color
 	{
-		public int ToArgb () => argb;
 		readonly int argb;
 		public Color (int argb) { this.argb = argb; }
 		public Color (byte r, byte g, byte b, byte a = 255) { argb = a << 24 | r << 16 | g << 8 | b; }
@@ -17,7 +16,6 @@ namespace Android.Graphics
 		public static implicit operator int (Color c) => c.argb;
 		public static explicit operator Color (int argb) => new Color (argb);
 		public static Color Rgb (int r, int g, int b) => new Color ((byte) r, (byte) g, (byte) b);
-		public static Color Argb (int a, int r, int g, int b) => new Color ((byte) r, (byte) g, (byte) b, (byte) a);
 		public static Color ParseColor (string s)
 		{
 			if (s == null || !s.StartsWith ("#") || (s.Length != 7 && s.Length != 9) || !uint.TryParse (s.Substring (1), NumberStyles.HexNumber, null, out var v))
@@ -27,8 +25,6 @@ namespace Android.Graphics
 		public static Color Black => new Color (unchecked((int) 0xFF000000));
 		public static Color White => new Color (unchecked((int) 0xFFFFFFFF));
 		public static Color Blue => new Color (unchecked((int) 0xFF0000FF));
-		public static Color Red => new Color (unchecked((int) 0xFFFF0000));
-		public static Color Green => new Color (unchecked((int) 0xFF00FF00));
 		public static Color Gray => new Color (unchecked((int) 0xFF888888));
 		public static Color Transparent => new Color (0);
 		public static Color AliceBlue => new Color (unchecked((int) 0xFFF0F8FF));

@@ -16,7 +16,6 @@ namespace Android.Graphics
 		public float StrokeWidth { get; set; }
 		public Color Color { get; set; }
 		public void SetColor (long color) => Color = new Color ((int) color);
-		public void SetStyle (Style style) { }
 		public enum Style { Fill = 0, Stroke = 1, FillAndStroke = 2 }
 	}
 
@@ -41,7 +40,5 @@ namespace Android.Graphics
 	{
 		public void DrawColor (Color color) { }
 		public void DrawLine (float startX, float startY, float stopX, float stopY, Paint paint) { }
-		public void DrawCircle (float cx, float cy, float radius, Paint paint) { }
-		public void DrawText (string text, float x, float y, Paint paint) { }
 	}
 }

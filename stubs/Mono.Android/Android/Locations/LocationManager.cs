@@ -28,7 +28,6 @@ namespace Android.Locations
 	public partial class LocationManager : Java.Lang.Object
 	{
 		public const string GpsProvider = "gps";
-		public const string NetworkProvider = "network";
 		internal static readonly LocationManager Instance = new LocationManager ();
 		readonly List<ILocationListener> listeners = new List<ILocationListener> ();
 

@@ -11,21 +11,11 @@ namespace Android.Net
 		Uri (string s) { text = s; System.Uri.TryCreate (s, UriKind.RelativeOrAbsolute, out uri); }
 		public static Uri Parse (string s) => s == null ? null : new Uri (s);
 		bool Abs => uri != null && uri.IsAbsoluteUri;
-		public string Scheme => Abs ? uri.Scheme : null;
 		public string Host => Abs ? uri.Host : null;
 		public string Path => Abs ? uri.AbsolutePath : text;
 		public string Query => Abs && uri.Query.Length > 1 ? uri.Query.Substring (1) : null;
 		public System.Collections.Generic.IList<string> PathSegments => Path.Split ('/', StringSplitOptions.RemoveEmptyEntries).Select (System.Uri.UnescapeDataString).ToList ();
 		public string LastPathSegment => PathSegments.LastOrDefault ();
-		public string GetQueryParameter (string key)
-		{
-			foreach (var p in (Query ?? "").Split ('&')) {
-				var kv = p.Split ('=', 2);
-				if (System.Uri.UnescapeDataString (kv [0]) == key)
-					return kv.Length > 1 ? System.Uri.UnescapeDataString (kv [1].Replace ('+', ' ')) : "";
-			}
-			return null;
-		}
 		public override string ToString () => text;
 	}
 }

@@ -14,26 +14,16 @@ namespace Android.OS
 		T Get<T> (string key, T def) => key != null && map.TryGetValue (key, out var v) && v is T t ? t : def;
 		public object Get (string key) => Get<object> (key, null);
 		public bool ContainsKey (string key) => key != null && map.ContainsKey (key);
-		public ICollection<string> KeySet () => map.Keys;
 		public bool IsEmpty => map.Count == 0;
 		public int Size () => map.Count;
 		public void Remove (string key) => map.Remove (key);
 		public void PutAll (Bundle b) { foreach (var kv in b.map) map [kv.Key] = kv.Value; }
 		public void PutString (string key, string value) => map [key] = value;
 		public void PutInt (string key, int value) => map [key] = value;
-		public void PutLong (string key, long value) => map [key] = value;
-		public void PutDouble (string key, double value) => map [key] = value;
 		public void PutBoolean (string key, bool value) => map [key] = value;
-		public void PutBundle (string key, Bundle value) => map [key] = value;
-		public void PutStringArrayList (string key, IList<string> value) => map [key] = value;
-		public void PutSerializable (string key, object value) => map [key] = value;
 		public string GetString (string key) => Get<string> (key, null);
 		public string GetString (string key, string def) => Get (key, def);
 		public int GetInt (string key, int def = 0) => Get (key, def);
-		public long GetLong (string key, long def = 0) => Get (key, def);
-		public double GetDouble (string key, double def = 0) => Get (key, def);
 		public bool GetBoolean (string key, bool def = false) => Get (key, def);
-		public Bundle GetBundle (string key) => Get<Bundle> (key, null);
-		public IList<string> GetStringArrayList (string key) => Get<IList<string>> (key, null);
 	}
 }

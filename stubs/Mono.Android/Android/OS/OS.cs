@@ -14,16 +14,13 @@ namespace Android.OS
 		public static partial class VERSION
 		{
 			public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
-			public const string Release = "13";
 		}
-		public const string Manufacturer = "stand-in";
 		public const string Model = "device";
 	}
 
 	public partial class Looper : Java.Lang.Object
 	{
 		public static Looper MainLooper { get; } = new Looper ();
-		public static Looper MyLooper () => Device.IsUiThread ? MainLooper : null;
 	}
 
 	public partial class Handler : Java.Lang.Object
@@ -58,7 +55,5 @@ namespace Android.OS
 		readonly System.Collections.Generic.Queue<object> values = new System.Collections.Generic.Queue<object> ();
 		public void WriteInt (int v) => values.Enqueue (v);
 		public int ReadInt () => (int) values.Dequeue ();
-		public void WriteString (string v) => values.Enqueue (v);
-		public string ReadString () => (string) values.Dequeue ();
 	}
 }

@@ -19,14 +19,11 @@ namespace Android.Runtime
 		public string Signature { get; set; }
 		public string Connector { get; set; }
 		public bool DoNotGenerateAcw { get; set; }
-		public int ApiSince { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.All)]
 	public sealed partial class PreserveAttribute : Attribute
 	{
-		public bool AllMembers { get; set; }
-		public bool Conditional { get; set; }
 	}
 }
 
@@ -41,7 +38,6 @@ namespace Java.Interop
 	{
 		public JniObjectReference (IntPtr handle) { Handle = handle; }
 		public IntPtr Handle { get; }
-		public bool IsValid => Handle != IntPtr.Zero;
 	}
 
 	public partial class JniPeerMembers

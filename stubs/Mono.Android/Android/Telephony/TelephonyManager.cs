@@ -6,7 +6,5 @@ namespace Android.Telephony
 		public const string ActionPhoneStateChanged = "android.intent.action.PHONE_STATE";
 		public const string ExtraState = "state";
 		public static readonly string ExtraStateRinging = "RINGING";
-		public static readonly string ExtraStateIdle = "IDLE";
-		public static readonly string ExtraStateOffhook = "OFFHOOK";
 	}
 }

@@ -20,18 +20,11 @@ namespace Android.Text
 		public int AfterCount { get; }
 	}
 
-	public partial class AfterTextChangedEventArgs : EventArgs
-	{
-		public AfterTextChangedEventArgs (object editable) { Editable = editable; }
-		public object Editable { get; }
-	}
-
 	public enum SpanTypes { ExclusiveExclusive = 33, ExclusiveInclusive = 34, InclusiveExclusive = 17, InclusiveInclusive = 18 }
 
 	public partial class TextPaint : Paint
 	{
 		public bool UnderlineText { get; set; }
-		public int LinkColor { get; set; }
 	}
 
 	public abstract partial class ClickableSpan : Java.Lang.Object

@@ -34,9 +34,6 @@ namespace Android.Util
 
 	public partial interface IAttributeSet : IJavaObject
 	{
-		int AttributeCount { get; }
-		string GetAttributeName (int index);
-		string GetAttributeValue (int index);
 		string GetAttributeValue (string ns, string name);
 	}
 
@@ -46,9 +43,6 @@ namespace Android.Util
 		public const string AndroidNs = "http://schemas.android.com/apk/res/android";
 		readonly List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>> ();
 		public void Add (string name, string value) => list.Add (new KeyValuePair<string, string> (name, value));
-		public int AttributeCount => list.Count;
-		public string GetAttributeName (int index) => list [index].Key;
-		public string GetAttributeValue (int index) => list [index].Value;
 		public string GetAttributeValue (string ns, string name) => list.FirstOrDefault (kv => kv.Key == name).Value;
 	}
 
@@ -56,7 +50,6 @@ namespace Android.Util
 	{
 		public static int Debug (string tag, string msg) { Console.Error.WriteLine ($"D/{tag}: {msg}"); return 0; }
 		public static int Info (string tag, string msg) { Console.Error.WriteLine ($"I/{tag}: {msg}"); return 0; }
-		public static int Warn (string tag, string msg) { Console.Error.WriteLine ($"W/{tag}: {msg}"); return 0; }
 		public static int Error (string tag, string msg) { Console.Error.WriteLine ($"E/{tag}: {msg}"); return 0; }
 	}
 }

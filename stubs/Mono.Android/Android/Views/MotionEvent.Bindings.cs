@@ -3,13 +3,11 @@ namespace Android.Views
 {
 	public partial class MotionEvent
 	{
-		public long DownTime { get; private set; }
-		public long EventTime { get; private set; }
 		public float RawX { get; private set; }
 		public float RawY { get; private set; }
 
 		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState)
-			=> new MotionEvent { DownTime = downTime, EventTime = eventTime, Action = action, RawX = x, RawY = y };
+			=> new MotionEvent { Action = action, RawX = x, RawY = y };
 	}
 
 	[System.Flags]

@@ -48,9 +48,7 @@ namespace Android.Views
 		public virtual ViewStates Visibility { get; set; }
 		public virtual bool Enabled { get; set; } = true;
 		public virtual bool Clickable { get; set; }
-		public virtual bool Focusable { get; set; }
 		public virtual bool Selected { get; set; }
-		public virtual bool Activated { get; set; }
 		public virtual float Alpha { get; set; } = 1;
 		public string ContentDescription { get; set; }
 		public Java.Lang.Object Tag { get; set; }
@@ -66,34 +64,27 @@ namespace Android.Views
 		public TextAlignment TextAlignment { get; set; }
 		ViewTreeObserver observer;
 		public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver (this);
-		public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 		public Android.OS.IBinder WindowToken => null;
 		public bool IsFocused { get; private set; }
 		public bool RequestFocus () { if (Context is Activity a && a.CurrentFocus != null) a.CurrentFocus.IsFocused = false; IsFocused = true; if (Context is Activity b) b.CurrentFocus = this; return true; }
-		public void ClearFocus () => IsFocused = false;
 		public int Width { get; protected set; }
 		public int Height { get; protected set; }
-		public int MeasuredWidth { get; protected set; }
-		public int MeasuredHeight { get; protected set; }
 		public int PaddingLeft { get; private set; }
 		public int PaddingTop { get; private set; }
 		public int PaddingRight { get; private set; }
 		public int PaddingBottom { get; private set; }
 		public void SetPadding (int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
+		public int MeasuredHeight { get; protected set; }
 		public void Measure (int widthMeasureSpec, int heightMeasureSpec) => OnMeasure (widthMeasureSpec, heightMeasureSpec);
 		protected virtual void OnMeasure (int widthMeasureSpec, int heightMeasureSpec) { }
-		protected void SetMeasuredDimension (int w, int h) { MeasuredWidth = w; MeasuredHeight = h; }
 		public void RequestLayout () { }
-		public void Invalidate () { }
 		protected virtual void OnFinishInflate () { }
 		internal void FinishInflate () => OnFinishInflate ();
 		protected virtual void OnSizeChanged (int w, int h, int oldw, int oldh) { }
 		protected virtual void OnDraw (Canvas canvas) { }
 
-		public View RootView { get { var v = this; while (v.Parent is View p) v = p; return v; } }
 		public virtual View FindViewById (int id) => id == Id ? this : null;
 		public T FindViewById<T> (int id) where T : View => FindViewById (id) as T;
-		public View FindViewWithTag (Java.Lang.Object tag) => Device.Walk (this, v => Equals (v.Tag, tag));
 
 		public bool Post (Action action) { Device.Post (action); return true; }
 		public bool PostDelayed (Action action, long delayMillis) { Device.Post (action, delayMillis); return true; }
@@ -117,13 +108,6 @@ namespace Android.Views
 			clickListener?.OnClick (this);
 			Click?.Invoke (this, EventArgs.Empty);
 			return true;
-		}
-
-		public bool PerformLongClick ()
-		{
-			var e = new LongClickEventArgs (true);
-			LongClick?.Invoke (this, e);
-			return LongClick != null && e.Handled;
 		}
 
 		/// <summary>Extra state the device's text screen shows for this kind of view (progress, dates...).</summary>
@@ -150,21 +134,9 @@ namespace Android.Views
 			bool OnTouch (View v, MotionEvent e);
 		}
 
-		public partial class ScrollChangeEventArgs : EventArgs
-		{
-			public ScrollChangeEventArgs (View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY) { V = v; ScrollX = scrollX; ScrollY = scrollY; OldScrollX = oldScrollX; OldScrollY = oldScrollY; }
-			public View V { get; }
-			public int ScrollX { get; }
-			public int ScrollY { get; }
-			public int OldScrollX { get; }
-			public int OldScrollY { get; }
-		}
+		public partial class ScrollChangeEventArgs : EventArgs { }
 
-		public partial class LongClickEventArgs : EventArgs
-		{
-			public LongClickEventArgs (bool handled) { Handled = handled; }
-			public bool Handled { get; set; }
-		}
+		public partial class LongClickEventArgs : EventArgs { }
 
 		public partial class TouchEventArgs : EventArgs
 		{
@@ -186,23 +158,18 @@ namespace Android.Views
 			add { globalLayout += value; Android.App.Device.Post (() => globalLayout?.Invoke (view, EventArgs.Empty)); }
 			remove { globalLayout -= value; }
 		}
-		public bool IsAlive => true;
 	}
 
 	public partial class MotionEvent : Java.Lang.Object
 	{
 		public MotionEventActions Action { get; set; }
-		public float GetX () => 0;
-		public float GetY () => 0;
 	}
 
 	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
 
 	public partial class GestureDetector : Java.Lang.Object
 	{
-		readonly IOnGestureListener listener;
-		public GestureDetector (Android.Content.Context context, IOnGestureListener listener) { this.listener = listener; }
-		public bool OnTouchEvent (MotionEvent e) => e.Action == MotionEventActions.Up && listener.OnSingleTapUp (e);
+		public GestureDetector (Android.Content.Context context, IOnGestureListener listener) { }
 
 		public partial interface IOnGestureListener : IJavaObject
 		{

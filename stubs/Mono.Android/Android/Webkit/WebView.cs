@@ -14,17 +14,8 @@ namespace Android.Webkit
 		public WebView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public WebSettings Settings { get; } = new WebSettings ();
 		public string Url { get; private set; }
-		WebViewClient client;
-		public void SetWebViewClient (WebViewClient c) => client = c;
-		public virtual void LoadUrl (string url)
-		{
-			Url = url;
-			client?.OnPageStarted (this, url, null);
-			client?.OnPageFinished (this, url);
-		}
-		public void LoadData (string data, string mimeType, string encoding) => Url = "data:" + mimeType;
-		public bool CanGoBack () => false;
-		public void GoBack () { }
+		public void SetWebViewClient (WebViewClient c) { }
+		public virtual void LoadUrl (string url) => Url = url;
 		protected internal override string ScreenState () => "url=" + Url;
 	}
 
@@ -32,20 +23,14 @@ namespace Android.Webkit
 	{
 		public bool JavaScriptEnabled { get; set; }
 		public bool BuiltInZoomControls { get; set; }
-		public bool DisplayZoomControls { get; set; }
 		public bool AllowFileAccess { get; set; }
 		public bool AllowFileAccessFromFileURLs { get; set; }
 		public bool AllowUniversalAccessFromFileURLs { get; set; }
-		public bool DomStorageEnabled { get; set; }
-		public bool LoadWithOverviewMode { get; set; }
-		public bool UseWideViewPort { get; set; }
 	}
 
 	public partial class WebViewClient : Java.Lang.Object
 	{
 		[Obsolete ("deprecated")]
 		public virtual bool ShouldOverrideUrlLoading (WebView view, string url) => false;
-		public virtual void OnPageStarted (WebView view, string url, Android.Graphics.Bitmap favicon) { }
-		public virtual void OnPageFinished (WebView view, string url) { }
 	}
 }

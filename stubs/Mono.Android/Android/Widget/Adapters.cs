@@ -29,7 +29,6 @@ namespace Android.Widget
 		public virtual bool IsEmpty => Count == 0;
 		internal event Action Changed;
 		public virtual void NotifyDataSetChanged () => Changed?.Invoke ();
-		public virtual void NotifyDataSetInvalidated () => Changed?.Invoke ();
 	}
 
 	public abstract partial class BaseAdapter<T> : BaseAdapter
@@ -47,15 +46,11 @@ namespace Android.Widget
 		protected AdapterView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		internal IAdapter RawAdapter;
 		public int Count => RawAdapter?.Count ?? 0;
-		public View EmptyView { get; set; }
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 		public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
 		public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-		public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 		public IOnItemClickListener OnItemClickListener { get; set; }
 		public int SelectedItemPosition { get; protected set; } = InvalidPosition;
-		public Java.Lang.Object SelectedItem => SelectedItemPosition < 0 || SelectedItemPosition >= Count ? null : RawAdapter.GetItem (SelectedItemPosition);
-		public Java.Lang.Object GetItemAtPosition (int position) => RawAdapter?.GetItem (position);
 
 		/// <summary>Puts the adapter's item views in as children (all of them: the device's screen has no scrolling).</summary>
 		internal void Rebuild ()
@@ -92,8 +87,6 @@ namespace Android.Widget
 			SelectedItemPosition = position;
 			if (position >= 0 && position < Count)
 				ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, ChildAtPosition (position), position, RawAdapter.GetItemId (position)));
-			else
-				NothingSelected?.Invoke (this, new NothingSelectedEventArgs (this));
 		}
 
 		internal View ChildAtPosition (int position) => ChildCount == Count ? GetChildAt (position) : GetChildAt (0);
@@ -124,12 +117,6 @@ namespace Android.Widget
 		public partial class ItemSelectedEventArgs : ItemClickEventArgs
 		{
 			public ItemSelectedEventArgs (AdapterView parent, View view, int position, long id) : base (parent, view, position, id) { }
-		}
-
-		public partial class NothingSelectedEventArgs : EventArgs
-		{
-			public NothingSelectedEventArgs (AdapterView parent) { Parent = parent; }
-			public AdapterView Parent { get; }
 		}
 	}
 
@@ -172,9 +159,7 @@ namespace Android.Widget
 		protected GridView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public GridView (Context context) : this (context, null) { }
 		public GridView (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		public int NumColumns { get; set; }
 		public Android.Graphics.Drawables.Drawable Selector { get; set; }
-		public void SetSelector (int resID) { }
 	}
 
 	public partial class Spinner : AdapterView<ISpinnerAdapter>

@@ -22,7 +22,6 @@ namespace Android.Widget
 		public override Java.Lang.Object GetItem (int position) => new Java.Lang.String (items [position]?.ToString ());
 		public void Add (T item) { items.Add (item); NotifyDataSetChanged (); }
 		public void Clear () { items.Clear (); NotifyDataSetChanged (); }
-		public void SetDropDownViewResource (int resource) { }
 
 		public override View GetView (int position, View convertView, ViewGroup parent)
 		{

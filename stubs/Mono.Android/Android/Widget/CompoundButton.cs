@@ -54,7 +54,6 @@ namespace Android.Widget
 		public RadioButton (Context context) : this (context, null) { }
 		public RadioButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public override void Toggle () { if (!Checked) Checked = true; }
-		internal void SetChecked () => Checked = true;
 	}
 
 	public partial class RadioGroup : LinearLayout
@@ -62,10 +61,8 @@ namespace Android.Widget
 		protected RadioGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public RadioGroup (Context context) : this (context, null) { }
 		public RadioGroup (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		public int CheckedRadioButtonId { get; private set; } = NoId;
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-		public void Check (int id) => (FindViewById (id) as RadioButton)?.SetChecked ();
-		public void ClearCheck () { for (int i = 0; i < ChildCount; i++) if (GetChildAt (i) is RadioButton r) r.Checked = false; CheckedRadioButtonId = NoId; }
+		public void Check (int id) { if (FindViewById (id) is RadioButton r) r.Checked = true; }
 
 		internal void ChildChecked (CompoundButton b)
 		{
@@ -74,7 +71,6 @@ namespace Android.Widget
 			for (int i = 0; i < ChildCount; i++)
 				if (GetChildAt (i) is RadioButton r && r != b)
 					r.Checked = false;
-			CheckedRadioButtonId = b.Id;
 			CheckedChange?.Invoke (this, new CheckedChangeEventArgs (b.Id));
 		}
 
@@ -94,7 +90,6 @@ namespace Android.Widget
 		public CheckedTextView (Context context) : this (context, null) { }
 		public CheckedTextView (Context context, IAttributeSet attrs) : base (context, attrs) { Checked = Attr (attrs, "checked") == "true"; }
 		public virtual bool Checked { get; set; }
-		public virtual void Toggle () => Checked = !Checked;
 		protected internal override string ScreenState () => Checked ? "[x]" : null;
 	}
 }

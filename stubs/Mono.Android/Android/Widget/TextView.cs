@@ -32,11 +32,9 @@ namespace Android.Widget
 				value ??= "";
 				if (old == value)
 					return;
-				BeforeTextChanged?.Invoke (this, new TextChangedEventArgs (old, 0, old.Length, value.Length));
 				text = value;
 				formatted = null;
 				TextChanged?.Invoke (this, new TextChangedEventArgs (value, 0, old.Length, value.Length));
-				AfterTextChanged?.Invoke (this, new AfterTextChangedEventArgs (null));
 			}
 		}
 		Java.Lang.ICharSequence formatted;
@@ -66,7 +64,6 @@ namespace Android.Widget
 			return base.PerformClick () || span != null;
 		}
 
-		public void SetText (int resId) => Text = Resources.GetString (resId);
 		public void Append (string s) => Text += s;
 		public int Length () => text.Length;
 		public string Hint { get; set; }
@@ -79,9 +76,7 @@ namespace Android.Widget
 		public void SetTypeface (Typeface tf, TypefaceStyle style) => Typeface = tf;
 		public int Gravity { get; set; }
 
-		public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
 		public event EventHandler<TextChangedEventArgs> TextChanged;
-		public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 		public event EventHandler<EditorActionEventArgs> EditorAction;
 
 		/// <summary>The IME action key (Go, Done...) pressed while this view has focus.</summary>

@@ -36,20 +36,10 @@ namespace Android.Widget
 		protected SeekBar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public SeekBar (Context context) : this (context, null) { }
 		public SeekBar (Context context, IAttributeSet attrs) : base (context, attrs) { Indeterminate = false; }
-		public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
 		protected internal override bool PickItem (int position)
 		{
 			Progress = Math.Clamp (position, 0, Max);
-			ProgressChanged?.Invoke (this, new ProgressChangedEventArgs (this, Progress, true));
 			return true;
-		}
-
-		public partial class ProgressChangedEventArgs : EventArgs
-		{
-			public ProgressChangedEventArgs (SeekBar seekBar, int progress, bool fromUser) { SeekBar = seekBar; Progress = progress; FromUser = fromUser; }
-			public SeekBar SeekBar { get; }
-			public int Progress { get; }
-			public bool FromUser { get; }
 		}
 	}
 

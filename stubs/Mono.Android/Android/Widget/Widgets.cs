@@ -31,9 +31,6 @@ namespace Android.Widget
 		protected ScrollView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public ScrollView (Context context) : base (context) { }
 		public ScrollView (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		public void FullScroll (FocusSearchDirection direction) { }
-		public void ScrollTo (int x, int y) { }
-		public void SmoothScrollTo (int x, int y) { }
 	}
 
 	public partial class DatePicker : FrameLayout
@@ -91,9 +88,4 @@ namespace Android.Widget
 	{
 		Filter Filter { get; }
 	}
-}
-
-namespace Android.Views
-{
-	public enum FocusSearchDirection { Backward = 1, Forward = 2, Left = 17, Up = 33, Right = 66, Down = 130 }
 }

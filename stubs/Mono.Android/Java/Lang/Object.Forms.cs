@@ -3,14 +3,7 @@ namespace Java.Lang
 {
 	public partial class Object
 	{
-		sealed class Integer : Object
-		{
-			internal readonly int Value;
-			internal Integer (int value) { Value = value; }
-			public override string ToString () => Value.ToString ();
-		}
-
 		public static implicit operator Object (int value) => new Integer (value);
-		public static explicit operator int (Object value) => ((Integer) value).Value;
+		public static explicit operator int (Object value) => ((Integer) value).IntValue ();
 	}
 }

@@ -56,7 +56,7 @@ namespace FenroLin.ViewControllers.Gallery
             {
                 if (status == CustomTaskStatus.Success)
                     RunOnUiThread(() => likes.Text = t.Result.Data + " likes");
-                else if (status != CustomTaskStatus.Started && status != CustomTaskStatus.Ended)
+                else
                     SSJSONViewController.ShowFailure(this, status);
             };
             task.ExecuteinThreadPool(new UserActionedInfo { ActionControlsState = urls[position] });

@@ -40,22 +40,12 @@ namespace FenroLin.ViewControllers.Inspire
             FindViewById<Button>(Resource.Id.inspire_progress).Click += (s, e) => StartActivity(new Intent(this, typeof(InspireProgressViewController)));
 
             var task = new InspireGetGenericTypeTask();
-            task.StatusListener += (t, status) => OnStatus(status, () =>
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, () =>
             {
                 themeList = t.Result.Data ?? new List<InspireGenericTypesOutput>();
                 themes.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, themeList.Select(x => x.ThemeName).ToList());
             });
             task.ExecuteinThreadPool(new InspireGenericInputModel());
-        }
-
-        void OnStatus(CustomTaskStatus status, System.Action success)
-        {
-            if (status == CustomTaskStatus.Started || status == CustomTaskStatus.Ended)
-                RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-            else if (status == CustomTaskStatus.Success)
-                RunOnUiThread(success);
-            else
-                SSJSONViewController.ShowFailure(this, status);
         }
 
         string Validate()
@@ -86,7 +76,7 @@ namespace FenroLin.ViewControllers.Inspire
             var theme = themes.SelectedItemPosition >= 0 && themes.SelectedItemPosition < themeList.Count ? themeList[themes.SelectedItemPosition] : new InspireGenericTypesOutput();
             var employeeId = EmployeeData.GetInstance().EmpId;
             var task = new InspireRaiseSuggestionTask();
-            task.StatusListener += (t, status) => OnStatus(status, () =>
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, () =>
                 CustomAlert.ShowSimpleAlert(this, Constants.Text.SubmitSuggestion, () => { title.Text = details.Text = help.Text = ""; }));
             task.ExecuteinThreadPool(new InspireSubmitSuggestionInput
             {

@@ -40,19 +40,9 @@ namespace FenroLin.ViewControllers.Inspire
             {
                 if (status == CustomTaskStatus.Exception || status == CustomTaskStatus.NoConectivity || status == CustomTaskStatus.Failed)
                     RunOnUiThread(() => ShowSuggestions(null));
-                OnStatus(status, () => ShowSuggestions(t.Result.Data?.SuggestionData));
+                OnTaskStatus(status, loading, () => ShowSuggestions(t.Result.Data?.SuggestionData));
             };
             task.ExecuteinThreadPool("?userId=" + input.userId);
-        }
-
-        void OnStatus(CustomTaskStatus status, System.Action success)
-        {
-            if (status == CustomTaskStatus.Started || status == CustomTaskStatus.Ended)
-                RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-            else if (status == CustomTaskStatus.Success)
-                RunOnUiThread(success);
-            else
-                SSJSONViewController.ShowFailure(this, status);
         }
 
         void ShowSuggestions(List<SuggestionData> list)
@@ -66,7 +56,7 @@ namespace FenroLin.ViewControllers.Inspire
         void ShowDetail(SuggestionData suggestion)
         {
             var task = new InspireGetSuggestionDetailsTask();
-            task.StatusListener += (t, status) => OnStatus(status, () =>
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, () =>
             {
                 var d = t.Result.Data;
                 CustomAlert.ShowSimpleAlert(this, d.SuggestionTitle + "\n" + d.ThemeName + "\n" + d.ApprovalStatus + "\n" + d.SuggestionDetails + "\n" + d.SuggestionHelp + "\n" + d.Comments);

@@ -61,7 +61,7 @@ namespace FenroLin.ViewControllers.Login
                 if (status == CustomTaskStatus.Success)
                     CustomAlert.ShowSimpleAlert(this, Constants.Text.NonEmpOTPEmail);
                 else
-                    ShowFailure(status);
+                    Selfserve.SSJSONViewController.ShowFailure(this, status);
             };
             task.ExecuteinThreadPool(EncryptedInput(new NonEmployeeLoginInput { UserLoginId = UserId }), null);
         }
@@ -73,7 +73,7 @@ namespace FenroLin.ViewControllers.Login
         {
             if (status != CustomTaskStatus.Success)
             {
-                ShowFailure(status);
+                Selfserve.SSJSONViewController.ShowFailure(this, status);
                 return;
             }
             var reply = task.Result.Data;
@@ -92,16 +92,6 @@ namespace FenroLin.ViewControllers.Login
                     StartActivity(new Intent(this, typeof(MyQRPendingFormViewController)));
                 });
             }
-        }
-
-        void ShowFailure(CustomTaskStatus status)
-        {
-            if (status == CustomTaskStatus.Exception)
-                CustomAlert.ShowSimpleAlert(this, Constants.Text.ServerConnectivityIssue);
-            else if (status == CustomTaskStatus.NoConectivity)
-                CustomAlert.ShowSimpleAlert(this, Constants.Text.NoNetwork);
-            else if (status == CustomTaskStatus.Failed)
-                CustomAlert.ShowSimpleAlert(this, Constants.Text.ServerReturnedFailedIssue);
         }
     }
 }

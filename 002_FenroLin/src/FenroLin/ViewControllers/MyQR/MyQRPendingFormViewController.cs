@@ -28,14 +28,8 @@ namespace FenroLin.ViewControllers.MyQR
         {
             switch (status)
             {
-                case CustomTaskStatus.Exception:
-                    CustomAlert.ShowSimpleAlert(this, Constants.Text.ServerConnectivityIssue);
-                    break;
-                case CustomTaskStatus.NoConectivity:
-                    CustomAlert.ShowSimpleAlert(this, Constants.Text.NoNetwork);
-                    break;
-                case CustomTaskStatus.Failed:
-                    CustomAlert.ShowSimpleAlert(this, Constants.Text.ServerReturnedFailedIssue);
+                default:
+                    Selfserve.SSJSONViewController.ShowFailure(this, status);
                     break;
                 case CustomTaskStatus.Success:
                     if (task.Result.Data.FormTaskMessageShowOnLoad == 1)

@@ -44,19 +44,7 @@ namespace FenroLin.ViewControllers.MyRef
 
         void GetJobDetails_StatusListener(CustomTask<AppRequestInputs, MyRefCampaign> task, CustomTaskStatus status)
         {
-            switch (status)
-            {
-                case CustomTaskStatus.Started:
-                case CustomTaskStatus.Ended:
-                    RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-                    break;
-                case CustomTaskStatus.Success:
-                    RunOnUiThread(() => ShowCampaign(task.Result.Data));
-                    break;
-                default:
-                    SSJSONViewController.ShowFailure(this, status);
-                    break;
-            }
+            OnTaskStatus(status, loading, () => ShowCampaign(task.Result.Data));
         }
 
         void ShowCampaign(MyRefCampaign campaign)

@@ -50,38 +50,15 @@ namespace FenroLin.ViewControllers.NewsEvents
             ShowReminderState();
 
             var detailTask = new GetNEEventDetailTask();
-            detailTask.StatusListener += (t, status) => OnStatus(status, () => FindViewById<TextView>(Resource.Id.ne_detail).Text = t.Result.Data);
+            detailTask.StatusListener += (t, status) => OnTaskStatus(status, loading, () => FindViewById<TextView>(Resource.Id.ne_detail).Text = t.Result.Data);
             detailTask.ExecuteinThreadPool(new AppRequestInputs { NE_Id = selectedEvent.NE_Id });
             var faqTask = new GetNEEventFAQTask();
-            faqTask.StatusListener += (t, status) => OnStatus(status, () => FindViewById<TextView>(Resource.Id.ne_faq).Text = t.Result.Data);
+            faqTask.StatusListener += (t, status) => OnTaskStatus(status, loading, () => FindViewById<TextView>(Resource.Id.ne_faq).Text = t.Result.Data);
             faqTask.ExecuteinThreadPool(new AppRequestInputs { NE_Id = selectedEvent.NE_Id });
             var photosTask = new GetNEGalleryPhotos();
-            photosTask.StatusListener += (t, status) => OnStatus(status, () => ShowPhotos(t.Result.Data));
+            photosTask.StatusListener += (t, status) => OnTaskStatus(status, loading, () => ShowPhotos(t.Result.Data));
             photosTask.ExecuteinThreadPool(new AppRequestInputs { NE_Id = selectedEvent.NE_Id });
         }
-
-        void OnStatus(CustomTaskStatus status, System.Action success)
-        {
-            switch (status)
-            {
-                case CustomTaskStatus.Started:
-                    ShowLoading();
-                    break;
-                case CustomTaskStatus.Ended:
-                    HideLoading();
-                    break;
-                case CustomTaskStatus.Success:
-                    RunOnUiThread(success);
-                    break;
-                default:
-                    SSJSONViewController.ShowFailure(this, status);
-                    break;
-            }
-        }
-
-        public override void ShowLoading(string msg = null) => RunOnUiThread(() => loading.Visibility = ViewStates.Visible);
-
-        public override void HideLoading() => RunOnUiThread(() => loading.Visibility = ViewStates.Gone);
 
         #region Reminder
         void ShowReminderState()
@@ -108,7 +85,7 @@ namespace FenroLin.ViewControllers.NewsEvents
             task.StatusListener += (t, status) =>
             {
                 if (status == CustomTaskStatus.Started || status == CustomTaskStatus.Ended)
-                    OnStatus(status, null);
+                    OnTaskStatus(status, loading, null);
                 else if (status == CustomTaskStatus.Success)
                     RunOnUiThread(() =>
                     {
@@ -162,7 +139,7 @@ namespace FenroLin.ViewControllers.NewsEvents
             if (args.Action == PhotoActions.Like)
             {
                 var like = new AddNEGalleryImageUserLike();
-                like.StatusListener += (t, status) => OnStatus(status, () =>
+                like.StatusListener += (t, status) => OnTaskStatus(status, loading, () =>
                 {
                     photo.LikeStatus = photo.LikeStatus == 1 ? 0 : 1;
                     photo.PhotoLikes = t.Result.Data;
@@ -178,7 +155,7 @@ namespace FenroLin.ViewControllers.NewsEvents
                 if (!yes)
                     return;
                 var task = new PhotoApproveRejectDeleteTask();
-                task.StatusListener += (t, status) => OnStatus(status, () =>
+                task.StatusListener += (t, status) => OnTaskStatus(status, loading, () =>
                 {
                     if (args.Action != PhotoActions.Approve)
                         photosShown.Remove(photo);

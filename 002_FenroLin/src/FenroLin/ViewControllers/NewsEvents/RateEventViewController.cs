@@ -52,7 +52,7 @@ namespace FenroLin.ViewControllers.NewsEvents
                 eventInfo.NEUserVoting = task.Input.NEUserVoting;
                 CustomAlert.ShowSimpleAlert(context, Constants.Text.RatingSubmittedSuccessfully);
             }
-            else if (status != CustomTaskStatus.Started && status != CustomTaskStatus.Ended)
+            else
                 SSJSONViewController.ShowFailure(context, status);
         }
     }

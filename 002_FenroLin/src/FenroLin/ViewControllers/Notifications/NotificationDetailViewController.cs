@@ -100,15 +100,7 @@ namespace FenroLin.ViewControllers.Notifications
         void DownloadContent()
         {
             var task = new DownloadNSContentTask();
-            task.StatusListener += (t, status) =>
-            {
-                if (status == CustomTaskStatus.Started || status == CustomTaskStatus.Ended)
-                    ShowLoading(status == CustomTaskStatus.Started);
-                else if (status == CustomTaskStatus.Success)
-                    RunOnUiThread(() => ShowContent(t.Result.Data.NotificationContent));
-                else
-                    SSJSONViewController.ShowFailure(this, status);
-            };
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, () => ShowContent(t.Result.Data.NotificationContent));
             var input = new NotificationContentInfo
             {
                 NRIUMDeviceMappingId = id,
@@ -163,15 +155,7 @@ namespace FenroLin.ViewControllers.Notifications
             input.ActionControlsState = json;
             bool hasFiles = FileCollectionModelList.FileCollection?.Any(f => f != null && f.FileStreamCollection.Count > 0) == true;
             CustomTask<UserActionedInfo, UserActionResponse> task = hasFiles ? new ApproveNotificationTask() : new SubmitFormTask();
-            task.StatusListener += (t, status) =>
-            {
-                if (status == CustomTaskStatus.Started || status == CustomTaskStatus.Ended)
-                    ShowLoading(status == CustomTaskStatus.Started);
-                else if (status == CustomTaskStatus.Success)
-                    RunOnUiThread(Finish);
-                else
-                    SSJSONViewController.ShowFailure(this, status);
-            };
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, Finish);
             task.ExecuteinThreadPool(input);
         }
 

@@ -45,19 +45,7 @@ namespace FenroLin.ViewControllers.Payslips
 
         void PaySlipSummary_StatusListener(CustomTask<PaySlipInputModel, List<PaySlipDetail>> task, CustomTaskStatus status)
         {
-            switch (status)
-            {
-                case CustomTaskStatus.Started:
-                case CustomTaskStatus.Ended:
-                    RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-                    break;
-                case CustomTaskStatus.Success:
-                    RunOnUiThread(() => ShowDetail(task.Result.Data[0]));
-                    break;
-                default:
-                    SSJSONViewController.ShowFailure(this, status);
-                    break;
-            }
+            OnTaskStatus(status, loading, () => ShowDetail(task.Result.Data[0]));
         }
 
         /// <summary>

@@ -37,19 +37,7 @@ namespace FenroLin.ViewControllers.Payslips
 
         void PayrollCycles_StatusListener(CustomTask<string, List<PaySlipCycle>> task, CustomTaskStatus status)
         {
-            switch (status)
-            {
-                case CustomTaskStatus.Started:
-                case CustomTaskStatus.Ended:
-                    RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-                    break;
-                case CustomTaskStatus.Success:
-                    RunOnUiThread(() => payslips.SetAdapter(new PaySlipsListAdapter(this, task.Result.Data, 0)));
-                    break;
-                default:
-                    SSJSONViewController.ShowFailure(this, status);
-                    break;
-            }
+            OnTaskStatus(status, loading, () => payslips.SetAdapter(new PaySlipsListAdapter(this, task.Result.Data, 0)));
         }
     }
 }

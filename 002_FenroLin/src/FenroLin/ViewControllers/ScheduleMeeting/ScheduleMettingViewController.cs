@@ -39,7 +39,6 @@ namespace FenroLin.ViewControllers.ScheduleMeeting
         List<ConnectAppointment> inviteeList = new List<ConnectAppointment>();
         ConnectAppointment selectedSlot;
         EmployeeData ed;
-        int running;
 
         #region Lifecycle
         protected override void OnCreate(Bundle savedInstanceState)
@@ -82,27 +81,7 @@ namespace FenroLin.ViewControllers.ScheduleMeeting
         /// </summary>
         void Run<TIn, TOut>(CustomTask<TIn, TOut> task, TIn input, Dictionary<string, object> extras, Action<TOut> onSuccess)
         {
-            task.StatusListener += (t, status) =>
-            {
-                switch (status)
-                {
-                    case CustomTaskStatus.Started:
-                    case CustomTaskStatus.Ended:
-                        RunOnUiThread(() =>
-                        {
-                            running += status == CustomTaskStatus.Started ? 1 : -1;
-                            loading.Visibility = running > 0 ? ViewStates.Visible : ViewStates.Gone;
-                        });
-                        break;
-                    case CustomTaskStatus.Success:
-                        if (onSuccess != null)
-                            RunOnUiThread(() => onSuccess(t.Result.Data));
-                        break;
-                    default:
-                        SSJSONViewController.ShowFailure(this, status);
-                        break;
-                }
-            };
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, onSuccess == null ? null : () => onSuccess(t.Result.Data));
             task.ExecuteinThreadPool(input, extras);
         }
 

@@ -40,7 +40,7 @@ namespace FenroLin.ViewControllers.Selfserve
             switch (ss.SSRequestType)
             {
                 case "GetHTML":
-                    SSJSONViewController.LoadContent(this, ss, html => webView.LoadDataWithBaseURL(null, html, "text/html", "UTF-8", null), show => OnStatus(show ? CustomTaskStatus.Started : CustomTaskStatus.Ended, null));
+                    SSJSONViewController.LoadContent(this, ss, html => webView.LoadDataWithBaseURL(null, html, "text/html", "UTF-8", null), show => OnTaskStatus(show ? CustomTaskStatus.Started : CustomTaskStatus.Ended, loading, null));
                     break;
                 case "GetOTT":
                 case "AuthAndGetOTT":
@@ -51,35 +51,13 @@ namespace FenroLin.ViewControllers.Selfserve
                         input.NTPwd = EmployeeData.GetInstance().EmpPwd;
                     }
                     var ottTask = new GetOTTTask();
-                    ottTask.StatusListener += (task, status) => OnStatus(status, () => webView.LoadUrl(task.Result.Data.RedirectURL));
+                    ottTask.StatusListener += (task, status) => OnTaskStatus(status, loading, () => webView.LoadUrl(task.Result.Data.RedirectURL));
                     ottTask.ExecuteinThreadPool(input);
                     break;
                 default:
                     webView.LoadUrl(ss.SSFormContent);
                     break;
             }
-        }
-
-        void OnStatus(CustomTaskStatus status, System.Action load)
-        {
-            RunOnUiThread(() =>
-            {
-                switch (status)
-                {
-                    case CustomTaskStatus.Started:
-                        loading.Visibility = ViewStates.Visible;
-                        break;
-                    case CustomTaskStatus.Ended:
-                        loading.Visibility = ViewStates.Gone;
-                        break;
-                    case CustomTaskStatus.Success:
-                        load();
-                        break;
-                    default:
-                        SSJSONViewController.ShowFailure(this, status);
-                        break;
-                }
-            });
         }
     }
 }

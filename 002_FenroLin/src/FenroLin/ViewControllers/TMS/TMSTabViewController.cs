@@ -119,10 +119,8 @@ namespace FenroLin.ViewControllers.TMS
         {
             if (status == CustomTaskStatus.Success)
                 RunOnUiThread(() => CustomAlert.ShowSimpleAlert(this, Constants.Text.SafeTraxSOSSuccessMsg));
-            else if (status != CustomTaskStatus.Started && status != CustomTaskStatus.Ended)
-                RunOnUiThread(() => SSJSONViewController.ShowFailure(this, status));
+            else
+                SSJSONViewController.ShowFailure(this, status);
         }
     }
 }
-
-namespace MimeRo.Droid.Fragments { }

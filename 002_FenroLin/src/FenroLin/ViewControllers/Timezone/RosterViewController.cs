@@ -61,22 +61,7 @@ namespace FenroLin.ViewControllers.Timezone
         {
             var yearMonth = month.ToString("yyyy-MM");
             var task = new SyncSSModulesTask();
-            task.StatusListener += (t, status) =>
-            {
-                switch (status)
-                {
-                    case CustomTaskStatus.Started:
-                    case CustomTaskStatus.Ended:
-                        RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-                        break;
-                    case CustomTaskStatus.Success:
-                        RunOnUiThread(() => ShowMonth(month));
-                        break;
-                    default:
-                        SSJSONViewController.ShowFailure(this, status);
-                        break;
-                }
-            };
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, () => ShowMonth(month));
             task.ExecuteinThreadPool(new PostRequestData { isSelfServeApps = 1 }, new Dictionary<string, object> { { "rosterRange", yearMonth + "," + yearMonth }, { "ssId", ss.SSId } });
         }
     }

@@ -91,22 +91,7 @@ namespace FenroLin.ViewControllers.Vacation
         /// </summary>
         void Run<TIn, TOut>(CustomTask<TIn, TOut> task, TIn input, Action<TOut> onSuccess)
         {
-            task.StatusListener += (t, status) =>
-            {
-                switch (status)
-                {
-                    case CustomTaskStatus.Started:
-                    case CustomTaskStatus.Ended:
-                        RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-                        break;
-                    case CustomTaskStatus.Success:
-                        RunOnUiThread(() => onSuccess(t.Result.Data));
-                        break;
-                    default:
-                        SSJSONViewController.ShowFailure(this, status);
-                        break;
-                }
-            };
+            task.StatusListener += (t, status) => OnTaskStatus(status, loading, () => onSuccess(t.Result.Data));
             task.ExecuteinThreadPool(input);
         }
 

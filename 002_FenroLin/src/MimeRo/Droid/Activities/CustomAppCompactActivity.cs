@@ -3,6 +3,7 @@ using Android.OS;
 using Android.Views;
 using Android.Views.InputMethods;
 using AndroidX.AppCompat.App;
+using FenroLin.Tasks;
 
 namespace MimeRo.Droid.Activities
 {
@@ -42,6 +43,34 @@ namespace MimeRo.Droid.Activities
 
         public virtual void HideLoading()
         {
+        }
+
+        int running;
+
+        /// <summary>
+        /// A screen's task status: its loading view shows while any task runs, onSuccess runs on
+        /// the UI thread, a failure shows the app's message for it.
+        /// </summary>
+        protected void OnTaskStatus(CustomTaskStatus status, View loading, Action onSuccess)
+        {
+            switch (status)
+            {
+                case CustomTaskStatus.Started:
+                case CustomTaskStatus.Ended:
+                    RunOnUiThread(() =>
+                    {
+                        running += status == CustomTaskStatus.Started ? 1 : -1;
+                        loading.Visibility = running > 0 ? ViewStates.Visible : ViewStates.Gone;
+                    });
+                    break;
+                case CustomTaskStatus.Success:
+                    if (onSuccess != null)
+                        RunOnUiThread(onSuccess);
+                    break;
+                default:
+                    FenroLin.ViewControllers.Selfserve.SSJSONViewController.ShowFailure(this, status);
+                    break;
+            }
         }
 
         public void HideKeyboard(View view)

@@ -61,7 +61,6 @@ namespace Android.Content.Res
 		}
 
 		public string GetResourceEntryName (int id) => Ids.TryGetValue (id, out var e) ? e.name : throw new NotFoundException ("#0x" + id.ToString ("x"));
-		public string GetResourceTypeName (int id) => Ids.TryGetValue (id, out var e) ? e.kind : throw new NotFoundException ("#0x" + id.ToString ("x"));
 		public int GetIdentifier (string name, string defType, string defPackage) => Ids.FirstOrDefault (kv => kv.Value.name == name && kv.Value.kind == defType).Key;
 
 		/// <summary>Resolves an XML attribute value: "@string/x", "@color/x", "@dimen/x" become their values, other text stays.</summary>
@@ -96,15 +95,9 @@ namespace Android.Content.Res
 			var f = global::System.Text.RegularExpressions.Regex.Replace (GetString (id).Replace ("{", "{{").Replace ("}", "}}"), @"%(?:(\d+)\$)?[sd]", m => "{" + (m.Groups [1].Success ? int.Parse (m.Groups [1].Value) - 1 : n++) + "}");
 			return string.Format (f, args.Select (a => (object) a?.ToString ()).ToArray ());
 		}
-		public string GetText (int id) => GetString (id);
 		public Color GetColor (int id) => Color.ParseColor (Value (id, "color"));
 		public Color GetColor (int id, Theme theme) => GetColor (id);
-		public float GetDimension (int id) => Dimension (Value (id, "dimen"), DisplayMetrics);
-		public int GetDimensionPixelSize (int id) => (int) Math.Round (GetDimension (id));
-		public int GetInteger (int id) => int.Parse (Value (id, "integer"));
-		public bool GetBoolean (int id) => bool.Parse (Value (id, "bool"));
-		public string [] GetStringArray (int id) => Ids.TryGetValue (id, out var e) && Values.TryGetValue ("array/" + e.name, out var a)
-			? a.Elements ("item").Select (i => Resolve (i.Value)).ToArray () : throw new NotFoundException ("Resource ID #0x" + id.ToString ("x"));
+		public int GetDimensionPixelSize (int id) => (int) Math.Round (Dimension (Value (id, "dimen"), DisplayMetrics));
 
 		/// <summary>"16dp", "12sp", "3px" as pixels.</summary>
 		public static float Dimension (string v, DisplayMetrics m)

@@ -7,7 +7,6 @@ namespace Android.Views.InputMethods
 	{
 		public bool HideSoftInputFromWindow (Android.OS.IBinder windowToken, HideSoftInputFlags flags) => true;
 		public void ShowSoftInput (View view, ShowFlags flags) { }
-		public void ToggleSoftInput (ShowFlags showFlags, HideSoftInputFlags hideFlags) { }
 	}
 
 	public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }

@@ -15,9 +15,7 @@ namespace AndroidX.AppCompat.Widget
 		public string Title { get; set; }
 		public int NavigationIcon { get; private set; }
 		public void SetNavigationIcon (int resId) => NavigationIcon = resId;
-		public event EventHandler<NavigationClickEventArgs> NavigationClick;
 		protected internal override string ScreenState () => Title == null ? null : "\"" + Title + "\"";
-		public partial class NavigationClickEventArgs : EventArgs { }
 	}
 }
 
@@ -29,7 +27,6 @@ namespace AndroidX.AppCompat.App
 		public string Title { get => toolbar?.Title; set { if (toolbar != null) toolbar.Title = value; } }
 		public bool ShowTitle { get; private set; } = true;
 		public void SetDisplayShowTitleEnabled (bool showTitle) => ShowTitle = showTitle;
-		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) { }
 	}
 
 	public partial class AppCompatActivity
@@ -41,8 +38,5 @@ namespace AndroidX.AppCompat.App
 
 namespace AndroidX.AppCompat.View
 {
-	public partial class ContextThemeWrapper : Android.Content.ContextWrapper
-	{
-		public ContextThemeWrapper (Context baseContext, int themeResId) : base (baseContext) { }
-	}
+	public partial class ContextThemeWrapper : Android.Content.ContextWrapper { }
 }

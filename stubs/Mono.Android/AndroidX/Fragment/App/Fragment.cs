@@ -20,31 +20,23 @@ namespace AndroidX.Fragment.App
 		public View View { get; internal set; }
 		public string Tag { get; internal set; }
 		public bool IsAdded => Activity != null;
-		public bool IsVisible => IsAdded && View != null && View.Visibility == ViewStates.Visible;
 		public FragmentManager ParentFragmentManager => Activity?.SupportFragmentManager;
 		public FragmentManager FragmentManager => ParentFragmentManager;
-		FragmentManager child;
-		public FragmentManager ChildFragmentManager => child ??= new FragmentManager (Activity);
 		public Android.Content.Res.Resources Resources => Activity?.Resources ?? Android.Content.Res.Resources.System;
 		public LayoutInflater LayoutInflater => LayoutInflater.From (Activity);
 		public string GetString (int resId) => Resources.GetString (resId);
-		public FragmentActivity RequireActivity () => Activity ?? throw new InvalidOperationException ("Fragment " + this + " not attached to an activity.");
-		public Context RequireContext () => RequireActivity ();
 		public void StartActivity (Intent intent) => Activity.StartActivity (intent);
 		public void RequestPermissions (string [] permissions, int requestCode) => Device.Post (() => OnRequestPermissionsResult (requestCode, permissions, Array.ConvertAll (permissions, p => Android.Content.PM.Permission.Granted)));
 
 		public virtual void OnAttach (Context context) { }
 		public virtual void OnCreate (Bundle savedInstanceState) { }
 		public virtual View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-		public virtual void OnViewCreated (View view, Bundle savedInstanceState) { }
-		public virtual void OnActivityCreated (Bundle savedInstanceState) { }
 		public virtual void OnStart () { }
 		public virtual void OnResume () { }
 		public virtual void OnPause () { }
 		public virtual void OnStop () { }
 		public virtual void OnDestroyView () { }
 		public virtual void OnDestroy () { }
-		public virtual void OnDetach () { }
 		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Android.Content.PM.Permission [] grantResults) { }
 	}
 
@@ -75,11 +67,7 @@ namespace AndroidX.Fragment.App
 		readonly Dictionary<Fragment, int> containers = new Dictionary<Fragment, int> ();
 		internal FragmentManager (FragmentActivity activity) { this.activity = activity; }
 		public IList<Fragment> Fragments => fragments.ToList ();
-		public Fragment FindFragmentByTag (string tag) => fragments.LastOrDefault (f => f.Tag == tag);
-		public Fragment FindFragmentById (int id) => fragments.LastOrDefault (f => containers.TryGetValue (f, out var c) && c == id);
 		public FragmentTransaction BeginTransaction () => new FragmentTransaction (this);
-		public int BackStackEntryCount => 0;
-		public bool ExecutePendingTransactions () => true;
 
 		internal void Attach (Fragment f, int containerId, string tag, ViewGroup container = null)
 		{
@@ -91,12 +79,8 @@ namespace AndroidX.Fragment.App
 			f.OnCreate (f.Arguments);
 			container ??= containerId == 0 ? null : activity.FindViewById (containerId) as ViewGroup;
 			f.View = f.OnCreateView (LayoutInflater.From (activity), container, null);
-			if (f.View != null) {
-				f.OnViewCreated (f.View, null);
-				if (container != null)
-					container.AddView (f.View);
-			}
-			f.OnActivityCreated (null);
+			if (f.View != null && container != null)
+				container.AddView (f.View);
 			if (f is DialogFragment df)
 				df.ShowDialog (container);
 			f.OnStart ();
@@ -116,7 +100,6 @@ namespace AndroidX.Fragment.App
 			f.OnDestroyView ();
 			f.View = null;
 			f.OnDestroy ();
-			f.OnDetach ();
 			f.Activity = null;
 			containers.Remove (f);
 		}
@@ -139,11 +122,6 @@ namespace AndroidX.Fragment.App
 			return this;
 		}
 		public FragmentTransaction Remove (Fragment fragment) { ops.Add (() => fm.Detach (fragment)); return this; }
-		public FragmentTransaction AddToBackStack (string name) => this;
-		public FragmentTransaction SetCustomAnimations (int enter, int exit) => this;
-		public FragmentTransaction SetTransition (int transit) => this;
 		public int Commit () { var o = ops.ToList (); Device.Post (() => o.ForEach (a => a ())); return 0; }
-		public int CommitAllowingStateLoss () => Commit ();
-		public void CommitNow () => Device.Ui (() => ops.ForEach (a => a ()));
 	}
 }

@@ -10,7 +10,7 @@ namespace AndroidX.RecyclerView.Widget
 {
 	public partial class RecyclerView : ViewGroup
 	{
-		public const int ScrollStateIdle = 0, ScrollStateDragging = 1, ScrollStateSettling = 2, NoPosition = -1, Horizontal = 0, Vertical = 1;
+		public const int ScrollStateDragging = 1, ScrollStateSettling = 2, NoPosition = -1, Horizontal = 0, Vertical = 1;
 		protected RecyclerView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public RecyclerView (Context context) : this (context, null) { }
 		public RecyclerView (Context context, IAttributeSet attrs) : base (context, attrs) { }
@@ -33,10 +33,8 @@ namespace AndroidX.RecyclerView.Widget
 			Rebuild ();
 		}
 		public void AddOnScrollListener (OnScrollListener listener) => scrollListeners.Add (listener);
-		public void RemoveOnScrollListener (OnScrollListener listener) => scrollListeners.Remove (listener);
 		public void ScrollToPosition (int position) { }
 		public void SmoothScrollToPosition (int position) { }
-		public void AddItemDecoration (ItemDecoration decor) { }
 
 		/// <summary>Creates and binds a holder for every item (the text screen shows the whole list).</summary>
 		internal void Rebuild ()
@@ -55,7 +53,6 @@ namespace AndroidX.RecyclerView.Widget
 		}
 
 		public ViewHolder FindViewHolderForAdapterPosition (int position) => position >= 0 && position < holders.Count ? holders [position] : null;
-		public int GetChildAdapterPosition (View child) => holders.FindIndex (h => h.ItemView == child);
 
 		public abstract partial class Adapter : Java.Lang.Object
 		{
@@ -67,15 +64,8 @@ namespace AndroidX.RecyclerView.Widget
 			public abstract void OnBindViewHolder (ViewHolder holder, int position);
 			public virtual int GetItemViewType (int position) => 0;
 			public virtual long GetItemId (int position) => NoPosition;
-			public bool HasStableIds { get; set; }
 			void Changed () { foreach (var v in views.ToArray ()) v.Rebuild (); }
 			public void NotifyDataSetChanged () => Changed ();
-			public void NotifyItemChanged (int position) => Changed ();
-			public void NotifyItemInserted (int position) => Changed ();
-			public void NotifyItemRemoved (int position) => Changed ();
-			public void NotifyItemRangeChanged (int positionStart, int itemCount) => Changed ();
-			public void NotifyItemRangeInserted (int positionStart, int itemCount) => Changed ();
-			public void NotifyItemRangeRemoved (int positionStart, int itemCount) => Changed ();
 		}
 
 		public abstract partial class ViewHolder : Java.Lang.Object
@@ -87,7 +77,6 @@ namespace AndroidX.RecyclerView.Widget
 			public View ItemView { get; }
 			public int AdapterPosition => position;
 			public int BindingAdapterPosition => position;
-			public int LayoutPosition => position;
 			public int Position => position;
 			public int ItemViewType { get; internal set; }
 		}
@@ -104,10 +93,7 @@ namespace AndroidX.RecyclerView.Widget
 			protected OnScrollListener () { }
 			protected OnScrollListener (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 			public virtual void OnScrollStateChanged (RecyclerView recyclerView, int newState) { }
-			public virtual void OnScrolled (RecyclerView recyclerView, int dx, int dy) { }
 		}
-
-		public abstract partial class ItemDecoration : Java.Lang.Object { }
 
 		public abstract partial class SmoothScroller : Java.Lang.Object
 		{
@@ -133,9 +119,8 @@ namespace AndroidX.RecyclerView.Widget
 
 	public partial class LinearSmoothScroller : RecyclerView.SmoothScroller
 	{
-		public const int SnapToStart = -1, SnapToEnd = 1, SnapToAny = 0;
+		public const int SnapToAny = 0;
 		public LinearSmoothScroller (Context context) { }
 		protected virtual int VerticalSnapPreference => SnapToAny;
-		protected virtual int HorizontalSnapPreference => SnapToAny;
 	}
 }

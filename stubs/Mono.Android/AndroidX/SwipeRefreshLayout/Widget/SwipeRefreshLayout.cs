@@ -14,7 +14,6 @@ namespace AndroidX.SwipeRefreshLayout.Widget
 		public SwipeRefreshLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public bool Refreshing { get; set; }
 		public event EventHandler Refresh;
-		public void SetColorSchemeResources (params int [] colorResIds) { }
 		protected internal override bool PickItem (int position)
 		{
 			Refreshing = true;

@@ -16,7 +16,6 @@ namespace AndroidX.ViewPager.Widget
 		PagerAdapter adapter;
 		int current;
 		public PagerAdapter Adapter { get => adapter; set { adapter = value; current = 0; Show (); } }
-		public int OffscreenPageLimit { get; set; }
 		public event EventHandler<PageSelectedEventArgs> PageSelected;
 		public int CurrentItem {
 			get => current;

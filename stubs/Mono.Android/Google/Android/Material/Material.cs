@@ -11,7 +11,6 @@ namespace Google.Android.Material.Card
 		protected MaterialCardView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public MaterialCardView (Context context) : base (context) { }
 		public MaterialCardView (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		public void SetCardBackgroundColor (int color) { }
 	}
 }
 

@@ -41,7 +41,6 @@ namespace FenroLin.ViewControllers.Selfserve.AssetManagement
         List<(int Id, string Text)> rows = new List<(int, string)>();
         AssetsDataSource rowsSource;
         AssetsDetailsReadView asset;
-        int running;
 
         #region Lifecycle
         protected override void OnCreate(Bundle savedInstanceState)
@@ -111,26 +110,7 @@ namespace FenroLin.ViewControllers.Selfserve.AssetManagement
 
         void Run<TIn, TOut>(CustomTask<TIn, TOut> task, TIn input, Action<TOut> onSuccess)
         {
-            task.StatusListener += (t, s) =>
-            {
-                switch (s)
-                {
-                    case CustomTaskStatus.Started:
-                    case CustomTaskStatus.Ended:
-                        RunOnUiThread(() =>
-                        {
-                            running += s == CustomTaskStatus.Started ? 1 : -1;
-                            loading.Visibility = running > 0 ? ViewStates.Visible : ViewStates.Gone;
-                        });
-                        break;
-                    case CustomTaskStatus.Success:
-                        RunOnUiThread(() => onSuccess(t.Result.Data));
-                        break;
-                    default:
-                        SSJSONViewController.ShowFailure(this, s);
-                        break;
-                }
-            };
+            task.StatusListener += (t, s) => OnTaskStatus(s, loading, () => onSuccess(t.Result.Data));
             task.ExecuteinThreadPool(input);
         }
 

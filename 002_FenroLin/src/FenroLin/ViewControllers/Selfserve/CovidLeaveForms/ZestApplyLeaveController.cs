@@ -20,8 +20,7 @@ namespace FenroLin.ViewControllers.Selfserve.CovidLeaveForms
 {
     /// <summary>
     /// The leave application by time type, opened from the ApplyLeaveZEST self-serve tile (SSModel):
-    /// the user's time types come from the server; Submit checks the answers and collects them in
-    /// LeaveInfo (no request sends it).
+    /// the user's time types come from the server; Submit checks the answers (no request sends them).
     /// </summary>
     [Activity(Label = "ZestApplyLeaveController")]
     public class ZestApplyLeaveController : CustomAppCompactActivity
@@ -32,8 +31,6 @@ namespace FenroLin.ViewControllers.Selfserve.CovidLeaveForms
         List<ZestEmpTimeTypes> timeTypes = new List<ZestEmpTimeTypes>();
         ZestEmpTimeTypes chosenType;
         DateTime? start, end;
-
-        public ZestApplyLeaveInfo LeaveInfo { get; private set; }
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -62,19 +59,7 @@ namespace FenroLin.ViewControllers.Selfserve.CovidLeaveForms
 
         void TimeTypes_StatusListener(CustomTask<UserActionedInfo, List<ZestEmpTimeTypes>> task, CustomTaskStatus status)
         {
-            switch (status)
-            {
-                case CustomTaskStatus.Started:
-                case CustomTaskStatus.Ended:
-                    RunOnUiThread(() => loading.Visibility = status == CustomTaskStatus.Started ? ViewStates.Visible : ViewStates.Gone);
-                    break;
-                case CustomTaskStatus.Success:
-                    RunOnUiThread(() => timeTypes = task.Result.Data ?? new List<ZestEmpTimeTypes>());
-                    break;
-                default:
-                    SSJSONViewController.ShowFailure(this, status);
-                    break;
-            }
+            OnTaskStatus(status, loading, () => timeTypes = task.Result.Data ?? new List<ZestEmpTimeTypes>());
         }
 
         void PickDate(Action<DateTime> picked)
@@ -96,18 +81,7 @@ namespace FenroLin.ViewControllers.Selfserve.CovidLeaveForms
                 : string.IsNullOrWhiteSpace(reason.Text) ? Text.InvalidReason
                 : null;
             if (invalid != null)
-            {
                 CustomAlert.ShowSimpleAlert(this, invalid);
-                return;
-            }
-            LeaveInfo = new ZestApplyLeaveInfo
-            {
-                StartDate = start.Value.ToString("yyyy-MM-dd"),
-                EndDate = end.Value.ToString("yyyy-MM-dd"),
-                TimeType = chosenType.TimeTypeCode,
-                LeaveType = chosenType.TimeType,
-                Reason = reason.Text
-            };
         }
     }
 }

@@ -84,8 +84,8 @@ namespace FenroLin.ViewControllers.Selfserve.Travel
             {
                 if (status == CustomTaskStatus.Success)
                     CustomAlert.ShowSimpleAlert(this, Constants.Text.ShareLocation);
-                else if (status != CustomTaskStatus.Started && status != CustomTaskStatus.Ended)
-                    RunOnUiThread(() => SSJSONViewController.ShowFailure(this, status));
+                else
+                    SSJSONViewController.ShowFailure(this, status);
             };
             task.ExecuteinThreadPool(new SOSTrackInfo
             {

@@ -1,28 +1,14 @@
 using Android.App;
-using Android.OS;
-using Android.Webkit;
-using FenroLin.SQLiteTables;
-using MimeRo.Droid.Activities;
-using Newtonsoft.Json;
+using FenroLin.ViewControllers.Selfserve;
 
 namespace MimeRo.Droid.Activities.Selfserve
 {
     /// <summary>
-    /// The Shield link of a form (SSModel): its page (SSFormContent) under its title.
+    /// The Shield link of a form (SSModel, no request type): the web view screen showing its page
+    /// (SSFormContent) under its title.
     /// </summary>
     [Activity(Label = "ShieldViewController")]
-    public class ShieldViewController : CustomAppCompactActivity
+    public class ShieldViewController : WebViewController
     {
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.web_view_layout);
-            var ss = JsonConvert.DeserializeObject<SelfServe>(Intent.GetStringExtra("SSModel"));
-            Title = ss.SSName;
-            var webView = FindViewById<WebView>(Resource.Id.webView);
-            webView.Settings.JavaScriptEnabled = true;
-            webView.SetWebViewClient(new WebViewClient());
-            webView.LoadUrl(ss.SSFormContent);
-        }
     }
 }
