@@ -167,7 +167,7 @@ namespace FenroLin.ViewControllers
                     CustomAlert.ShowSimpleAlert(this, Text.SettingsFilterFail, null);
                     break;
                 default:
-                    Selfserve.SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
                     break;
             }
         }

@@ -57,7 +57,7 @@ namespace FenroLin.ViewControllers.Gallery
                 if (status == CustomTaskStatus.Success)
                     RunOnUiThread(() => likes.Text = t.Result.Data + " likes");
                 else
-                    SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
             };
             task.ExecuteinThreadPool(new UserActionedInfo { ActionControlsState = urls[position] });
         }

@@ -61,7 +61,7 @@ namespace FenroLin.ViewControllers.Login
                 if (status == CustomTaskStatus.Success)
                     CustomAlert.ShowSimpleAlert(this, Constants.Text.NonEmpOTPEmail);
                 else
-                    Selfserve.SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
             };
             task.ExecuteinThreadPool(EncryptedInput(new NonEmployeeLoginInput { UserLoginId = UserId }), null);
         }
@@ -73,7 +73,7 @@ namespace FenroLin.ViewControllers.Login
         {
             if (status != CustomTaskStatus.Success)
             {
-                Selfserve.SSJSONViewController.ShowFailure(this, status);
+                CustomAlert.ShowFailure(this, status);
                 return;
             }
             var reply = task.Result.Data;

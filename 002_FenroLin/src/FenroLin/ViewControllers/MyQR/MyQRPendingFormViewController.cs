@@ -29,7 +29,7 @@ namespace FenroLin.ViewControllers.MyQR
             switch (status)
             {
                 default:
-                    Selfserve.SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
                     break;
                 case CustomTaskStatus.Success:
                     if (task.Result.Data.FormTaskMessageShowOnLoad == 1)

@@ -83,7 +83,7 @@ namespace FenroLin.ViewControllers.NewsEvents
                     RunOnUiThread(Finish);
                     break;
                 default:
-                    SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
                     break;
             }
         }

@@ -53,7 +53,7 @@ namespace FenroLin.ViewControllers.NewsEvents
                 CustomAlert.ShowSimpleAlert(context, Constants.Text.RatingSubmittedSuccessfully);
             }
             else
-                SSJSONViewController.ShowFailure(context, status);
+                CustomAlert.ShowFailure(context, status);
         }
     }
 }

@@ -172,7 +172,7 @@ namespace FenroLin.ViewControllers.Notifications
                         notifications.ReadOrUnreadSelectedItems(isReadOrUnread);
                 }
                 else
-                    SSJSONViewController.ShowFailure(Activity, status);
+                    CustomAlert.ShowFailure(Activity, status);
             };
             task.ExecuteinThreadPool(new AppRequestInputs { NRIUMDeviceMappingIds = notifications.GetSelectedNS() }, new Dictionary<string, object>
             {
@@ -211,7 +211,7 @@ namespace FenroLin.ViewControllers.Notifications
                 else if (status == CustomTaskStatus.Success || status == CustomTaskStatus.RefreshData)
                     Activity?.RunOnUiThread(Reload);
                 else
-                    SSJSONViewController.ShowFailure(Activity, status);
+                    CustomAlert.ShowFailure(Activity, status);
             };
             task.ExecuteinThreadPool(null);
         }

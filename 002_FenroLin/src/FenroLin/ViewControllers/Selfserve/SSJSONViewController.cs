@@ -59,7 +59,7 @@ namespace FenroLin.ViewControllers.Selfserve
                 else if (status == CustomTaskStatus.Success)
                     host.RunOnUiThread(() => show(t.Result.Data));
                 else
-                    ShowFailure(host, status);
+                    CustomAlert.ShowFailure(host, status);
             };
             task.ExecuteinThreadPool(NewUserActionedInfo(ss.GetAppId, ss.GetActId), new Dictionary<string, object> { { "SelfServeData", ss }, { "isRefresh", 0 } });
         }
@@ -142,19 +142,9 @@ namespace FenroLin.ViewControllers.Selfserve
                         CustomAlert.ShowSimpleAlert(this, response.ShowMessage);
                     break;
                 default:
-                    ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
                     break;
             }
-        }
-
-        internal static void ShowFailure(Activity host, CustomTaskStatus status)
-        {
-            if (status == CustomTaskStatus.Exception)
-                CustomAlert.ShowSimpleAlert(host, Constants.Text.ServerConnectivityIssue);
-            else if (status == CustomTaskStatus.NoConectivity)
-                CustomAlert.ShowSimpleAlert(host, Constants.Text.NoNetwork);
-            else if (status == CustomTaskStatus.Failed)
-                CustomAlert.ShowSimpleAlert(host, Constants.Text.ServerReturnedFailedIssue);
         }
     }
 }

@@ -82,7 +82,7 @@ namespace FenroLin.ViewControllers.Selfserve
                     });
                     break;
                 default:
-                    SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
                     break;
             }
         }

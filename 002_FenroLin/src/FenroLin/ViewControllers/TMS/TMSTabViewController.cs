@@ -120,7 +120,7 @@ namespace FenroLin.ViewControllers.TMS
             if (status == CustomTaskStatus.Success)
                 RunOnUiThread(() => CustomAlert.ShowSimpleAlert(this, Constants.Text.SafeTraxSOSSuccessMsg));
             else
-                SSJSONViewController.ShowFailure(this, status);
+                CustomAlert.ShowFailure(this, status);
         }
     }
 }

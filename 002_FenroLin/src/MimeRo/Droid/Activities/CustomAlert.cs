@@ -17,6 +17,17 @@ namespace MimeRo.Droid.Activities
             ShowSimpleAlert(context, message, null);
         }
 
+        /// <summary>The app's alert for a task that ended in Exception, NoConectivity or Failed; other statuses show nothing.</summary>
+        public static void ShowFailure(Context context, FenroLin.Tasks.CustomTaskStatus status)
+        {
+            if (status == FenroLin.Tasks.CustomTaskStatus.Exception)
+                ShowSimpleAlert(context, Constants.Text.ServerConnectivityIssue);
+            else if (status == FenroLin.Tasks.CustomTaskStatus.NoConectivity)
+                ShowSimpleAlert(context, Constants.Text.NoNetwork);
+            else if (status == FenroLin.Tasks.CustomTaskStatus.Failed)
+                ShowSimpleAlert(context, Constants.Text.ServerReturnedFailedIssue);
+        }
+
         public static void ShowAlert(string message, Context context)
         {
             ShowSimpleAlert(context, message, null);

@@ -68,7 +68,7 @@ namespace MimeRo.Droid.Activities
                         RunOnUiThread(onSuccess);
                     break;
                 default:
-                    FenroLin.ViewControllers.Selfserve.SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
                     break;
             }
         }

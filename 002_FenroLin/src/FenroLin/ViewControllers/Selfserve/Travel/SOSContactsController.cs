@@ -85,7 +85,7 @@ namespace FenroLin.ViewControllers.Selfserve.Travel
                 if (status == CustomTaskStatus.Success)
                     CustomAlert.ShowSimpleAlert(this, Constants.Text.ShareLocation);
                 else
-                    SSJSONViewController.ShowFailure(this, status);
+                    CustomAlert.ShowFailure(this, status);
             };
             task.ExecuteinThreadPool(new SOSTrackInfo
             {
