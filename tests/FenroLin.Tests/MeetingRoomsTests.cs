@@ -48,6 +48,18 @@ namespace FenroLin.Tests
             Device.PressDialogButton("OK");
         }
 
+        /// <summary>Chooses the first room's 10 AM slot on the day with Ravi invited and a scope, short of sending it.</summary>
+        static void FillBooking(string tag, DateTime day)
+        {
+            OpenMeetings(tag);
+            PickDate(day);
+            Device.Pick("lvRooms", 0);
+            Device.Pick("lvSlots", 20);
+            Device.Tap("btnAddInvitee");
+            Device.PressDialogButton("Ravi Kumar");
+            Device.Type("txtScope", "Budget");
+        }
+
         static string Slot(DateTime start) => "\"" + start.ToString("hh:mm tt") + " - " + start.AddMinutes(30).ToString("hh:mm tt");
 
         [Fact]
@@ -119,18 +131,36 @@ namespace FenroLin.Tests
             me.EmpEmailId = "";
             Assert.True(CredentialsStoreImplementation.SaveAccount(me));
             EmployeeData.ResetInstance();
-            OpenMeetings("d");
-            PickDate(new DateTime(2030, 4, 10));
-            Device.Pick("lvRooms", 0);
-            Device.Pick("lvSlots", 20);
-            Device.Tap("btnAddInvitee");
-            Device.PressDialogButton("Ravi Kumar");
-            Device.Type("txtScope", "Budget");
+            FillBooking("d", new DateTime(2030, 4, 10));
 
             Device.Tap("btnSendInvite");
 
             Alert(ServerReturnedFailedIssue);
             Assert.DoesNotContain(MeetinInvitationCreatedSuccess, Device.Screen());
+        }
+
+        [Fact]
+        public void MeetingScreen_ReportsABookingSentOffline_AsFailed()
+        {
+            FillBooking("e", new DateTime(2030, 4, 11));
+            Device.IsConnected = false;
+
+            Device.Tap("btnSendInvite");
+
+            Alert(ServerReturnedFailedIssue);
+        }
+
+        [Fact]
+        public void DailyRun_EmptiesTheEmployees_SoTheirDownloadAsksFromTheNeverSyncedDate()
+        {
+            new ChatEmployeeInfo().InsertEmployees(new List<ChatEmployeeInfo> { new ChatEmployeeInfo { FenroLinId = 11, EmpId = "11", EmpName = "Ravi Kumar", EmpEmail = "ravi@corp-two.example" } });
+            AppSettings.LastEmployeesInfoTableSyncTime = DateTime.Now;
+            new AppVersion { Key = AppVersion.InstalledAppVersion, Value = Constants.Configuration.AppVersion }.SaveKey();
+
+            Device.Launch(typeof(CustomApplication), typeof(FenroLin.ViewControllers.Init.SplashView));
+
+            Assert.Equal(0, new ChatEmployeeInfo().GetEmployeesCount());
+            Assert.Equal(AppSettings.LastSyncEmployeesInfoTableValue, AppSettings.LastEmployeesInfoTableSyncTime);
         }
 
         static SelfServe Tile(string name) => new SelfServe { SSId = 40, SSName = name, SSRequestType = name, GeoId = 0, ServerOrderId = 40, SSFormContent = "" };
@@ -188,11 +218,14 @@ namespace FenroLin.Tests
             Assert.Contains("\"South Indian 3.0 (2)\"", screen);
 
             Device.Tap("tvCafeCity");
+            Device.PressDialogButton("Pune");
+            Assert.Contains("\"South Indian 4.0 (1)\"", Device.Screen());
+            Device.Tap("tvCafeCity");
             Device.PressDialogButton("Chennai");
             screen = Device.Screen();
             Assert.Contains("#tvCafeAverage TextView \"2.0 (1)\"", screen);
             Assert.DoesNotContain("Salads 5.0", screen);
-            Device.Tap("South Indian 3.0 (2)");
+            Device.Tap("South Indian 2.0 (1)");
             Assert.Contains("Asha 4 Crisp", Device.Screen());
 
             Device.Reset();

@@ -197,6 +197,22 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void Sos_WithNoTransportTokenToBeHad_GetsTheAlert()
+        {
+            var e = EmployeeData.GetInstance();
+            e.SafeTraxAuthToken = "";
+            CredentialsStoreImplementation.SaveAccount(e);
+            EmployeeData.ResetInstance();
+            OpenTile("Transport");
+
+            Device.Tap("btn_sos");
+            Device.Type("sos_message", "Cab broke down");
+            Device.PressDialogButton("Send");
+            // The token address is hidden: no token comes, so no SOS goes out and the send ends with no answer.
+            TasksDevice.Alert(Constants.Text.ServerConnectivityIssue);
+        }
+
+        [Fact]
         public void SosContacts_ShowTheBaseContactsOfTheEmployeesGeography_AndSwitchGeography()
         {
             OpenTile("SOS contacts");

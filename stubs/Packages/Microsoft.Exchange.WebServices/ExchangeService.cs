@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.Exchange.WebServices (EWS managed API) as the app calls it. The Exchange server
 // can't be had, so the service talks to an in-memory server: mailboxes with calendars, where a booking is
 // saved in the organizer's calendar and delivered to each attendee's, and free/busy is read from them.
+// Offline (the device's connection off) every call fails as a call that can't reach the server does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,11 +66,13 @@ namespace Microsoft.Exchange.WebServices.Data
         public WebCredentials Credentials { get; set; }
         public Uri Url { get; set; }
 
-        /// <summary>The signed-in mailbox; a request without credentials or address is refused.</summary>
+        /// <summary>The signed-in mailbox; a request without credentials or address is refused, and one made offline fails as it can't reach the server.</summary>
         internal string Mailbox
         {
             get
             {
+                if (!Android.App.Device.IsConnected)
+                    throw new ServiceRequestException("The request failed. Unable to connect to the remote server");
                 if (Url == null)
                     throw new ServiceRequestException("The Url property on the ExchangeService object must be set.");
                 if (string.IsNullOrEmpty(Credentials?.Username))

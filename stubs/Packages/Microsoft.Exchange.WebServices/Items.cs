@@ -103,6 +103,7 @@ namespace Microsoft.Exchange.WebServices.Data
         /// <summary>The appointments overlapping the view's window, at most MaxItemsReturned of them.</summary>
         public Task<FindItemsResults<Appointment>> FindAppointments(CalendarView view)
         {
+            _ = service.Mailbox;
             var items = ExchangeServer.Calendar(mailbox, service.ToUtc(view.StartDate), service.ToUtc(view.EndDate)).Take(view.MaxItemsReturned)
                 .Select(b => new Appointment(service) { Subject = b.Subject, Start = service.FromUtc(b.Start), End = service.FromUtc(b.End) })
                 .ToList();

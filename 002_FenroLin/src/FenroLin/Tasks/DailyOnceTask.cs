@@ -94,6 +94,7 @@ namespace FenroLin.Tasks
 
                 FenroLin.SQLiteTables.ScheduleMeeting.ChatEmployeeInfo chatEmployeeInfo = new FenroLin.SQLiteTables.ScheduleMeeting.ChatEmployeeInfo();
                 chatEmployeeInfo.DeleteAllEmployees();
+                AppSettings.LastEmployeesInfoTableSyncTime = AppSettings.LastSyncEmployeesInfoTableValue;
 
                 var deleteOldNotificationsTask = new DeleteOldNotificationsTask();
                 var exramsfordeleteOldNotificationsTask = new Dictionary<string, object>();

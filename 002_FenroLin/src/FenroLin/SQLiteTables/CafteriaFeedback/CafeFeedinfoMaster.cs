@@ -100,10 +100,10 @@ namespace FenroLin.SQLiteTables.CafteriaFeedback
                 }
                 foreach (CafeFeedinfoMaster s in detCountersList)
                 {
-                    // Average and count are across all cities even when a city filter was given,
-                    // e.g. a counter rated 4 in one city and 2 in another shows 3 in either view.
-                    s.CounterAverage = GetConnection.ExecuteScalar<double>("select avg(RatingAverage) from CafeFeedinfoMaster where CafeCounterId = " + s.CafeCounterId);
-                    s.NoOfComments = GetConnection.ExecuteScalar<int>("select count(CafeCounterId) from CafeFeedinfoMaster where CafeCounterId = "+s.CafeCounterId);
+                    // Average and count are over the chosen city's rows, e.g. a counter rated 4 in
+                    // one city and 2 in another shows 4 in the first, 2 in the second, 3 under "ALL".
+                    s.CounterAverage = GetConnection.ExecuteScalar<double>("select avg(RatingAverage) from CafeFeedinfoMaster where CafeCounterId = ? and (? = 'ALL' or EmpCity = ?)", s.CafeCounterId, city ?? "", city ?? "");
+                    s.NoOfComments = GetConnection.ExecuteScalar<int>("select count(CafeCounterId) from CafeFeedinfoMaster where CafeCounterId = ? and (? = 'ALL' or EmpCity = ?)", s.CafeCounterId, city ?? "", city ?? "");
                 }
             }
             return detCountersList;

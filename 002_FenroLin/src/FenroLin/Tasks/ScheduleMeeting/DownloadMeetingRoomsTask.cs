@@ -24,6 +24,8 @@ namespace FenroLin.Tasks.ScheduleMeeting
 
 			// The stored password is decrypted just before it is passed to the room lookup.
 			List<MeetingRooms> rooms = ews.GetRooms(input.EmpEmailId, Crypto.SimpleDecryptWithPassword(input.EmpPwd));
+			if (rooms != null)
+				meetingRooms.Add(rooms);
 			CustomTaskResult<List<MeetingRooms>> task = new CustomTaskResult<List<MeetingRooms>>();
 			task.Data = rooms;
 			task.Status = CustomTaskStatus.Success;

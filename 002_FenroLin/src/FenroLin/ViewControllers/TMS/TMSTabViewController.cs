@@ -32,6 +32,7 @@ namespace FenroLin.ViewControllers.TMS
         TMSTripsCountBroadcastReciver tripsCountReciver;
         UserLocation userLocation;
         public readonly SendSosTask sosTask = new SendSosTask();
+        bool sosAnswered;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -119,8 +120,12 @@ namespace FenroLin.ViewControllers.TMS
         {
             if (status == CustomTaskStatus.Success)
                 RunOnUiThread(() => CustomAlert.ShowSimpleAlert(this, Constants.Text.SafeTraxSOSSuccessMsg));
+            else if (status == CustomTaskStatus.Ended && !sosAnswered)
+                CustomAlert.ShowSimpleAlert(this, Constants.Text.ServerConnectivityIssue);
             else
                 CustomAlert.ShowFailure(this, status);
+            // Any status but Started and Ended is an answer; a send with no token gets none.
+            sosAnswered = status != CustomTaskStatus.Started && status != CustomTaskStatus.Ended;
         }
     }
 }
