@@ -199,6 +199,9 @@ namespace MimeRo.Droid
             public const int clearFilter = 0x7f08a015;
             public const int nsListContainer = 0x7f08a016;
             public const int drawer = 0x7f08a017;
+            public const int btnArchive = 0x7f08a021;
+            public const int btnTrash = 0x7f08a022;
+            public const int btnAcknowledged = 0x7f08a023;
             public const int nsSubject = 0x7f08a018;
             public const int nsContent = 0x7f08a019;
             public const int messagesList = 0x7f08a01a;

@@ -44,6 +44,7 @@ while ((line = Console.ReadLine ()) != null) {
 	try {
 		switch (a [0]) {
 		case "tap": Device.Tap (string.Join (" ", a.Skip (1)), 0); break;
+		case "longtap": Device.LongTap (string.Join (" ", a.Skip (1)), 0); break;
 		case "type": Device.Type (a [1], string.Join (" ", a.Skip (2)), 0); break;
 		case "pick": Device.Pick (a [1], int.Parse (a [2]), 0); break;
 		case "button": Device.PressDialogButton (string.Join (" ", a.Skip (1)), 0); break;
@@ -55,7 +56,7 @@ while ((line = Console.ReadLine ()) != null) {
 		case "screen": Console.Write (Device.Screen ()); continue;
 		case "quit": return 0;
 		default:
-			Console.WriteLine ("commands: tap TARGET | type TARGET TEXT | pick TARGET N | button TEXT | ime TARGET [go|done|next|search|send] | back | wait [MS] | location LAT LNG|on|off | network on|off | screen | quit");
+			Console.WriteLine ("commands: tap TARGET | longtap TARGET | type TARGET TEXT | pick TARGET N | button TEXT | ime TARGET [go|done|next|search|send] | back | wait [MS] | location LAT LNG|on|off | network on|off | screen | quit");
 			continue;
 		}
 	} catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException) {

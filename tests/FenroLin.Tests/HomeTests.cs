@@ -169,6 +169,41 @@ namespace FenroLin.Tests
             Assert.Empty(Device.Errors);
         }
 
+        /// <summary>Notes each limit the app writes for the server (whose address is hidden) and writes it as it would be.</summary>
+        class SentLimits : JsonConverter<NotificationSettingLimit>
+        {
+            public readonly List<(int Id, int Number)> Limits = new();
+            public override bool CanRead => false;
+            public override NotificationSettingLimit ReadJson(JsonReader reader, Type type, NotificationSettingLimit existing, bool hasExisting, JsonSerializer serializer) => throw new NotSupportedException();
+            public override void WriteJson(JsonWriter writer, NotificationSettingLimit value, JsonSerializer serializer)
+            {
+                lock (Limits) Limits.Add((value.LimitId, value.LimitNumber));
+                Newtonsoft.Json.Linq.JObject.FromObject(value, new JsonSerializer()).WriteTo(writer);
+            }
+        }
+
+        [Fact]
+        public void SettingsLimits_GoUnderTheServersLimitIds_4Acknowledgement2Archive3Trash()
+        {
+            var sent = new SentLimits();
+            JsonConvert.DefaultSettings = () => new JsonSerializerSettings { Converters = { sent } };
+            try
+            {
+                OpenHome();
+                Device.Tap("Settings");
+                Device.Type("settings_limit_ack", "40");
+                Device.Type("settings_limit_archive", "60");
+                Device.Type("settings_limit_trash", "70");
+                Device.Tap("settings_limit_update");
+                DismissAlerts(Constants.Text.ServerConnectivityIssue);
+                Assert.Equal(new[] { (2, 60), (3, 70), (4, 40) }, sent.Limits.OrderBy(l => l.Id));
+            }
+            finally
+            {
+                JsonConvert.DefaultSettings = null;
+            }
+        }
+
         [Fact]
         public void ForcedUpgradeLeftBySignIn_BlocksHome_UntilItsButtonClosesTheApp()
         {

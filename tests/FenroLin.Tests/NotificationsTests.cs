@@ -38,12 +38,19 @@ namespace FenroLin.Tests
             CreatedAt = DateTime.UtcNow, NotificationContent = content, NotificationToken = "tok" + id
         };
 
-        static void OpenList(string table = null)
+        /// <summary>The inbox from home's NOTIFICATIONS tab; another table's list through the drawer's link to it.</summary>
+        static void OpenList(string tableLink = null)
         {
-            var extras = new Android.OS.Bundle();
-            if (table != null)
-                extras.PutString("table", table);
-            Assert.IsType<NotificationsListActivity>(Device.Launch(typeof(CustomApplication), typeof(NotificationsListActivity), extras: extras));
+            Device.Launch(typeof(CustomApplication), typeof(FenroLin.ViewControllers.LatestHomeViewController));
+            while (Device.Screen().Contains("[OK]"))
+                Device.PressDialogButton("OK"); // home's news and self-serve fetches, their address hidden
+            Device.Tap("NOTIFICATIONS");
+            Assert.IsType<NotificationsListActivity>(Device.TopActivity);
+            if (tableLink != null)
+            {
+                Device.Tap("btnFilter");
+                Device.Tap(tableLink);
+            }
         }
 
         /// <summary>The list rows' subjects, top to bottom.</summary>
@@ -84,17 +91,7 @@ namespace FenroLin.Tests
         }
 
         [Fact]
-        public void HomesNotificationsTab_HostsTheInboxList()
-        {
-            Device.Launch(typeof(CustomApplication), typeof(FenroLin.ViewControllers.LatestHomeViewController));
-            while (Device.Screen().Contains("[OK]"))
-                Device.PressDialogButton("OK"); // home's news and self-serve fetches, their address hidden
-            Device.Tap("NOTIFICATIONS");
-            Assert.Equal(new[] { "Approve travel", "Leave approved", "Town hall" }, Rows());
-        }
-
-        [Fact]
-        public void Drawer_FiltersByReadStateActionAppAndSearch_AndClears()
+        public void DrawerFromTheNotificationsTab_FiltersByReadStateActionAppAndSearch_Clears_AndOpensTheAcknowledgedList()
         {
             OpenList();
             Device.Tap("btnFilter");
@@ -119,6 +116,13 @@ namespace FenroLin.Tests
             Device.Tap("clearFilter");
             Assert.Equal(new[] { "Approve travel", "Leave approved", "Town hall" }, Rows());
             Assert.DoesNotContain("Clear filter", Device.Screen());
+
+            new NotificationsAckInfo().SaveNotificationsAcknowledgements(false, new List<NotificationsAckInfo> { Ns(401, "Signed policy", 1, 5, 25).ConvertToAcknowledgeInfo() });
+            Device.Tap("btnFilter");
+            Device.Tap("btnAcknowledged");
+            Assert.Equal(new[] { "Signed policy" }, Rows());
+            Device.Back();
+            Assert.IsType<FenroLin.ViewControllers.LatestHomeViewController>(Device.TopActivity);
         }
 
         [Fact]
@@ -135,6 +139,9 @@ namespace FenroLin.Tests
             Alert(Constants.Text.ServerConnectivityIssue);
             Assert.Equal(0, Stored(101).IsRead);
             Assert.Equal(2, Device.Screen().Split("#is_read").Length - 1);
+
+            Device.Tap("btnUnread");
+            Alert(Constants.Text.ServerConnectivityIssue);
 
             Device.Tap("btnDelete");
             Alert(Constants.Text.ServerConnectivityIssue);
@@ -153,7 +160,7 @@ namespace FenroLin.Tests
         {
             var archived = Ns(201, "Archived memo", 1, 4, 25).ConvertToNotificationsArchiveInfo();
             archived.SaveNotificationsArchiveInfo(archived);
-            OpenList(NotificationCategory.NotificationsArchiveInfo.ToString());
+            OpenList("btnArchive");
             Assert.Equal(new[] { "Archived memo" }, Rows());
             Device.LongTap("Archived memo");
             Device.Tap("btnDelete");
@@ -163,7 +170,7 @@ namespace FenroLin.Tests
             Device.Reset();
             var trashed = Ns(301, "Old survey", 1, 4, 25).ConvertToNotificationsTrashInfo();
             trashed.SaveNotificationsTrashInfo(trashed);
-            OpenList(NotificationCategory.NotificationsTrashInfo.ToString());
+            OpenList("btnTrash");
             Device.LongTap("Old survey");
             Device.Tap("btnDelete");
             Assert.Contains(Constants.Text.DeleteNotificationsPermanently, Device.Screen());

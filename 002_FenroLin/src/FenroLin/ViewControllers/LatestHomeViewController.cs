@@ -19,7 +19,8 @@ namespace FenroLin.ViewControllers
 {
     /// <summary>
     /// The home screen of a signed-in user: the tabs Home (news and events), Self Serve,
-    /// NOTIFICATIONS and Settings. Choosing Self Serve raises SSTabFocused.
+    /// NOTIFICATIONS and Settings. Choosing Self Serve raises SSTabFocused; NOTIFICATIONS opens
+    /// the notification list with its filter drawer.
     /// </summary>
     [Activity(Label = "LatestHomeViewController")]
     public class LatestHomeViewController : CustomAppCompactActivity
@@ -28,7 +29,7 @@ namespace FenroLin.ViewControllers
 
         private readonly int[] tabs = { Resource.Id.tab_home, Resource.Id.tab_selfserve, Resource.Id.tab_notifications, Resource.Id.tab_settings };
         private readonly int[] containers = { Resource.Id.tab_home_container, Resource.Id.tab_selfserve_container, Resource.Id.tab_notifications_container, Resource.Id.tab_settings_container };
-        private const int SelfServeTabIndex = 1, SettingsTabIndex = 3;
+        private const int SelfServeTabIndex = 1, NotificationsTabIndex = 2, SettingsTabIndex = 3;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -46,7 +47,6 @@ namespace FenroLin.ViewControllers
             SupportFragmentManager.BeginTransaction()
                 .Add(Resource.Id.tab_home_container, new NewsEventsListViewController())
                 .Add(Resource.Id.tab_selfserve_container, new SelfServeDashBoardView())
-                .Add(Resource.Id.tab_notifications_container, new NotificationsListView())
                 .Commit();
             FindViewById<Button>(Resource.Id.settings_limit_update).Click += SettingsLimitUpdate_Click;
         }
@@ -66,6 +66,11 @@ namespace FenroLin.ViewControllers
 
         private void SelectTab(int index)
         {
+            if (index == NotificationsTabIndex)
+            {
+                StartActivity(typeof(NotificationsListActivity));
+                return;
+            }
             for (int i = 0; i < containers.Length; i++)
             {
                 FindViewById(containers[i]).Visibility = i == index ? ViewStates.Visible : ViewStates.Gone;
@@ -118,13 +123,15 @@ namespace FenroLin.ViewControllers
         }
 
         /// <summary>
-        /// Sends the acknowledgement, archive and trash limits (limit ids 1-3, in NSLimit's order)
-        /// within the ranges Configuration gives; each accepted one is stored.
+        /// Sends the acknowledgement, archive and trash limits (NSLimit's order) under the server's
+        /// limit ids 4, 2 and 3, as SyncSettingsTask reads them, within the ranges Configuration
+        /// gives; each accepted one is stored.
         /// </summary>
         private void SettingsLimitUpdate_Click(object sender, EventArgs e)
         {
             int[] fields = { Resource.Id.settings_limit_ack, Resource.Id.settings_limit_archive, Resource.Id.settings_limit_trash };
             int[] current = { AppSettings.MaxAcknowledgementNSCount, AppSettings.MaxArchiveNSCount, AppSettings.MaxTrashNSCount };
+            int[] limitIds = { 4, 2, 3 };
             for (int i = 0; i < fields.Length; i++)
             {
                 if (!int.TryParse(FindViewById<EditText>(fields[i]).Text, out int limit) || limit < Configuration.MinNS || limit > Configuration.MaxTrashArchiveNS)
@@ -134,13 +141,13 @@ namespace FenroLin.ViewControllers
                 }
                 if (limit == current[i])
                     continue;
-                int limitId = i + 1;
+                int limitId = limitIds[i];
                 var task = new SettingsLimitTask();
                 task.StatusListener += (t, status) =>
                 {
                     if (status == CustomTaskStatus.Success)
                     {
-                        if (limitId == 1) AppSettings.MaxAcknowledgementNSCount = limit;
+                        if (limitId == 4) AppSettings.MaxAcknowledgementNSCount = limit;
                         else if (limitId == 2) AppSettings.MaxArchiveNSCount = limit;
                         else AppSettings.MaxTrashNSCount = limit;
                     }

@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Views;
 using MimeRo.Droid;
@@ -9,7 +10,8 @@ namespace FenroLin.ViewControllers.Notifications
 {
     /// <summary>
     /// The notification list of one table (extra "table", the inbox by default) with the filter
-    /// drawer for that table. A filter picked in the drawer shows the clear-filter icon.
+    /// drawer for that table. A filter picked in the drawer shows the clear-filter icon; the
+    /// drawer's archive, trash and acknowledgement links put that table's list in this one's place.
     /// </summary>
     [Activity(Label = "NotificationsListActivity")]
     public class NotificationsListActivity : CustomAppCompactActivity
@@ -36,6 +38,12 @@ namespace FenroLin.ViewControllers.Notifications
                 listView.ClearFilter();
                 SetClearFilterIconVisibiliy(false);
             };
+            foreach (var (link, linked) in new[] { (Resource.Id.btnArchive, NotificationCategory.NotificationsArchiveInfo), (Resource.Id.btnTrash, NotificationCategory.NotificationsTrashInfo), (Resource.Id.btnAcknowledged, NotificationCategory.NotificationsAckInfo) })
+                FindViewById(link).Click += (s, e) =>
+                {
+                    StartActivity(new Intent(this, typeof(NotificationsListActivity)).PutExtra("table", linked.ToString()));
+                    Finish();
+                };
         }
 
         static Bundle TableArguments(string table)
