@@ -166,7 +166,7 @@ namespace FenroLin.Tests
             Act(() => Find<Spinner>().SetSelection(2));
             Device.Tap("Evening");
             Device.Tap("Apply");
-            Device.WaitIdle();
+            Alert(Constants.Text.ServerReturnedFailedIssue);
 
             var sent = JsonConvert.DeserializeObject<JsonData>(posted);
             Assert.Equal(4, sent.formSubmitedActionID);
@@ -250,6 +250,65 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void Picker_LaysOutAHyperLinkRow_ThatShowsAndOpensItsScreen()
+        {
+            var rows = new object[]
+            {
+                new { id = 1, viewType = "Picker", decendentChildsLayoutOrder = new[] { new { selectedDataKey = "t", layoutOrder = new[] { 2 } } }, data = new { family = "Parent", dataSource = "Local", placeHolder = "Topic", content = new { options = new[] { new { key = "t", value = "Travel" } } } } },
+                Row(2, "HyperLink", new { ShowLinkAsButton = 0, title = "Travel policy", hasChildLinks = 0, uri = "https://intranet.example/travel" }),
+            };
+            Open<SSJSONViewController>(new SelfServe { SSId = 30, SSName = "Policies", SSFormContent = JsonConvert.SerializeObject(new { formID = 9, childsLayoutOrder = new[] { 1 }, rows }) });
+            Device.Pick("Spinner", 1);
+            Device.Tap("Travel policy");
+            Assert.IsType<WebViewController>(Device.TopActivity);
+            Assert.Contains("url=https://intranet.example/travel", Device.Screen());
+        }
+
+        static void OpenUpload(params object[] more)
+        {
+            File.WriteAllText(Path.Combine(Xamarin.Essentials.FilePicker.Folder, "a.pdf"), "%PDF-1.4");
+            File.WriteAllText(Path.Combine(Xamarin.Essentials.FilePicker.Folder, "b.pdf"), "%PDF-1.4");
+            var rows = more.Prepend(Row(1, "MultiUpload", new { sliderRange = "0-2", MaxFileSizeInMB = 5 })).ToArray();
+            Open<SSJSONViewController>(new SelfServe { SSId = 31, SSName = "Claims", SSFormContent = JsonConvert.SerializeObject(new { formID = 9, childsLayoutOrder = Enumerable.Range(1, rows.Length).ToArray(), rows }) });
+        }
+
+        [Fact]
+        public void Upload_RefusesTheSameFileTwice_AndHidesThePickerAtItsLimit()
+        {
+            OpenUpload();
+            Device.Tap("select");
+            Device.Tap("a.pdf");
+            Device.Tap("select");
+            Device.Tap("a.pdf");
+            Alert("File Already Selected");
+            Device.Tap("select");
+            Device.Tap("b.pdf");
+            Assert.Contains("Upload Limit Reached", Device.Screen());
+            Assert.Throws<ArgumentException>(() => Device.Find("select"));
+            Assert.Equal(new[] { "a.pdf", "b.pdf" }, MimeRo.Models.FileCollectionModelList.FileCollection[0].FileName);
+        }
+
+        [Fact]
+        public void Upload_ThatFails_ShowsTheFailureAlert_AndKeepsTheFiles()
+        {
+            OpenUpload(Row(2, "Button", new { title = "Claim", actionId = 4 }));
+            Device.Tap("select");
+            Device.Tap("a.pdf");
+            Device.Tap("Claim");
+            Alert(Constants.Text.ServerReturnedFailedIssue);
+            Assert.Contains("File: a.pdf", Device.Screen());
+            Assert.Equal(new[] { "a.pdf" }, MimeRo.Models.FileCollectionModelList.FileCollection[0].FileName);
+        }
+
+        [Fact]
+        public void TileContentThatIsNotAForm_ShowsTheFormAlert()
+        {
+            Open<SSJSONViewController>(new SelfServe { SSId = 32, SSName = "Portal", SSRequestType = "GetLink", SSFormContent = "https://portal.example/" });
+            Alert(Constants.Text.ServerReturnedFailedIssue);
+            Assert.Empty(Device.Errors);
+        }
+
+        [Fact]
         public void WebTile_LoadsItsAddressOrItsCachedHtml()
         {
             Open<WebViewController>(new SelfServe { SSId = 24, SSName = "Intranet", SSRequestType = "GetWebURI", SSFormContent = "https://intranet.example/" });
@@ -288,6 +347,25 @@ namespace FenroLin.Tests
             Device.Tap("Canteen");
             Assert.IsType<WebViewController>(Device.TopActivity);
             Assert.Contains("url=https://canteen.example/", Device.Screen());
+        }
+
+        [Fact]
+        public void SubTiles_OpenWhatTheirTypesTopLevelTileOpens()
+        {
+            new SubSelfServe().SaveSubSelfServe(new List<SubSelfServe>
+            {
+                new SubSelfServe { SSId = 46, ParentSSId = 45, SSName = "My roster", SSRequestType = "Calendar", GeoId = 0, ServerOrderId = 1 },
+                new SubSelfServe { SSId = 47, ParentSSId = 45, SSName = "Benefits", SSRequestType = "ExternalBrowser", SSMessage = "Opens in your browser", GeoId = 0, ServerOrderId = 2 },
+            });
+            Open<SubSelfServeDashBoardViewController>(new SelfServe { SSId = 45, SSName = "Tools" });
+            Device.Tap("My roster");
+            Assert.IsType<FenroLin.ViewControllers.Timezone.RosterViewController>(Device.TopActivity);
+            Device.Back();
+            Device.Tap("Benefits");
+            Alert("Opens in your browser");
+            Alert(Constants.Text.ServerConnectivityIssue);
+            Assert.IsType<SubSelfServeDashBoardViewController>(Device.TopActivity);
+            Assert.Empty(Device.Errors);
         }
 
         [Fact]

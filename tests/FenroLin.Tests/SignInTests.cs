@@ -207,6 +207,24 @@ namespace FenroLin.Tests
             Assert.Contains(ServerIssue, Device.Screen());
             Assert.Equal("QR:guest-42", AppSettings.MyQRCodeContent);
         }
+
+        [Fact]
+        public void MyQRPendingForm_ShowsTheFormOfAReplyWithIsFormShown()
+        {
+            Install(false);
+            Assert.True(CredentialsStoreImplementation.SaveNonEmployeeAccount(new EmployeeData { NonEmpLoginId = "guest", NonEmpId = "42", NonEmpPwd = "pw", UserToken = "tok", FenroLinKey = "key", ADStatus = 1 }));
+            EmployeeData.ResetInstance();
+            var screen = Assert.IsType<MyQRPendingFormViewController>(Launch());
+            Device.PressDialogButton("OK");
+            var task = new FenroLin.Tasks.MYQR.FetchPendingTask();
+            task.Result.Data = new FenroLin.Tasks.MYQR.FormOrQRCodeCheckResponse { IsFormShown = 1, FormJSON = "{\"childsLayoutOrder\":[1],\"rows\":[{\"id\":1,\"viewType\":\"LeftRightLabel\",\"data\":{\"family\":\"Parent\",\"dataSource\":\"Local\",\"content\":{\"lblLeftValue\":\"Host\",\"lblRightValue\":\"Ravi, Block C\"}}}]}" };
+
+            Device.Ui(() => typeof(MyQRPendingFormViewController).GetMethod("FetchPending_StatusListener", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(screen, new object[] { task, FenroLin.Tasks.CustomTaskStatus.Success }));
+            Device.WaitIdle();
+            Assert.Contains("Ravi, Block C", Device.Screen());
+        }
+
             [Fact]
         public void Registration_HandsTheNotificationsItBringsToTheStore()
         {

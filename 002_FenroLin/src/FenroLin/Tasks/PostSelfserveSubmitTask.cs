@@ -122,6 +122,13 @@ namespace FenroLin.Tasks
                         // .Result blocks this worker thread until the upload finishes, which is
                         // why the task should run through ExecuteinThreadPool.
                         FileUploadResponse response = CrossFileUploader.Current.UploadFileAsync(URI, files, "File", new Dictionary<string, string>(), postData).Result;
+                        // An upload the server did not take (its message is then the error) is
+                        // reported as Failed, and the attachments stay for another try.
+                        if (response.StatusCode != (int)System.Net.HttpStatusCode.OK)
+                        {
+                            NotifyTaskStatusToObserver(CustomTaskStatus.Failed);
+                            return;
+                        }
                         // The reply is expected as "message^flag", for example "Saved^1" gives
                         // ShowMessage "Saved" and IsSuccess 1.
                         string[] keywords = response.Message.ToString().Split('^');
@@ -144,10 +151,9 @@ namespace FenroLin.Tasks
                             }
                             userActionResponse.ShowMessage = Convert.ToString(keywords.GetValue(0));
                         }
-                        // This reads element 1 without a length check, so a reply without '^'
-                        // throws IndexOutOfRange and is caught below. Only the first character of
-                        // the flag is parsed.
-                        userActionResponse.IsSuccess = Convert.ToInt32(keywords.GetValue(1).ToString().Substring(0, 1));
+                        // As in the request without files, a reply without '^' is treated as
+                        // success. Only the first character of the flag is parsed.
+                        userActionResponse.IsSuccess = keywords.Length == 2 ? Convert.ToInt32(keywords.GetValue(1).ToString().Substring(0, 1)) : 1;
                         Result.Data = userActionResponse;
                         Result.Status = CustomTaskStatus.Success;
                         NotifyTaskStatusToObserver(CustomTaskStatus.Success);

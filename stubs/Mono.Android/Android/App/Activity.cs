@@ -25,7 +25,7 @@ namespace Android.App
 
 		FrameLayout content;
 		/// <summary>The window's content frame (android.R.id.content).</summary>
-		public FrameLayout ContentRoot => content ??= new FrameLayout (this) { Id = Android.Resource.Id.Content };
+		public FrameLayout ContentRoot => content ??= new FrameLayout (this) { Id = Android.Resource.Id.Content, WindowRoot = true };
 		public virtual void SetContentView (int layoutResID) { ContentRoot.RemoveAllViews (); LayoutInflater.Inflate (layoutResID, ContentRoot, true); }
 		public virtual void SetContentView (View view) { ContentRoot.RemoveAllViews (); ContentRoot.AddView (view); }
 		public View FindViewById (int id) => ContentRoot.FindViewById (id);

@@ -174,6 +174,47 @@ namespace Android.App
 		}
 		#endregion
 
+		#region Layout passes
+		static readonly HashSet<View> changedWindows = new HashSet<View> ();
+		static bool inLayout;
+		static int relayouts;
+
+		/// <summary>A view of a window's tree was added, removed, shown or hidden: that window is laid out on a later UI turn.</summary>
+		internal static void TreeChanged (View v)
+		{
+			while (v.Parent is View p)
+				v = p;
+			if (!v.WindowRoot)
+				return;
+			lock (gate) {
+				// Listeners that change the tree on every pass get a few more passes, then the window settles.
+				if (inLayout && relayouts >= 8 || !changedWindows.Add (v) || changedWindows.Count > 1)
+					return;
+			}
+			Post (LayoutPass);
+		}
+
+		/// <summary>The layout pass of the changed windows: raises GlobalLayout on every observer in their trees, once.</summary>
+		static void LayoutPass ()
+		{
+			var observers = new List<ViewTreeObserver> ();
+			lock (gate) {
+				foreach (var w in changedWindows)
+					Walk (w, v => { if (v.Observer != null) observers.Add (v.Observer); return false; });
+				changedWindows.Clear ();
+			}
+			inLayout = true;
+			try {
+				foreach (var o in observers)
+					o.DispatchOnGlobalLayout ();
+			} finally {
+				inLayout = false;
+				lock (gate)
+					relayouts = changedWindows.Count > 0 ? relayouts + 1 : 0;
+			}
+		}
+		#endregion
+
 		/// <summary>Walks a view tree depth-first and returns the first view matching.</summary>
 		public static View Walk (View root, Func<View, bool> match)
 		{

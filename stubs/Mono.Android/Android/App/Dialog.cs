@@ -17,7 +17,7 @@ namespace Android.App
 		public string TitleText { get; private set; }
 		public bool Cancelable { get; private set; } = true;
 		FrameLayout content;
-		public FrameLayout ContentRoot => content ??= new FrameLayout (Context);
+		public FrameLayout ContentRoot => content ??= new FrameLayout (Context) { WindowRoot = true };
 		public void SetTitle (string title) => TitleText = title;
 		public void SetCancelable (bool flag) => Cancelable = flag;
 		public void SetContentView (View view) { ContentRoot.RemoveAllViews (); ContentRoot.AddView (view); }

@@ -45,7 +45,8 @@ namespace Android.Views
 		public Context Context { get; internal set; }
 		public Resources Resources => Context?.Resources ?? Resources.System;
 		public virtual int Id { get; set; } = NoId;
-		public virtual ViewStates Visibility { get; set; }
+		ViewStates visibility;
+		public virtual ViewStates Visibility { get => visibility; set { if (visibility == value) return; visibility = value; Device.TreeChanged (this); } }
 		public virtual bool Enabled { get; set; } = true;
 		public virtual bool Clickable { get; set; }
 		public virtual bool Selected { get; set; }
@@ -64,6 +65,9 @@ namespace Android.Views
 		public TextAlignment TextAlignment { get; set; }
 		ViewTreeObserver observer;
 		public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver (this);
+		internal ViewTreeObserver Observer => observer;
+		/// <summary>The root of a window (an activity's or a dialog's content frame): its tree gets layout passes.</summary>
+		internal bool WindowRoot { get; init; }
 		public Android.OS.IBinder WindowToken => null;
 		public bool IsFocused { get; private set; }
 		public bool RequestFocus () { if (Context is Activity a && a.CurrentFocus != null) a.CurrentFocus.IsFocused = false; IsFocused = true; if (Context is Activity b) b.CurrentFocus = this; return true; }
@@ -148,16 +152,13 @@ namespace Android.Views
 
 	public enum TextAlignment { Inherit = 0, Gravity = 1, TextStart = 2, TextEnd = 3, Center = 4, ViewStart = 5, ViewEnd = 6 }
 
-	/// <summary>Layout listeners run once the view is in a window; the device lays out at once, so they run on the next UI turn.</summary>
+	/// <summary>Layout listeners run after each layout pass of the window the view is in (Device.LayoutPass).</summary>
 	public partial class ViewTreeObserver : Java.Lang.Object
 	{
 		readonly View view;
 		internal ViewTreeObserver (View view) { this.view = view; }
-		EventHandler globalLayout;
-		public event EventHandler GlobalLayout {
-			add { globalLayout += value; Android.App.Device.Post (() => globalLayout?.Invoke (view, EventArgs.Empty)); }
-			remove { globalLayout -= value; }
-		}
+		public event EventHandler GlobalLayout;
+		internal void DispatchOnGlobalLayout () => GlobalLayout?.Invoke (view, EventArgs.Empty);
 	}
 
 	public partial class MotionEvent : Java.Lang.Object

@@ -31,10 +31,11 @@ namespace Android.Views
 			if (lp != null)
 				child.LayoutParameters = lp;
 			children.Insert (index < 0 || index > children.Count ? children.Count : index, child);
+			Android.App.Device.TreeChanged (this);
 		}
-		public virtual void RemoveView (View view) { if (children.Remove (view)) view.Parent = null; }
+		public virtual void RemoveView (View view) { if (children.Remove (view)) { view.Parent = null; Android.App.Device.TreeChanged (this); } }
 		public virtual void RemoveViewAt (int index) => RemoveView (children [index]);
-		public virtual void RemoveAllViews () { foreach (var c in children) c.Parent = null; children.Clear (); }
+		public virtual void RemoveAllViews () { if (children.Count == 0) return; foreach (var c in children) c.Parent = null; children.Clear (); Android.App.Device.TreeChanged (this); }
 
 		public override View FindViewById (int id)
 		{

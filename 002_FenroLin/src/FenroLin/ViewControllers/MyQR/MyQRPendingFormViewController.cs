@@ -1,8 +1,12 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Views;
+using Android.Widget;
 using FenroLin.Tasks;
 using FenroLin.Tasks.MYQR;
+using FenroLin.ViewControllers.Form;
+using MimeRo.Droid;
 using MimeRo.Droid.Activities;
 
 namespace FenroLin.ViewControllers.MyQR
@@ -13,16 +17,33 @@ namespace FenroLin.ViewControllers.MyQR
     [Activity(Label = "MyQRPendingFormViewController")]
     public class MyQRPendingFormViewController : CustomAppCompactActivity
     {
+        ProgressBar loading;
+        JsonForm jsonForm;
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.ss_json_view);
+            loading = FindViewById<ProgressBar>(Resource.Id.loading);
             var task = new FetchPendingTask();
             task.StatusListener += FetchPending_StatusListener;
             task.ExecuteinThreadPool(new AppRequestInputs(), null);
         }
 
+        protected override void OnPause()
+        {
+            base.OnPause();
+            jsonForm?.FormDisappeared();
+        }
+
+        void ShowLoading(bool show)
+        {
+            RunOnUiThread(() => loading.Visibility = show ? ViewStates.Visible : ViewStates.Gone);
+        }
+
         /// <summary>
-        /// The message the reply asks to show on load, then the QR code when one came (the task caches it).
+        /// The message the reply asks to show on load, the form when IsFormShown is 1 (no task
+        /// submits it), then the QR code when one came (the task caches it).
         /// </summary>
         private void FetchPending_StatusListener(CustomTask<AppRequestInputs, FormOrQRCodeCheckResponse> task, CustomTaskStatus status)
         {
@@ -34,10 +55,22 @@ namespace FenroLin.ViewControllers.MyQR
                 case CustomTaskStatus.Success:
                     if (task.Result.Data.FormTaskMessageShowOnLoad == 1)
                         CustomAlert.ShowSimpleAlert(this, task.Result.Data.FormTaskMessage);
+                    if (task.Result.Data.IsFormShown == 1)
+                        RunOnUiThread(() => ShowForm(task.Result.Data.FormJSON));
                     if (!string.IsNullOrWhiteSpace(task.Result.Data.QRCode))
                         RunOnUiThread(() => StartActivity(new Intent(this, typeof(MyQRCodeViewController))));
                     break;
             }
+        }
+
+        void ShowForm(string formJson)
+        {
+            jsonForm = new JsonForm(this, ShowLoading);
+            FindViewById<LinearLayout>(Resource.Id.formContainer).AddView(jsonForm);
+            jsonForm.BindJson(formJson);
+            jsonForm.initializeAllViews();
+            jsonForm.LayoutFormViews();
+            jsonForm.UpdateData(jsonForm.data.childsLayoutOrder);
         }
     }
 }

@@ -88,7 +88,19 @@ namespace FenroLin.ViewControllers.Selfserve
 
         void ShowForm(string content)
         {
-            if (JObject.Parse(content)["Rows"] != null)
+            JObject parsed;
+            try
+            {
+                parsed = JObject.Parse(content);
+            }
+            catch (JsonReaderException)
+            {
+                // Content that is not a JSON object (a link, a page) gets the alert JsonForm
+                // shows for a form without rows.
+                CustomAlert.ShowSimpleAlert(this, Constants.Text.ServerReturnedFailedIssue);
+                return;
+            }
+            if (parsed["Rows"] != null)
             {
                 var form = new SelfServeForm(this, ss) { ShowLoadingProgress = ShowLoading, FormJSON = content };
                 formContainer.AddView(form);

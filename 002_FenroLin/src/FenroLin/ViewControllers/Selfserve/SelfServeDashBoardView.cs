@@ -64,7 +64,10 @@ namespace FenroLin.ViewControllers.Selfserve
         private string empId;
         private GridView ssGrid;
         private bool userClicked = false;
-        public LatestHomeViewController homeActivityContext;
+        /// <summary>
+        /// Home, or a sub-dashboard that sets itself here to open its tiles through OpenSelfServe.
+        /// </summary>
+        public CustomAppCompactActivity homeActivityContext;
         private LinearLayout loadingLayout;
         private SendUserLocation sendUserLocation = new SendUserLocation();
         public SelfserveDashboardAdapter adapter;
@@ -95,11 +98,12 @@ namespace FenroLin.ViewControllers.Selfserve
             base.OnResume();            
             // ssList is null only before the first load, so the grid, adapter, location listener
             // and status handler are set up once for this fragment instance. Later resumes skip
-            // this block so the handlers are not attached twice.
-            if (ssList == null)
+            // this block so the handlers are not attached twice. They belong to home's tab: a
+            // sub-dashboard hosting the fragment skips it.
+            if (ssList == null && Activity is LatestHomeViewController home)
             {
                 homeActivityContext = Activity as LatestHomeViewController;
-                homeActivityContext.SSTabFocused += HomeActivityContext_SSTabFocused;
+                home.SSTabFocused += HomeActivityContext_SSTabFocused;
                 loadingLayout.Visibility = ViewStates.Visible;                
                 await LoadSSListAsync();                
                 // The fragment's view can be gone by the time the background load finishes. The
@@ -227,7 +231,15 @@ namespace FenroLin.ViewControllers.Selfserve
 
         private void SsGrid_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            var selectedSs = ssList.ElementAt(e.Position);
+            OpenSelfServe(ssList.ElementAt(e.Position));
+        }
+
+        /// <summary>
+        /// Opens the screen of a tile by its request type: this dashboard's tiles and a
+        /// sub-dashboard's sub-tiles.
+        /// </summary>
+        public void OpenSelfServe(SelfServe selectedSs)
+        {
             selectedSS = selectedSs;            
 
             // A null form content is replaced with an empty string before serializing, so
@@ -702,9 +714,9 @@ namespace FenroLin.ViewControllers.Selfserve
             {
                 var requestData = new PostRequestData();
                 requestData.SSId = ss.SSId;
-                // IsSub is 0 because entries on this dashboard are top-level services, not
-                // sub-services.
-                requestData.IsSub = 0;
+                // IsSub is 1 for a sub-dashboard's sub-services, 0 for this dashboard's top-level
+                // services.
+                requestData.IsSub = ss is SubSelfServe ? 1 : 0;
                 var apiObj = new UpdateSelfserveRankTask();
                 apiObj.ExecuteinThreadPool(requestData);
             }

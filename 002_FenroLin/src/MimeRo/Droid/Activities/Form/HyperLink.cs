@@ -274,6 +274,7 @@ namespace MimeRo.Droid.Activities.Form
 
         public void RefreshDependentView(IFormView sender, JsonForm form)
         {
+            BindData(form);
         }
 
         public void SetPreviousState(JsonData data)
