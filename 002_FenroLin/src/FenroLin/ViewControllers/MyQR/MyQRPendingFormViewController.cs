@@ -56,21 +56,11 @@ namespace FenroLin.ViewControllers.MyQR
                     if (task.Result.Data.FormTaskMessageShowOnLoad == 1)
                         CustomAlert.ShowSimpleAlert(this, task.Result.Data.FormTaskMessage);
                     if (task.Result.Data.IsFormShown == 1)
-                        RunOnUiThread(() => ShowForm(task.Result.Data.FormJSON));
+                        RunOnUiThread(() => jsonForm = ShowJsonForm(FindViewById<LinearLayout>(Resource.Id.formContainer), task.Result.Data.FormJSON, null, ShowLoading));
                     if (!string.IsNullOrWhiteSpace(task.Result.Data.QRCode))
                         RunOnUiThread(() => StartActivity(new Intent(this, typeof(MyQRCodeViewController))));
                     break;
             }
-        }
-
-        void ShowForm(string formJson)
-        {
-            jsonForm = new JsonForm(this, ShowLoading);
-            FindViewById<LinearLayout>(Resource.Id.formContainer).AddView(jsonForm);
-            jsonForm.BindJson(formJson);
-            jsonForm.initializeAllViews();
-            jsonForm.LayoutFormViews();
-            jsonForm.UpdateData(jsonForm.data.childsLayoutOrder);
         }
     }
 }

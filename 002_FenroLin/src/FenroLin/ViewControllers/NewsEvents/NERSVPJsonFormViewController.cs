@@ -37,13 +37,8 @@ namespace FenroLin.ViewControllers.NewsEvents
             selectedEvent = JsonConvert.DeserializeObject<NEMainInfo>(Intent.GetStringExtra("selectedEvent"));
             Title = Intent.GetStringExtra("btnText");
             string saved = new NESubmittedJsonForm().GetSubmittedJson(new MimeRo.Droid.Sqlite.Connection().GetConnection, selectedEvent.NE_Id);
-            jsonForm = new JsonForm(this, ShowLoading);
+            jsonForm = ShowJsonForm(FindViewById<LinearLayout>(Resource.Id.formContainer), saved != "" ? saved : Intent.GetStringExtra("jsonData"), selectedEvent.NETitle, ShowLoading);
             jsonForm.PostDataToServer += JsonForm_PostDataToServer;
-            FindViewById<LinearLayout>(Resource.Id.formContainer).AddView(jsonForm);
-            jsonForm.BindJson(saved != "" ? saved : Intent.GetStringExtra("jsonData"), selectedEvent.NETitle);
-            jsonForm.initializeAllViews();
-            jsonForm.LayoutFormViews();
-            jsonForm.UpdateData(jsonForm.data.childsLayoutOrder);
         }
 
         protected override void OnPause()

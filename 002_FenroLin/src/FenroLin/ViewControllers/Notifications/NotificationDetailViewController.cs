@@ -127,13 +127,8 @@ namespace FenroLin.ViewControllers.Notifications
                 content.Text = nsContent;
                 return;
             }
-            jsonForm = new JsonForm(this, ShowLoading);
+            jsonForm = ShowJsonForm(formContainer, nsContent, ns.NotificationSubject, ShowLoading);
             jsonForm.PostDataToServer += JsonForm_PostDataToServer;
-            formContainer.AddView(jsonForm);
-            jsonForm.BindJson(nsContent, ns.NotificationSubject);
-            jsonForm.initializeAllViews();
-            jsonForm.LayoutFormViews();
-            jsonForm.UpdateData(jsonForm.data.childsLayoutOrder);
             if (jsonForm.data.AllowSocialInteraction == 1)
                 ShowChat();
         }

@@ -108,13 +108,8 @@ namespace FenroLin.ViewControllers.Selfserve
             }
             else
             {
-                jsonForm = new JsonForm(this, ShowLoading);
+                jsonForm = ShowJsonForm(formContainer, content, ss.SSName, ShowLoading);
                 jsonForm.PostDataToServer += JsonForm_PostDataToServer;
-                formContainer.AddView(jsonForm);
-                jsonForm.BindJson(content, ss.SSName);
-                jsonForm.initializeAllViews();
-                jsonForm.LayoutFormViews();
-                jsonForm.UpdateData(jsonForm.data.childsLayoutOrder);
             }
         }
 

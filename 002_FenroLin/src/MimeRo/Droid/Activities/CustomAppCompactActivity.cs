@@ -73,6 +73,20 @@ namespace MimeRo.Droid.Activities
             }
         }
 
+        /// <summary>
+        /// A JSON form in the container: bound to its JSON, laid out and filled as the form asks.
+        /// </summary>
+        protected FenroLin.ViewControllers.Form.JsonForm ShowJsonForm(ViewGroup container, string json, string title, Action<bool> showLoading)
+        {
+            var form = new FenroLin.ViewControllers.Form.JsonForm(this, showLoading);
+            container.AddView(form);
+            form.BindJson(json, title);
+            form.initializeAllViews();
+            form.LayoutFormViews();
+            form.UpdateData(form.data.childsLayoutOrder);
+            return form;
+        }
+
         public void HideKeyboard(View view)
         {
             var inputMethodManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
