@@ -41,8 +41,8 @@ namespace FenroLin.Exceptions
 		public static string DictionaryToString(System.Collections.IDictionary dictionary)
 		{
 			string dictionaryString = "{";
-			// Every entry must be a string pair, or the cast throws.
-			foreach (System.Collections.Generic.KeyValuePair<string, string> entry in dictionary)
+			// Each key and value is written in its string form.
+			foreach (System.Collections.DictionaryEntry entry in dictionary)
 			{
 				dictionaryString = dictionaryString + entry.Key + " : " + entry.Value + ", ";
 			}
