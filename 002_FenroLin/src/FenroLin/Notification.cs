@@ -148,12 +148,13 @@ namespace FenroLin
 			DateTime UTCTime = CreatedAt;
 			DateTime CurrDate = DateTime.Now;
 			DateTime YesterDate = CurrDate.AddDays(-1);
-			// The day match compares CreatedAt as stored against the device's local date, before
-			// any conversion.
-			if (UTCTime.ToShortDateString() == CurrDate.ToShortDateString()) {
+			// The day match compares CreatedAt, converted to local time, against the device's local
+			// date.
+			DateTime LocalDate = System.TimeZone.CurrentTimeZone.ToLocalTime(UTCTime);
+			if (LocalDate.ToShortDateString() == CurrDate.ToShortDateString()) {
 				DateTime LocalTime = System.TimeZone.CurrentTimeZone.ToLocalTime(UTCTime);
 				Time = LocalTime.ToString("h:mm tt");
-			} else if (UTCTime.ToShortDateString() == YesterDate.ToShortDateString()) {
+			} else if (LocalDate.ToShortDateString() == YesterDate.ToShortDateString()) {
 				Time = "Yesterday";
 			} else {
 				DateTime LocalTime = System.TimeZone.CurrentTimeZone.ToLocalTime(UTCTime);
