@@ -390,5 +390,18 @@ namespace FenroLin.Tests
             sos.UpdateSOSContactBySOSId(1, "<p>new</p>");
             Assert.Equal("<p>new</p>", sos.GetSOSContactByGeo(1));
         }
+
+        [Fact]
+        public void Cafe_feedback_entries_keep_their_own_rating_of_a_shared_question()
+        {
+            var questions = new FenroLin.SQLiteTables.CafteriaFeedback.CafeRatingData();
+            questions.SaveQuestions(new List<FenroLin.SQLiteTables.CafteriaFeedback.CafeRatingData>
+            {
+                new FenroLin.SQLiteTables.CafteriaFeedback.CafeRatingData { CafeRatingId = 3, CafeCounterId = 1, CafeFeedMasterId = 1, RatingQuestion = "Taste", RatingCount = 4 },
+                new FenroLin.SQLiteTables.CafteriaFeedback.CafeRatingData { CafeRatingId = 3, CafeCounterId = 1, CafeFeedMasterId = 2, RatingQuestion = "Taste", RatingCount = 2 }
+            }, 1);
+            Assert.Equal(4, questions.GetQuestionsListAdmin(1, 1).Single().RatingCount);
+            Assert.Equal(2, questions.GetQuestionsListAdmin(1, 2).Single().RatingCount);
+        }
     }
 }

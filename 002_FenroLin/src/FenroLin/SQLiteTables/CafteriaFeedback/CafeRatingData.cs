@@ -55,8 +55,8 @@ namespace FenroLin.SQLiteTables.CafteriaFeedback
             else return ratingQues;
         }
         /// <summary>
-        /// AutoId becomes CafeRatingId, so a question with the same rating id saved later under the
-        /// other isAdmin flag replaces the earlier row rather than coexisting with it.
+        /// Each saved question gets its own AutoId; a row is replaced only by one with the same rating id,
+        /// isAdmin flag, counter and feedback entry.
         /// </summary>
         public void SaveQuestions(List<CafeRatingData> data, int isAdmin)
         {
@@ -64,10 +64,11 @@ namespace FenroLin.SQLiteTables.CafteriaFeedback
             {
                 foreach (CafeRatingData ce in data)
                 {
-                    ce.AutoId = ce.CafeRatingId;
                     ce.isAdmin = isAdmin;
+                    GetConnection.Execute("delete from CafeRatingData where CafeRatingId = ? and isAdmin = ? and CafeCounterId = ? and CafeFeedMasterId = ?", ce.CafeRatingId, isAdmin, ce.CafeCounterId, ce.CafeFeedMasterId);
+                    ce.AutoId = GetConnection.ExecuteScalar<int>("select ifnull(max(AutoId), 0) + 1 from CafeRatingData");
                    
-                    var x = GetConnection.InsertOrReplace(ce);
+                    var x = GetConnection.Insert(ce);
 
                 }
             }
