@@ -182,6 +182,11 @@ namespace FenroLin.SQLiteTables
                  "' "
                 );
             }
+
+            if (fireUpdateEvent && c > 0)
+            {
+                NotificationChangeFactory.RaiseNotificationsDeleteEvent(NotificationCategory.NotificationsInfo, NRIUMDeviceMappingId);
+            }
         }
 
         //keeps only the numeric ids of a comma separated list
