@@ -32,15 +32,15 @@ namespace FenroLin.SQLiteTables
         }
 
         /// <summary>
-        /// The incoming data is wrapped in "[...]" so that the stored value is a JSON array. This
-        /// changes the caller's object, so saving the same instance twice wraps it twice.
+        /// The incoming data is wrapped in "[...]" so that the stored value is a JSON array. A wrapped
+        /// copy is stored and the caller's object is left as it is, so saving it twice wraps it once.
         /// </summary>
         public int SaveRosterAttendanceData(RosterAttendance aRosterAttendance)
         {
-            aRosterAttendance.CalendarData = "[" + aRosterAttendance.CalendarData + "]";
+            var row = new RosterAttendance { CalendarYearMonth = aRosterAttendance.CalendarYearMonth, LastSyncDate = aRosterAttendance.LastSyncDate, CalendarData = "[" + aRosterAttendance.CalendarData + "]" };
             lock (GetConnection)
             {
-                return GetConnection.InsertOrReplace(aRosterAttendance);
+                return GetConnection.InsertOrReplace(row);
             }
         }
 
