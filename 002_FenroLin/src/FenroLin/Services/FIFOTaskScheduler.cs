@@ -86,6 +86,9 @@ namespace FenroLin.Services {
 		/// <param name="taskWasPreviouslyQueued"></param>
 		/// <returns>Whether the task could be executed on the current thread.</returns>
 		protected sealed override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued) {
+			// Only the worker thread may run tasks inline, so tasks still run one at a time.
+			if (!_currentThreadIsProcessingItems) return false;
+
 			// Inline running happens only once the task has been removed from the queue, so it
 			// never runs twice.
 			if (taskWasPreviouslyQueued)
