@@ -142,9 +142,9 @@ namespace FenroLin.Services
 				// send.
 				var t = Task.Run(() => {
 					token.ThrowIfCancellationRequested();
-                    // Reads the shared form fields without the lock, so a later call may change
-                    // them first.
-                    var messages = messagesTable.GetAllMessages(connection.GetConnection, CurrentVisibleFormId, CurrentFormInstanceId);
+                    // Reads the form and instance this call was given, not the shared fields, so a
+                    // later call cannot change them first.
+                    var messages = messagesTable.GetAllMessages(connection.GetConnection, visibleNotificationFormId, instanceId);
 
 					// A cancellation check before each adapter change avoids clearing or filling a
 					// list that is no longer shown.
