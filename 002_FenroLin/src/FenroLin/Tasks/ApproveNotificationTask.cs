@@ -91,8 +91,7 @@ namespace FenroLin.Tasks
                 FilePathItem filedata;
                 Dictionary<string, string> inputData = new Dictionary<string, string>();
                 inputData = (Dictionary<string, string>)InputDataCovert(input);
-                if (FileCollectionModelList.FileCollection != null && FileCollectionModelList.FileCollection.Length > 0 && FileCollectionModelList.FileCollection[0] != null
-                    && FileCollectionModelList.FileCollection[0].FileStreamCollection.Count > 0
+                if (FileCollectionModelList.FileCollection != null && FileCollectionModelList.FileCollection.Length > 0 && Array.Exists(FileCollectionModelList.FileCollection, f => f != null && f.FileStreamCollection.Count > 0)
                     )
                 {
                     for (int i = 0; i < FileCollectionModelList.FileCollection.Length; i++)
@@ -212,6 +211,11 @@ namespace FenroLin.Tasks
             {
                 FenroLin.Exceptions.Debug.SendToServer(e);
                 NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
+            }
+            finally
+            {
+                CrossFileUploader.Current.FileUploadError -= Current_FileUploadError;
+                CrossFileUploader.Current.FileUploadProgress -= Current_FileUploadProgress;
             }
         }
 
