@@ -96,6 +96,7 @@ namespace FenroLin.Tasks
                     this.Result = taskReuslt;
 
                     AppSettings.PreviousBaseTablesTaskExecutedTime = DateTime.Now.ToLocalTime();
+                    this.NotifyTaskStatusToObserver(CustomTaskStatus.Success);
                 }
 
                 else if (httpClientRequestTask.Result.Status == CustomTaskStatus.NoConectivity)
@@ -129,6 +130,8 @@ namespace FenroLin.Tasks
             catch (Exception e)
             {
                 Exceptions.Debug.SendToServer(e);
+                this.Result = new CustomTaskResult<MimeRo.Models.AppSSFormsData>() { Status = CustomTaskStatus.Exception };
+                this.NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }       
