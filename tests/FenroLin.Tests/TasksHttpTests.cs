@@ -1,6 +1,7 @@
 using Android.App;
 using FenroLin.SQLiteTables;
 using FenroLin.Tasks;
+using FenroLin.Tasks.Gallery;
 using MimeRo.Models;
 using MimeRo.Models.Jira;
 using MimeRo.Utils;
@@ -102,6 +103,21 @@ namespace FenroLin.Tests
 
             Assert.Equal(new[] { CustomTaskStatus.Started, CustomTaskStatus.Exception, CustomTaskStatus.Ended, CustomTaskStatus.Started, CustomTaskStatus.NoConectivity, CustomTaskStatus.Ended }, seen);
             Assert.Equal(2, new SQLiteTables.SelfServe().GetLocalRank(21));
+        }
+
+        [Fact]
+        public void DownloadImageTask_OnAnErrorReply_WritesNoFile_AndReportsNoSuccess()
+        {
+            using var server = new LocalServer { Status = 404, Reply = "Not found" };
+            var path = Path.Combine(Device.DataDir, "lamps.jpg");
+            var seen = new List<CustomTaskStatus>();
+            var task = new DownloadImageTask();
+            task.StatusListener += (t, s) => seen.Add(s);
+
+            task.Execute(server.Address + "lamps.jpg", new Dictionary<string, object> { { "filePath", path } });
+
+            Assert.False(File.Exists(path));
+            Assert.Equal(new[] { CustomTaskStatus.Started, CustomTaskStatus.Exception, CustomTaskStatus.Ended }, seen);
         }
     }
 }

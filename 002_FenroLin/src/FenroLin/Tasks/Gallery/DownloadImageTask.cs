@@ -34,10 +34,10 @@ namespace FenroLin.Tasks.Gallery
                     webCallStart = DateTime.Now;
                     // Only spaces are percent-encoded; other characters go through unchanged.
                     webCallUrl = input.Replace(" ", "%20");
-                    // The HTTP status is never checked, so an error response body is written to
-                    // the file as if it were the image.
+                    // A non-success HTTP status throws before anything is written to the file.
                     using (var response = httpClient.GetAsync(webCallUrl, HttpCompletionOption.ResponseHeadersRead).Result)
                     {
+                        response.EnsureSuccessStatusCode();
                         using (var contentStream = response.Content.ReadAsStreamAsync().Result)
                         {
                             FB.LogWebCalDuration(webCallUrl, "Success", webCallStart);
@@ -51,16 +51,15 @@ namespace FenroLin.Tasks.Gallery
                         }
                     }
                 }
+                NotifyTaskStatusToObserver(CustomTaskStatus.Success);
             }
             catch (Exception e)
             {
                 Debug.SendToServer(e);
                 FB.LogWebCalDuration(webCallUrl, "Exception", webCallStart);
                 FB.LogServerResponse(webCallUrl, 247247, e);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
-            // Success is reported even after an exception, so observers cannot tell that a
-            // download failed.
-            NotifyTaskStatusToObserver(CustomTaskStatus.Success);
         }
     }
 }
