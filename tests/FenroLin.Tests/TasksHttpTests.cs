@@ -106,6 +106,28 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void PostSelfserveSubmitTask_WithFilesOnlyInASecondUploadControl_UploadsThem()
+        {
+            var path = Path.Combine(Device.DataDir, "b.pdf");
+            File.WriteAllText(path, "%PDF-1.4");
+            var second = new FileCollectionModels { ControlId = "8" };
+            second.FileStreamCollection.Add(new MemoryStream());
+            second.FilePath.Add(path);
+            FileCollectionModelList.FileCollection = new FileCollectionModels[] { null, second };
+            var seen = new List<CustomTaskStatus>();
+            var task = new PostSelfserveSubmitTask();
+            task.StatusListener += (t, s) => seen.Add(s);
+
+            task.Execute(new UserActionedInfo { FenroLinId = 7, EmpId = "1001", FenroLinKey = "key", UserToken = "tok", ActionControlsState = "[]" });
+
+            // The uploader answers the unreachable hidden address with Failed (a request without
+            // the files would end in Exception), and the files stay for another try.
+            Assert.Equal(new[] { CustomTaskStatus.Started, CustomTaskStatus.Failed, CustomTaskStatus.Ended }, seen);
+            Assert.Same(second, FileCollectionModelList.FileCollection[1]);
+            FileCollectionModelList.FileCollection = null;
+        }
+
+        [Fact]
         public void DownloadImageTask_OnAnErrorReply_WritesNoFile_AndReportsNoSuccess()
         {
             using var server = new LocalServer { Status = 404, Reply = "Not found" };

@@ -54,8 +54,7 @@ namespace FenroLin.Tasks
             return dictionary;
         }
         /// <summary>
-        /// Every exception is caught and only sent to the server, so an observer gets no terminal
-        /// status other than the Ended sent by Execute.
+        /// Every exception is caught, sent to the server and reported to the observer as Exception.
         /// </summary>
         protected override void Job(UserActionedInfo input, Dictionary<string, object> extras)
         {
@@ -64,8 +63,7 @@ namespace FenroLin.Tasks
                 input.AppVersion = Constants.Configuration.AppVersion;
                 input.IsEmployee = EmployeeData.GetInstance().IsEmployee;
                 // Non-employees with ADStatus 1 are submitted under NonEmpId. int.Parse throws if
-                // NonEmpId is not numeric, and the catch below then ends the job with no status
-                // reported.
+                // NonEmpId is not numeric, and the catch below then reports Exception.
                 if (EmployeeData.GetInstance().IsEmployee == 0 && EmployeeData.GetInstance().ADStatus == 1)
                 {
                     input.IsEmployee = 0;
@@ -80,10 +78,9 @@ namespace FenroLin.Tasks
                 // The cast holds only because InputDataCovert builds a Dictionary; returning
                 // another IDictionary type would throw here.
                 postData = (Dictionary<string, string>)InputDataCovert(input);
-                // The upload path is taken only when the first collection slot holds at least one
-                // stream. Attachments in later slots alone fall through to the request without
-                // files.
-                if (FileCollectionModelList.FileCollection != null && FileCollectionModelList.FileCollection.Length != 0 && FileCollectionModelList.FileCollection[0] != null && FileCollectionModelList.FileCollection[0].FileStreamCollection.Count > 0)
+                // The upload path is taken when any collection slot holds at least one stream.
+                // Otherwise the request is sent without files.
+                if (FileCollectionModelList.FileCollection != null && FileCollectionModelList.FileCollection.Length != 0 && Array.Exists(FileCollectionModelList.FileCollection, f => f != null && f.FileStreamCollection.Count > 0))
                 {
                     for (int i = 0; i < FileCollectionModelList.FileCollection.Length; i++)
                     {
@@ -211,6 +208,7 @@ namespace FenroLin.Tasks
             catch (Exception e)
             {
                 Debug.SendToServer(e);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
