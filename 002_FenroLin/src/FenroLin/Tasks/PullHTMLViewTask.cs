@@ -100,6 +100,7 @@ namespace FenroLin.Tasks
             catch (Exception e)
             {
                 Debug.SendToServer(e);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
