@@ -139,6 +139,7 @@ namespace FenroLin.Tasks
             catch (Exception e)
             {
                 Exceptions.Debug.SendToServer(e);
+                this.NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
