@@ -56,6 +56,7 @@ namespace FenroLin.Tasks.ScheduleMeeting
             catch (Exception ev)
             {
                 FenroLin.Exceptions.Debug.SendToServer(ev);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Failed);
             }
         }
     }
