@@ -34,17 +34,21 @@ namespace FenroLin.Tasks.SelfServe
                     Constants.URLS.CloudURI, Constants.URLS.GetAllEmpListURI);
                 httpTask.Execute(input);
 
-                // Only success notifies observers. NoConectivity, Exception and Failed produce no
-                // notification at all.
+                // Success stores the result; every other status is passed on to observers as it came.
                 if (httpTask.Result.Status == CustomTaskStatus.Success)
                 {
                     Result = httpTask.Result;
                     NotifyTaskStatusToObserver(CustomTaskStatus.Success);
                 }
+                else
+                {
+                    NotifyTaskStatusToObserver(httpTask.Result.Status);
+                }
             }
             catch (Exception ex)
             {
                 Debug.SendToServer(ex);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
