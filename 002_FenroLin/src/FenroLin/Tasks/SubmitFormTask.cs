@@ -53,6 +53,10 @@ namespace FenroLin.Tasks
                         Applications _applications = new Applications();
                         NotifyTaskStatusToObserver(CustomTaskStatus.Success);
                     }
+                    else
+                    {
+                        NotifyTaskStatusToObserver(CustomTaskStatus.Failed);
+                    }
                 }
                 else if (task.Result.Status == CustomTaskStatus.NoConectivity)
                 {
@@ -71,6 +75,7 @@ namespace FenroLin.Tasks
             catch (Exception e)
             {
                 FenroLin.Exceptions.Debug.SendToServer(e);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
