@@ -74,8 +74,9 @@ namespace FenroLin.Tasks.TMS
             }
             catch (Exception ex)
             {
-                // Exceptions are sent to the server and no status is reported to the observer.
+                // Exceptions are sent to the server and an Exception status is reported to the observer.
                 FenroLin.Exceptions.Debug.SendToServer(ex);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
 
         }
