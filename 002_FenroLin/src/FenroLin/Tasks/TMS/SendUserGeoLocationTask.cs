@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using FenroLin.Exceptions;
@@ -70,9 +71,9 @@ namespace FenroLin.Tasks.TMS
                     else
                     {
 
-                        // Coordinates are sent as strings formatted with the current culture.
-                        jObject.Add("latitude", input.latitude.ToString());
-                        jObject.Add("longitude", input.longitude.ToString());
+                        // Coordinates are sent as strings formatted with the invariant culture.
+                        jObject.Add("latitude", input.latitude.ToString(CultureInfo.InvariantCulture));
+                        jObject.Add("longitude", input.longitude.ToString(CultureInfo.InvariantCulture));
                     }
                     var address = this.GetValueOfKey<string>("address");
                     // A missing "address" value is sent as an empty string rather than null.
