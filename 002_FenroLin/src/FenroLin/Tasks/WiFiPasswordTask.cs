@@ -74,6 +74,7 @@ namespace FenroLin.Tasks
             catch (Exception e)
             {
                 Debug.SendToServer(e);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
