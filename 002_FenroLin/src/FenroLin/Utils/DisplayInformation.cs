@@ -38,9 +38,8 @@ namespace FenroLin.Utils
 
 		public static int ScreenWidthDP()
 		{
-			// Passes the pixel width through the dp-to-pixel step, so the result is scaled by
-			// density again.
-			return (int)ConvertToDP(CustomApplication.AppContext, ScreenWidth(CustomApplication.AppContext));
+			// Divides the pixel width by the screen density to get the width in dp.
+			return (int)(ScreenWidth(CustomApplication.AppContext) / CustomApplication.AppContext.Resources.DisplayMetrics.Density);
 		}
 
 		public static int Convert46ToDP()
