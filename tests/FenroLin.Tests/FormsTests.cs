@@ -207,6 +207,22 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void JsonForm_MandatoryWithAnEmptyConditionList_RefusesTheUntickedBox()
+        {
+            var rows = new[]
+            {
+                Row(1, "TextField", placeHolder: "Name", validations: new[] { Check("NotNullOrSpace", "Enter your name") }),
+                Row(2, "CheckBox", new { text = "I accept the policy" }, validations: new[] { new { type = "Mandatory", requiredConditions = new object[0], data = new { alertMessage = "Accept the policy" } } }),
+                Row(3, "Button", new { title = "Apply", actionId = 4 }),
+            };
+            Open<SSJSONViewController>(new SelfServe { SSId = 33, SSName = "Leave", SSFormContent = JsonConvert.SerializeObject(new { formID = 9, childsLayoutOrder = new[] { 1, 2, 3 }, rows }) });
+            Device.Type("EditText", "Asha");
+            Device.Tap("Apply");
+            Alert("Accept the policy");
+            Assert.Empty(Device.Errors);
+        }
+
+        [Fact]
         public void HyperLink_OpensTheScreenItsTypeNames()
         {
             var child = JsonConvert.SerializeObject(new { formID = 3, childsLayoutOrder = new[] { 1 }, rows = new[] { Row(1, "Header", placeHolder: "Child form") } });

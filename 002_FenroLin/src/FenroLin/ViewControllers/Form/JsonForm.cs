@@ -664,8 +664,8 @@ namespace FenroLin.ViewControllers.Form
                                     var viewIsNotNull = new FenroLin.ViewControllers.Form.FormValidations.MandatoryValidation(item.Value, validation);
                                     // Unlike the other types, the condition path here runs
                                     // whenever the field is not exempted and requiredConditions is
-                                    // non-null. It fails only if no condition holds.
-                                    if (((bool)(validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false)) == false && validation.requiredConditions != null)
+                                    // non-empty. It fails only if no condition holds.
+                                    if (((bool)(validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false)) == false && validation.requiredConditions != null && validation.requiredConditions.Count > 0)
                                     {
                                         foreach (var requiedConditionsOfValidationType in validation.requiredConditions)
                                         {
