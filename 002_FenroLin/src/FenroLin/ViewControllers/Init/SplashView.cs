@@ -505,7 +505,7 @@ namespace FenroLin.ViewControllers.Init
         void UpdateNonEmployeeState(int NonEmpState, int nextState, int NonEmpId)
         {
 
-            if (NonEmpState == 1 && NonEmpState == 0)
+            if (NonEmpState == 1)
             {
                 updateNonEmployeeDetails();
                 StartRegisterScreen();
