@@ -142,7 +142,7 @@ namespace FenroLin.Tests
         }
 
         [Fact]
-        public void SignInAsAnotherId_BringsTheUnregisterPrompt_AndAuthenticatesTheIdTyped()
+        public void SignInAsAnotherId_BringsTheUnregisterPrompt_AndAuthenticatesNothingBeforeItsOK()
         {
             Install(true);
             OpenStaffPasswordScreen("Login", "ravi");
@@ -150,7 +150,11 @@ namespace FenroLin.Tests
             Device.Type("txtNTPassword", "secret");
             Device.Tap("btnRegister");
             Assert.Contains("Already logged in as asha, do you want to unregister & reregister as ravi ?", Device.Screen());
-            Assert.Equal("ravi", EmployeeData.GetInstance().EmpNTId);
+            Assert.Equal("asha", EmployeeData.GetInstance().EmpNTId);
+            // OK unregisters (its address hidden, it ends in its failure alert); re-registering follows on the login screen.
+            Device.PressDialogButton("OK");
+            Assert.Contains(ServerIssue, Device.Screen());
+            Assert.Equal("asha", EmployeeData.GetInstance().EmpNTId);
         }
 
         [Fact]

@@ -623,7 +623,7 @@ namespace FenroLin.ViewControllers.Login
                     EmployeeData empData = EmployeeData.GetInstance();
                     // In Login mode, an active record (ADStatus 0) for a different NT id prompts
                     // the user. The unregister call runs only from the alert callback, and the
-                    // authentication below starts without waiting for it.
+                    // authentication below is not started for this attempt.
                     if (registrationType == RegistrationType.Login && empData.ADStatus == 0 && !string.IsNullOrEmpty(empData.EmpNTId) && empData.EmpNTId != UserId.Trim())
                     {
                         CustomAlert.ShowSimpleAlert(this, Constants.Text.OldLoginPromptd1 + empData.EmpNTId + Constants.Text.OldLoginPromptd2 + UserId.Trim() + Constants.Text.OldLoginPromptd3, () =>
@@ -635,6 +635,8 @@ namespace FenroLin.ViewControllers.Login
                             task.StatusListener += UnRegisterUser_StatusListener;
                             task.ExecuteinThreadPool(PushdomainsModel, null);
                         });
+                        EnableRegisterButton();
+                        return;
                     }
                     EmployeeData empData1 = EmployeeData.GetInstance();
                     empData1.EmpNTId = UserId.Trim();
@@ -927,6 +929,7 @@ namespace FenroLin.ViewControllers.Login
                         LastSelectedDomain = respondatas.LastSelectedDomain;
                         break;
                     case CustomTaskStatus.SuccessFailed:
+                        HideLoading();
                         break;
                     default:
                         break;
