@@ -210,6 +210,17 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void StoreInsert_OfTwoNewerNotifications_ShowsBothInIdOrder()
+        {
+            OpenList();
+            var added = new List<NotificationsInfo> { Ns(105, "Budget memo", 0, 4, 25), Ns(104, "Quarterly results", 0, 3, 25) };
+            new NotificationsInfo().SaveNotificationsInfo(true, added);
+            NotificationsListView.GetNotifications().UpdateCollectionWith(new NotificationChange(0, 0, NotificationCategory.NotificationsInfo, NSActions.Insert), added.Cast<AbstractNotification>().ToList());
+            WaitFor(() => Rows().Count == 5);
+            Assert.Equal(new[] { "Budget memo", "Quarterly results", "Approve travel", "Leave approved", "Town hall" }, Rows());
+        }
+
+        [Fact]
         public void Tap_OpensTheDetail_MarksItRead_AndShowsItsContent_OrDownloadsIt()
         {
             OpenList();

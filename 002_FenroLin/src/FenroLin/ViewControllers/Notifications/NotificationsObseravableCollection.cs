@@ -461,9 +461,9 @@ namespace FenroLin.ViewControllers.Notifications
         }
 
         /// <summary>
-        /// Applies a change event from local storage. List changes and the event are posted to the
-        /// main looper, because the observable collection drives the UI. With no app context or
-        /// looper, nothing is posted.
+        /// Applies a change event from local storage. List changes are made under the lock and the
+        /// event is posted to the main looper, because the observable collection drives the UI.
+        /// With no app context or looper, nothing is posted.
         /// </summary>
         public void UpdateCollectionWith(NotificationChange change, object extras)
         {
@@ -500,23 +500,22 @@ namespace FenroLin.ViewControllers.Notifications
                                         // The insert position comes from the ids in descending
                                         // order. The item is placed after the last larger id.
                                         var result = SearchIndex(data.Select(x => x.NotificationRequestId).ToList(), item.NotificationRequestId);
-                                        if (result > 0 && result == data.Count - 1)
+                                        if (result >= 0 && result == data.Count - 1)
                                         {
                                             if (!data.Any(x => x.NotificationRequestId == item.NotificationRequestId))
                                             {
-                                                // The add runs later on the main thread, outside
-                                                // this lock.
+                                                // The add runs inside this lock.
                                                 if (handler != null)
-                                                    handler.Post(() => { data.Add(item); }); }
+                                                    data.Add(item); }
                                         }
-                                        else if (result > 0 && result < data.Count)
+                                        else if (result >= 0 && result < data.Count)
                                         {
                                             if (!data.Any(x => x.NotificationRequestId == item.NotificationRequestId))
                                             {
                                                 // The item is inserted right after the last entry
                                                 // whose id is larger.
                                                 if (handler != null)
-                                                    handler.Post(() => { data.Insert(result + 1, item); }); }
+                                                    data.Insert(result + 1, item); }
                                         }
                                         else if (result == -1)
                                         {
@@ -525,7 +524,7 @@ namespace FenroLin.ViewControllers.Notifications
                                                 // -1 means the new id is the largest, so the item
                                                 // goes to the top.
                                                 if (handler != null)
-                                                    handler.Post(() => { data.Insert(0, item); });
+                                                    data.Insert(0, item);
                                             }
                                         }
                                     }
