@@ -39,12 +39,17 @@ namespace FenroLin.ViewControllers.Selfserve
         {
             SSFormJSON formJSON = new SSFormJSON();
             formJSON.Rows = new List<SSFormROWJSON>();
-            // The layout stored on the SelfServe is used only when no content is passed in. In
-            // every other case the content argument is parsed, including the case where both are
-            // null.
+            // The layout stored on the SelfServe is used only when no content is passed in. When
+            // both are null the parse-failed alert is shown; otherwise the content argument is
+            // parsed.
             if (content == null && ss != null && ss.SSFormContent != null)
             {
                 formJSON = JsonConvert.DeserializeObject<SSFormJSON>(ss.SSFormContent);
+            }
+            else if (content == null)
+            {
+                MimeRo.Droid.Activities.CustomAlert.ShowSimpleAlert(Context, Constants.Text.JSONParseFailed);
+                return;
             }
             else
             {
