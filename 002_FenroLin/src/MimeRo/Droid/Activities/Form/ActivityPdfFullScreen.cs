@@ -58,7 +58,8 @@ namespace MimeRo.Droid.Activities.Form
 
         public override bool OnKeyDown([Android.Runtime.GeneratedEnum] Android.Views.Keycode keyCode, Android.Views.KeyEvent e)
         {
-            Custom_Finish_Animation("L-R");
+            if (keyCode == Android.Views.Keycode.Back)
+                Custom_Finish_Animation("L-R");
             return base.OnKeyDown(keyCode, e);
         }
     }
