@@ -223,6 +223,20 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void CheckBox_ShowsItsRestoredValue()
+        {
+            var rows = new object[]
+            {
+                new { id = 1, viewType = "CheckBox", SelectedValue = "True", data = new { family = "Parent", dataSource = "Local", content = new { text = "Urgent" } } },
+                new { id = 2, viewType = "CheckBox", SelectedValue = "False", validations = new[] { Check("Mandatory", "Accept the policy") }, data = new { family = "Parent", dataSource = "Local", content = new { text = "I accept the policy" } } },
+            };
+            Open<SSJSONViewController>(new SelfServe { SSId = 34, SSName = "Approval", SSFormContent = JsonConvert.SerializeObject(new { formID = 9, childsLayoutOrder = new[] { 1, 2 }, rows }) });
+            var screen = Device.Screen();
+            Assert.Contains("\"Urgent\" [x]", screen);
+            Assert.Contains("\"I accept the policy\" [ ]", screen);
+        }
+
+        [Fact]
         public void HyperLink_OpensTheScreenItsTypeNames()
         {
             var child = JsonConvert.SerializeObject(new { formID = 3, childsLayoutOrder = new[] { 1 }, rows = new[] { Row(1, "Header", placeHolder: "Child form") } });

@@ -126,7 +126,7 @@ namespace MimeRo.Droid.Activities.Form
         {
             if (this.asociatedRow.SelectedValue != null && !string.IsNullOrWhiteSpace(this.asociatedRow.SelectedValue.ToString()))
             {
-                Checkbox1.Checked  = val;
+                Checkbox1.Checked  = asociatedRow.SelectedValue.ToString() == "True";
 
                 try
                 {
