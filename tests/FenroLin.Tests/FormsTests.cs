@@ -319,6 +319,18 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void Upload_WithoutLimits_TakesOneFileOfUpTo5MB()
+        {
+            File.WriteAllText(Path.Combine(Xamarin.Essentials.FilePicker.Folder, "a.pdf"), "%PDF-1.4");
+            Open<SSJSONViewController>(new SelfServe { SSId = 36, SSName = "Claims", SSFormContent = JsonConvert.SerializeObject(new { formID = 9, childsLayoutOrder = new[] { 1 }, rows = new[] { Row(1, "MultiUpload") } }) });
+            Device.Tap("select");
+            Device.Tap("a.pdf");
+            Assert.Contains("File: a.pdf", Device.Screen());
+            Assert.Contains("Upload Limit Reached", Device.Screen());
+            Assert.Empty(Device.Errors);
+        }
+
+        [Fact]
         public void Upload_ThatFails_ShowsTheFailureAlert_AndKeepsTheFiles()
         {
             OpenUpload(Row(2, "Button", new { title = "Claim", actionId = 4 }));

@@ -369,8 +369,8 @@ namespace MimeRo.Droid.Activities.Form
                     sliderRange = "0-1";
                 }
                 // Takes the number after the last dash, e.g. "0-3" gives maxfile 3. A missing key
-                // leaves null and ToString throws here.
-                var temp = sliderRange.ToString().Split('-');
+                // falls back to "0-1".
+                var temp = (sliderRange ?? "0-1").ToString().Split('-');
                 step = Convert.ToInt32(temp[temp.Length - 1]);
                 maxfile = Convert.ToInt32(step);
 
@@ -384,7 +384,7 @@ namespace MimeRo.Droid.Activities.Form
                 {
                     MaxFileSizeInMB = "5";
                 }
-                MaxfileSize = Convert.ToInt32(MaxFileSizeInMB);
+                MaxfileSize = Convert.ToInt32(MaxFileSizeInMB ?? "5");
                 try
                 {
                     object AllowedFileTypesAndroid = "";
