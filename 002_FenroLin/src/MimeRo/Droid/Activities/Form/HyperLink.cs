@@ -131,7 +131,7 @@ namespace MimeRo.Droid.Activities.Form
                 var ssModel = new FenroLin.SQLiteTables.SelfServe();
                 ssModel.SSRequestType = asociatedRow.data.content.GetValueOrDefault("requestType")?.ToString();
                 // A missing or non-numeric ssId leaves ssId at zero instead of throwing.
-                int.TryParse(asociatedRow.data.content.GetValueOrDefault("ssId").ToString(), out int ssId);
+                int.TryParse(asociatedRow.data.content.GetValueOrDefault("ssId")?.ToString(), out int ssId);
                 ssModel.SSId = ssId;
                 ssModel.SSName = asociatedRow.data.content.GetValueOrDefault("title").ToString();
                 var nextScreen = new Intent(Context, typeof(WebViewController));
