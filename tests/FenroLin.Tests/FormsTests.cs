@@ -237,6 +237,21 @@ namespace FenroLin.Tests
         }
 
         [Fact]
+        public void ImageWithoutSrc_AndLinkWithoutSsId_ShowAndOpen()
+        {
+            var rows = new[]
+            {
+                Row(1, "Image"),
+                Row(2, "HyperLink", new { ShowLinkAsButton = 0, title = "Payroll portal", hasChildLinks = 0, openInExternalbrowser = "0", requestType = "GetWebURI" }),
+            };
+            Open<SSJSONViewController>(new SelfServe { SSId = 35, SSName = "Links", SSFormContent = JsonConvert.SerializeObject(new { formID = 9, childsLayoutOrder = new[] { 1, 2 }, rows }) });
+            Device.Tap("Payroll portal");
+            var web = Assert.IsType<WebViewController>(Device.TopActivity);
+            Assert.Equal(0, JsonConvert.DeserializeObject<SelfServe>(web.Intent.GetStringExtra("SSModel")).SSId);
+            Assert.Empty(Device.Errors);
+        }
+
+        [Fact]
         public void HyperLink_OpensTheScreenItsTypeNames()
         {
             var child = JsonConvert.SerializeObject(new { formID = 3, childsLayoutOrder = new[] { 1 }, rows = new[] { Row(1, "Header", placeHolder: "Child form") } });

@@ -75,7 +75,7 @@ namespace MimeRo.Droid.Activities.Form
             {
                 // The src is kept in a field so the tap handler can pass the same URL to the zoom
                 // screen.
-                src = asociatedRow.data.content.GetValueOrDefault("src").ToString();
+                src = asociatedRow.data.content.GetValueOrDefault("src")?.ToString();
                 progress.Visibility = ViewStates.Visible;
                 // A target height of zero makes Picasso keep the aspect ratio while scaling the
                 // width to the screen.
