@@ -60,7 +60,7 @@ public class NewsEventsLatestAdapter : RecyclerView.Adapter
         View itemView;
         // The same type rule as binding picks the row layout; only the event layout is expected to
         // hold a location view.
-        if (type==2)
+        if (type!=1)
         {
             // The holder keeps the collection chosen here, so ShowDetails opens items from the
             // same list as the one bound.
@@ -84,7 +84,7 @@ public class NewsEventsLatestAdapter : RecyclerView.Adapter
         {
             int color = AndroidX.Core.Content.ContextCompat.GetColor(context.Context, Resource.Color.master_color__);
             
-            if (type == 2)
+            if (type != 1)
             {
                 item = events.ItemAt(position);
                 string imageUrl = Convert.ToString(item.NEImageURI);
