@@ -70,6 +70,7 @@ namespace FenroLin.Tasks
             catch (Exception e)
             {
                 Debug.SendToServer(e);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }

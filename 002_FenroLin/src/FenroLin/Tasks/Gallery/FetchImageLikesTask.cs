@@ -66,6 +66,7 @@ namespace FenroLin.Tasks.Gallery
             catch (Exception ex)
             {
                 Debug.SendToServer(ex);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }

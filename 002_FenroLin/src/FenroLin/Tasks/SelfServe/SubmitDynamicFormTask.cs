@@ -72,6 +72,7 @@ namespace FenroLin.Tasks.SelfServe
             catch (Exception ex)
             {
                 Debug.SendToServer(ex);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
