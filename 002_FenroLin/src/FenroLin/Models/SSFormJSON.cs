@@ -193,9 +193,9 @@ namespace FenroLin.Models
                 input.RequsetParamInfo = ControlName;
             else
                 input.RequsetParamInfo = parentView.GetValue();
-            var HTTT = new FenroLin.Tasks.HttpClientRequestTask<UserActionedInfo, String>(null, Constants.URLS.CloudURI, Constants.URLS.GetUserActionedInfoURI);
-            HTTT.StatusListener += StatusListener;
-            HTTT.ExecuteinThreadPool(input, data);
+            var actionedInfoTask = new FenroLin.Tasks.HttpClientRequestTask<UserActionedInfo, String>(null, Constants.URLS.CloudURI, Constants.URLS.GetUserActionedInfoURI);
+            actionedInfoTask.StatusListener += StatusListener;
+            actionedInfoTask.ExecuteinThreadPool(input, data);
 
 
         }

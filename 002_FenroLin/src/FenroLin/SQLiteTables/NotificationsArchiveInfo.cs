@@ -172,16 +172,16 @@ namespace FenroLin.SQLiteTables
                 if(otherNotificationsArchive.Count>0) BulkDeleteNotificationsFromTable(dataToConcatProprabe);
                 lock (GetConnection)
                 {
-                    int limit = GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
-                    return limit;
+                    int rowsChanged = GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
+                    return rowsChanged;
                 }
             }
             else
             {
                 lock (GetConnection)
                 {
-                    int limit = GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
-                    return limit;
+                    int rowsChanged = GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
+                    return rowsChanged;
                 }
             }
 

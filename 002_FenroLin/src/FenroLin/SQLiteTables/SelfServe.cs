@@ -583,7 +583,7 @@ namespace FenroLin.SQLiteTables
                 if (list.Count > 0)
                 {
                     SSDependencyControls ssd = list[0];
-                    string[] temp = ssd.ControlText.Split(',');
+                    string[] texts = ssd.ControlText.Split(',');
                     string[] values = ssd.ControlValue.Split(',');
                     // The grade check runs only when the option text mentions wfh,
                     // case-insensitively. Other controls always get the full list.
@@ -604,13 +604,13 @@ namespace FenroLin.SQLiteTables
                     }
                     if (isWFHUser == 1)
                     {
-                        for (int i = 0; i < temp.Length; i++)
+                        for (int i = 0; i < texts.Length; i++)
                         {
                             // Filtering tests the value, not the text, for "wfh". A duplicate
                             // value keeps its first text.
                             if (!locallyStoredData.ContainsKey(Convert.ToString(values.GetValue(i))) && Convert.ToString(values.GetValue(i)).ToLower().IndexOf("wfh") < 0)
                             {
-                                locallyStoredData.Add(Convert.ToString(values.GetValue(i)), Convert.ToString(temp.GetValue(i)));
+                                locallyStoredData.Add(Convert.ToString(values.GetValue(i)), Convert.ToString(texts.GetValue(i)));
                             }
                         }
                     }
@@ -618,11 +618,11 @@ namespace FenroLin.SQLiteTables
                     {
                         // If ControlValue has fewer items than ControlText, GetValue throws. The
                         // catch then returns the options added so far.
-                        for (int i = 0; i < temp.Length; i++)
+                        for (int i = 0; i < texts.Length; i++)
                         {
                             if (!locallyStoredData.ContainsKey(Convert.ToString(values.GetValue(i))))
                             {
-                                locallyStoredData.Add(Convert.ToString(values.GetValue(i)), Convert.ToString(temp.GetValue(i)));
+                                locallyStoredData.Add(Convert.ToString(values.GetValue(i)), Convert.ToString(texts.GetValue(i)));
                             }
                         }
                     }
@@ -656,13 +656,13 @@ namespace FenroLin.SQLiteTables
                 if (list.Count > 0)
                 {
                     SSDependencyControls ssd = list[0];
-                    string[] temp = ssd.ControlText.Split(',');
+                    string[] texts = ssd.ControlText.Split(',');
                     string[] values = ssd.ControlValue.Split(',');
-                    for (int i = 0; i < temp.Length; i++)
+                    for (int i = 0; i < texts.Length; i++)
                     {
                         if (!locallyStoredData.ContainsKey(Convert.ToString(values.GetValue(i))))
                         {
-                            locallyStoredData.Add(Convert.ToString(values.GetValue(i)), Convert.ToString(temp.GetValue(i)));
+                            locallyStoredData.Add(Convert.ToString(values.GetValue(i)), Convert.ToString(texts.GetValue(i)));
                         }
                        
                     }

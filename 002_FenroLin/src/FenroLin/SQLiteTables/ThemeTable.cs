@@ -68,11 +68,11 @@ namespace FenroLin.SQLiteTables
         {
             lock (GetConnection)
             {
-                List<ThemeTable> appVersionLst = GetConnection.Query<ThemeTable>("Select Value from [ThemeTable]  where Key = ?", key);
-                if (appVersionLst.Count > 0)
+                List<ThemeTable> themeRows = GetConnection.Query<ThemeTable>("Select Value from [ThemeTable]  where Key = ?", key);
+                if (themeRows.Count > 0)
                 {
-                    ThemeTable appV = appVersionLst.First();
-                    return appV;
+                    ThemeTable theme = themeRows.First();
+                    return theme;
                 }
             }
             return null;

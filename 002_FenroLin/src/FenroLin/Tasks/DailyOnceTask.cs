@@ -97,13 +97,13 @@ namespace FenroLin.Tasks
                 AppSettings.LastEmployeesInfoTableSyncTime = AppSettings.LastSyncEmployeesInfoTableValue;
 
                 var deleteOldNotificationsTask = new DeleteOldNotificationsTask();
-                var exramsfordeleteOldNotificationsTask = new Dictionary<string, object>();
-                exramsfordeleteOldNotificationsTask.Add("noOfDays", AppSettings.DeleteNotificaitonsOlderthan);
-                exramsfordeleteOldNotificationsTask.Add("noOfDaysNonActionable", AppSettings.DeleteNonActionNotificaitonsOlderthan);
-                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsInfo, exramsfordeleteOldNotificationsTask);
-                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsArchiveInfo, exramsfordeleteOldNotificationsTask);
-                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsAckInfo, exramsfordeleteOldNotificationsTask);
-                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsTrashInfo, exramsfordeleteOldNotificationsTask);
+                var deleteOldNotificationsExtras = new Dictionary<string, object>();
+                deleteOldNotificationsExtras.Add("noOfDays", AppSettings.DeleteNotificaitonsOlderthan);
+                deleteOldNotificationsExtras.Add("noOfDaysNonActionable", AppSettings.DeleteNonActionNotificaitonsOlderthan);
+                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsInfo, deleteOldNotificationsExtras);
+                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsArchiveInfo, deleteOldNotificationsExtras);
+                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsAckInfo, deleteOldNotificationsExtras);
+                deleteOldNotificationsTask.Execute(NotificationCategory.NotificationsTrashInfo, deleteOldNotificationsExtras);
 
             }
             catch (Exception e)

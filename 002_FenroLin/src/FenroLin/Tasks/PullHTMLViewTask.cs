@@ -22,26 +22,26 @@ namespace FenroLin.Tasks
         {
             try
             {
-                // The caller must pass SelfServeData. If it is missing, obj is null and obj.SSId
+                // The caller must pass SelfServeData. If it is missing, selfServe is null and selfServe.SSId
                 // throws into the catch.
                 extras.TryGetValue("SelfServeData", out object objSSVal);
                 extras.TryGetValue("isRefresh", out object isRefreshObj);
-                SQLiteTables.SelfServe obj = (SQLiteTables.SelfServe)objSSVal;
+                SQLiteTables.SelfServe selfServe = (SQLiteTables.SelfServe)objSSVal;
                 // isRefresh is parsed as an int, so only a value converting to "0" or a missing or
                 // unparsable value allows the cache. A boolean true becomes "True", fails to
                 // parse, and so also allows the cache.
-                int.TryParse(Convert.ToString(isRefreshObj), out int isRefreshBoolVal);
+                int.TryParse(Convert.ToString(isRefreshObj), out int isRefresh);
                 SelfServeModules local = new SelfServeModules();
 
                 string? localSSContent = "";
                 int IsServer = 0;
                 bool isModuleUpdated = false;
-                if (isRefreshBoolVal == 0)
+                if (isRefresh == 0)
                 {
-                    isModuleUpdated = local.IsSelfServeModuleContentUpdatedToday(obj.SSId);
+                    isModuleUpdated = local.IsSelfServeModuleContentUpdatedToday(selfServe.SSId);
                     if (isModuleUpdated == true)
                     {
-                        localSSContent = local.GetSelfServeModuleContent(obj.SSId);
+                        localSSContent = local.GetSelfServeModuleContent(selfServe.SSId);
                     }
                     // Cached content that is empty also forces a server fetch, so an empty cached
                     // page is never served.
@@ -71,8 +71,8 @@ namespace FenroLin.Tasks
                         Result = task.Result;
 
                         SelfServeModules saveModule = new SelfServeModules();
-                        saveModule.SSId = obj.SSId;
-                        saveModule.ModuleName = obj.SSName;
+                        saveModule.SSId = selfServe.SSId;
+                        saveModule.ModuleName = selfServe.SSName;
                         saveModule.ModuleContent = Result.Data;
                         saveModule.LastSyncDateTime = DateTime.Now;
 

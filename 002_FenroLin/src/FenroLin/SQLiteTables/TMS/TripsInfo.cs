@@ -50,8 +50,8 @@ namespace FenroLin.SQLiteTables.TMS
             lock (GetConnection)
             {
                 // Returns the number of rows changed, so 0 means no trip with that id.
-                int cancelStatus = GetConnection.Execute("update [TripsInfo] set IsFeedbackSubmitted = 1 where TripId =" + TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                return cancelStatus;
+                int rowsChanged = GetConnection.Execute("update [TripsInfo] set IsFeedbackSubmitted = 1 where TripId =" + TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                return rowsChanged;
             }
         }
         public void InsertTripsInfo(TripsInfo trip)

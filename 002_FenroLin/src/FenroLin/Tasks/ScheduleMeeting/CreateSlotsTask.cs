@@ -19,16 +19,16 @@ namespace FenroLin.Tasks.ScheduleMeeting
 
         protected override CustomTaskResult<List<ConnectAppointment>> ScheduleMeetingJob(EmployeeData input, Dictionary<string, object> extras)
         {
-            object obj = null;
-            extras.TryGetValue("selectedDateTime", out obj);
-            // Unboxing throws if "selectedDateTime" is absent, because TryGetValue leaves obj null
+            object selectedDateObj = null;
+            extras.TryGetValue("selectedDateTime", out selectedDateObj);
+            // Unboxing throws if "selectedDateTime" is absent, because TryGetValue leaves selectedDateObj null
             // and a null cannot be cast to DateTime.
-            DateTime SelectedDateTime = (DateTime)obj;
-            object obj2 = null;
-            extras.TryGetValue("selectectdRoom", out obj2);
+            DateTime SelectedDateTime = (DateTime)selectedDateObj;
+            object selectedRoomObj = null;
+            extras.TryGetValue("selectectdRoom", out selectedRoomObj);
             // The extras key is spelled "selectectdRoom"; callers must use exactly that spelling
             // or SelectedRoom is null and the room lookup below throws.
-            MeetingRooms SelectedRoom = (MeetingRooms)obj2;
+            MeetingRooms SelectedRoom = (MeetingRooms)selectedRoomObj;
             ExchnageManagedWebServices exWS = new ExchnageManagedWebServices();
             var currentUserInfo = EmployeeData.GetInstance();
             // The window covers the whole selected day, from StartOfDay to EndOfDay, so events
@@ -203,95 +203,95 @@ namespace FenroLin.Tasks.ScheduleMeeting
                 // Each event adds 5 to the slot's counter when it comes from the room and 10 when
                 // it is the user's own. The counter is tested as 10 or 15, meaning an own event
                 // possibly alongside one room event.
-                foreach (var a2 in slotInfo)
+                foreach (var appointment in slotInfo)
                 {
                     // Three overlap cases are checked: the event starts strictly inside the slot,
                     // the event lies within the slot, or the event covers the slot's start. They
                     // are exclusive per event, so each event counts at most once per slot.
-                    if (a2.StartTime.Ticks > firstHalf.StartTime.Ticks && a2.StartTime.Ticks < firstHalf.EndTime.Ticks)
+                    if (appointment.StartTime.Ticks > firstHalf.StartTime.Ticks && appointment.StartTime.Ticks < firstHalf.EndTime.Ticks)
                     {
-                        if (!a2.isMyCalander)
+                        if (!appointment.isMyCalander)
                         {
                             c1 = c1 + 5;
                             // A room event carries its own isAvailable value into the slot, and
                             // the last matching room event wins.
-                            firstHalf.isAvailable = a2.isAvailable;
+                            firstHalf.isAvailable = appointment.isAvailable;
                         }
 
-                        if (a2.isMyCalander)
+                        if (appointment.isMyCalander)
                         {
                             c1 = c1 + 10;
-                            firstHalf.Subject = a2.Subject;
+                            firstHalf.Subject = appointment.Subject;
                         }
                     }
-                    else if (a2.StartTime.Ticks >= firstHalf.StartTime.Ticks && a2.EndTime.Ticks <= firstHalf.EndTime.Ticks)
+                    else if (appointment.StartTime.Ticks >= firstHalf.StartTime.Ticks && appointment.EndTime.Ticks <= firstHalf.EndTime.Ticks)
                     {
-                        if (!a2.isMyCalander)
+                        if (!appointment.isMyCalander)
                         {
                             c1 = c1 + 5;
-                            firstHalf.isAvailable = a2.isAvailable;
+                            firstHalf.isAvailable = appointment.isAvailable;
                         }
 
-                        if (a2.isMyCalander)
+                        if (appointment.isMyCalander)
                         {
                             c1 = c1 + 10;
-                            firstHalf.Subject = a2.Subject;
+                            firstHalf.Subject = appointment.Subject;
                         }
                     }
-                    else if (a2.EndTime.Ticks > firstHalf.StartTime.Ticks && firstHalf.StartTime.Ticks >= a2.StartTime.Ticks)
+                    else if (appointment.EndTime.Ticks > firstHalf.StartTime.Ticks && firstHalf.StartTime.Ticks >= appointment.StartTime.Ticks)
                     {
-                        if (!a2.isMyCalander)
+                        if (!appointment.isMyCalander)
                         {
                             c1 = c1 + 5;
-                            firstHalf.isAvailable = a2.isAvailable;
+                            firstHalf.isAvailable = appointment.isAvailable;
                         }
 
-                        if (a2.isMyCalander)
+                        if (appointment.isMyCalander)
                         {
                             c1 = c1 + 10;
-                            firstHalf.Subject = a2.Subject;
+                            firstHalf.Subject = appointment.Subject;
                         }
                     }
-                    if (a2.StartTime.Ticks > secondHalf.StartTime.Ticks && a2.StartTime.Ticks < secondHalf.EndTime.Ticks)
+                    if (appointment.StartTime.Ticks > secondHalf.StartTime.Ticks && appointment.StartTime.Ticks < secondHalf.EndTime.Ticks)
                     {
-                        if (!a2.isMyCalander)
+                        if (!appointment.isMyCalander)
                         {
                             c2 = c2 + 5;
-                            secondHalf.isAvailable = a2.isAvailable;
+                            secondHalf.isAvailable = appointment.isAvailable;
                         }
 
-                        if (a2.isMyCalander)
+                        if (appointment.isMyCalander)
                         {
                             c2 = c2 + 10;
-                            secondHalf.Subject = a2.Subject;
+                            secondHalf.Subject = appointment.Subject;
                         }
                     }
-                    else if (a2.StartTime.Ticks >= secondHalf.StartTime.Ticks && a2.EndTime.Ticks <= secondHalf.EndTime.Ticks)
+                    else if (appointment.StartTime.Ticks >= secondHalf.StartTime.Ticks && appointment.EndTime.Ticks <= secondHalf.EndTime.Ticks)
                     {
-                        if (!a2.isMyCalander)
+                        if (!appointment.isMyCalander)
                         {
                             c2 = c2 + 5;
-                            secondHalf.isAvailable = a2.isAvailable;
+                            secondHalf.isAvailable = appointment.isAvailable;
                         }
 
-                        if (a2.isMyCalander)
+                        if (appointment.isMyCalander)
                         {
                             c2 = c2 + 10;
-                            secondHalf.Subject = a2.Subject;
+                            secondHalf.Subject = appointment.Subject;
                         }
                     }
-                    else if (a2.EndTime.Ticks > secondHalf.StartTime.Ticks && secondHalf.StartTime.Ticks >= a2.StartTime.Ticks)
+                    else if (appointment.EndTime.Ticks > secondHalf.StartTime.Ticks && secondHalf.StartTime.Ticks >= appointment.StartTime.Ticks)
                     {
-                        if (!a2.isMyCalander)
+                        if (!appointment.isMyCalander)
                         {
                             c2 = c2 + 5;
-                            secondHalf.isAvailable = a2.isAvailable;
+                            secondHalf.isAvailable = appointment.isAvailable;
                         }
 
-                        if (a2.isMyCalander)
+                        if (appointment.isMyCalander)
                         {
                             c2 = c2 + 10;
-                            secondHalf.Subject = a2.Subject;
+                            secondHalf.Subject = appointment.Subject;
                         }
                     }
 

@@ -98,8 +98,8 @@ namespace FenroLin.Tasks.ScheduleMeeting
 					HttpResponseMessage response = httpClient.SendAsync(mailRequest).Result;
 					string responseJson = response.Content.ReadAsStringAsync().Result;
 					// If the body has no "value", this returns null instead of the empty list.
-					FetchMeetingRoomsResponse test  = JsonConvert.DeserializeObject<FetchMeetingRoomsResponse>(responseJson);
-                    return test.value;
+					FetchMeetingRoomsResponse roomsResponse  = JsonConvert.DeserializeObject<FetchMeetingRoomsResponse>(responseJson);
+                    return roomsResponse.value;
 				}
 			}
 			catch (Exception ex)

@@ -34,12 +34,12 @@ namespace FenroLin.Tasks.ScheduleMeeting
 
                 DateTime EndTime = DateTime.Parse(EndDate.ToString());
 
-                object obj1 = null;
-                extras.TryGetValue("Scope", out obj1);
+                object scopeObj = null;
+                extras.TryGetValue("Scope", out scopeObj);
 
-                // A missing "Scope" key makes obj1 null, and the resulting exception ends up in
+                // A missing "Scope" key makes scopeObj null, and the resulting exception ends up in
                 // the catch block without any booking being attempted.
-                var Scope = obj1.ToString();
+                var Scope = scopeObj.ToString();
 
 
                 ExchnageManagedWebServices exWS = new ExchnageManagedWebServices();

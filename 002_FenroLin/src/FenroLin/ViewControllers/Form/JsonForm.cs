@@ -626,7 +626,7 @@ namespace FenroLin.ViewControllers.Form
 
 
                                 case "NotNullOrSpace":
-                                    var viewIsnotNullOrSpace = new FenroLin.ViewControllers.Form.FormValidations.NotNullOrSpaceValidation(item.Value, validation);
+                                    var notNullOrSpaceValidation = new FenroLin.ViewControllers.Form.FormValidations.NotNullOrSpaceValidation(item.Value, validation);
                                     // The ternary binds looser than &&. The condition-list path
                                     // runs only when the whole && chain holds and
                                     // requiredConditions is non-empty. Any other combination
@@ -637,7 +637,7 @@ namespace FenroLin.ViewControllers.Form
                                         {
                                             if (validation.isConditionValid(requiedConditionsOfValidationType, views, item.Value))
                                             {
-                                                validationResult = new Tuple<bool, Validation, string>(viewIsnotNullOrSpace.isValid(), validation, viewIsnotNullOrSpace.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(notNullOrSpaceValidation.isValid(), validation, notNullOrSpaceValidation.aletMessage);
                                                 break;
                                             }
                                             else
@@ -645,14 +645,14 @@ namespace FenroLin.ViewControllers.Form
                                                 // Only the first required condition is ever checked,
                                                 // because both branches break. A first condition
                                                 // that does not hold counts as a failure.
-                                                validationResult = new Tuple<bool, Validation, string>(false, validation, viewIsnotNullOrSpace.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(false, validation, notNullOrSpaceValidation.aletMessage);
                                                 break;
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        validationResult = new Tuple<bool, Validation, string>(viewIsnotNullOrSpace.isValid(), validation, viewIsnotNullOrSpace.aletMessage);
+                                        validationResult = new Tuple<bool, Validation, string>(notNullOrSpaceValidation.isValid(), validation, notNullOrSpaceValidation.aletMessage);
                                     }
                                     if (validationResult.Item1 == true)
                                         continue;
@@ -661,7 +661,7 @@ namespace FenroLin.ViewControllers.Form
 
 
                                 case "Mandatory":
-                                    var viewIsNotNull = new FenroLin.ViewControllers.Form.FormValidations.MandatoryValidation(item.Value, validation);
+                                    var mandatoryValidation = new FenroLin.ViewControllers.Form.FormValidations.MandatoryValidation(item.Value, validation);
                                     // Unlike the other types, the condition path here runs
                                     // whenever the field is not exempted and requiredConditions is
                                     // non-empty. It fails only if no condition holds.
@@ -671,12 +671,12 @@ namespace FenroLin.ViewControllers.Form
                                         {
                                             if (validation.isConditionValid(requiedConditionsOfValidationType, views, item.Value))
                                             {
-                                                validationResult = new Tuple<bool, Validation, string>(viewIsNotNull.isValid(), validation, viewIsNotNull.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(mandatoryValidation.isValid(), validation, mandatoryValidation.aletMessage);
                                                 break;
                                             }
                                             else
                                             {
-                                                validationResult = new Tuple<bool, Validation, string>(false, validation, viewIsNotNull.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(false, validation, mandatoryValidation.aletMessage);
                                             }
                                         }
                                     }
@@ -684,7 +684,7 @@ namespace FenroLin.ViewControllers.Form
                                     {
                                         // When the not-required condition holds, the field passes
                                         // even if empty.
-                                        validationResult = new Tuple<bool, Validation, string>(((bool)(validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false)) || viewIsNotNull.isValid(), validation, viewIsNotNull.aletMessage);
+                                        validationResult = new Tuple<bool, Validation, string>(((bool)(validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false)) || mandatoryValidation.isValid(), validation, mandatoryValidation.aletMessage);
                                     }
                                     if (validationResult.Item1 == true)
                                     {
@@ -704,26 +704,26 @@ namespace FenroLin.ViewControllers.Form
                                         break;
 
                                 case "Range":
-                                    var viewIsWithinRange = new FormValidations.RangeValidation(item.Value, validation);
+                                    var rangeValidation = new FormValidations.RangeValidation(item.Value, validation);
                                     if (validation.notRequiredCondition != null && !validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) && validation.requiredConditions != null ? validation.requiredConditions.Count > 0 : false)
                                     {
                                         foreach (var requiedConditionsOfValidationType in validation.requiredConditions)
                                         {
                                             if (validation.isConditionValid(requiedConditionsOfValidationType, views, item.Value))
                                             {
-                                                validationResult = new Tuple<bool, Validation, string>(viewIsWithinRange.isValid(), validation, viewIsWithinRange.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(rangeValidation.isValid(), validation, rangeValidation.aletMessage);
                                                 break;
                                             }
                                             else
                                             {
-                                                validationResult = new Tuple<bool, Validation, string>(false, validation, viewIsWithinRange.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(false, validation, rangeValidation.aletMessage);
                                                 break;
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        validationResult = new Tuple<bool, Validation, string>(viewIsWithinRange.isValid(), validation, viewIsWithinRange.aletMessage);
+                                        validationResult = new Tuple<bool, Validation, string>(rangeValidation.isValid(), validation, rangeValidation.aletMessage);
                                     }
                                     if (validationResult.Item1 == true)
                                         continue;
@@ -731,26 +731,26 @@ namespace FenroLin.ViewControllers.Form
                                         break;
 
                                 case "DateValidation":
-                                    var selectedDateIsValid = new DateValidation(item.Value, validation, views);
+                                    var dateValidation = new DateValidation(item.Value, validation, views);
                                     if (validation.notRequiredCondition != null && !validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) && validation.requiredConditions != null ? validation.requiredConditions.Count > 0 : false)
                                     {
                                         foreach (var requiedConditionsOfValidationType in validation.requiredConditions)
                                         {
                                             if (validation.isConditionValid(requiedConditionsOfValidationType, views, item.Value))
                                             {
-                                                validationResult = new Tuple<bool, Validation, string>(selectedDateIsValid.isValid(), validation, selectedDateIsValid.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(dateValidation.isValid(), validation, dateValidation.aletMessage);
                                                 break;
                                             }
                                             else
                                             {
-                                                validationResult = new Tuple<bool, Validation, string>(false, validation, selectedDateIsValid.aletMessage);
+                                                validationResult = new Tuple<bool, Validation, string>(false, validation, dateValidation.aletMessage);
                                                 break;
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        validationResult = new Tuple<bool, Validation, string>(selectedDateIsValid.isValid(), validation, selectedDateIsValid.aletMessage);
+                                        validationResult = new Tuple<bool, Validation, string>(dateValidation.isValid(), validation, dateValidation.aletMessage);
                                     }
                                     if (validationResult.Item1 == true)
                                         continue;

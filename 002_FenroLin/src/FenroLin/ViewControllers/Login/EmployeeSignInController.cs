@@ -628,12 +628,12 @@ namespace FenroLin.ViewControllers.Login
                     {
                         CustomAlert.ShowSimpleAlert(this, Constants.Text.OldLoginPromptd1 + empData.EmpNTId + Constants.Text.OldLoginPromptd2 + UserId.Trim() + Constants.Text.OldLoginPromptd3, () =>
                         {
-                            PostRequestData PushdomainsModel = new PostRequestData();
+                            PostRequestData unregisterInput = new PostRequestData();
                             // This reason text is sent to the server with the unregister request.
-                            PushdomainsModel.UnRegisteredReason = "Device logged with different user id";
+                            unregisterInput.UnRegisteredReason = "Device logged with different user id";
                             UnregisterTask task = new UnregisterTask();
                             task.StatusListener += UnRegisterUser_StatusListener;
-                            task.ExecuteinThreadPool(PushdomainsModel, null);
+                            task.ExecuteinThreadPool(unregisterInput, null);
                         });
                         EnableRegisterButton();
                         return;

@@ -40,7 +40,7 @@ namespace MimeRo.Droid.Activities.Form
         public event JsonForm.RefreshDependentChildsEventArgs RefreshDecendentChilds;
         private void UpdateDecendentChilds()
         {
-            DecendentChilds item = asociatedRow.decendentChildsLayoutOrder?.Find(ccb => ccb.selectedDataKey.Equals(SelectedKey));
+            DecendentChilds item = asociatedRow.decendentChildsLayoutOrder?.Find(child => child.selectedDataKey.Equals(SelectedKey));
             if (item != null)
             {
                 UpdateDecendentsChildsLayoutOrder?.Invoke(this, item.layoutOrder);

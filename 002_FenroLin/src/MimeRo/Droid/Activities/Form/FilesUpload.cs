@@ -461,7 +461,7 @@ namespace MimeRo.Droid.Activities.Form
         private void UpdateDecendentChilds()
         {
             // Finds the dependent child whose key matches the current joined file names.
-            DecendentChilds decendentChild = asociatedRow.decendentChildsLayoutOrder?.Find(ccd);
+            DecendentChilds decendentChild = asociatedRow.decendentChildsLayoutOrder?.Find(MatchesSelectedKey);
             if (decendentChild != null)
             {
 
@@ -469,7 +469,7 @@ namespace MimeRo.Droid.Activities.Form
                 RefreshDecendentChilds?.Invoke(this, decendentChild.layoutOrder);
             }
         }
-        bool ccd(DecendentChilds x) => x.selectedDataKey.Equals(SelectedKey);
+        bool MatchesSelectedKey(DecendentChilds x) => x.selectedDataKey.Equals(SelectedKey);
     }
     public class ColorAdapter : BaseAdapter<SelectedFile>
     {

@@ -50,19 +50,19 @@ namespace MimeRo.Droid.Activities.Gallery
             switch (position)
             {
                 case 0:
-                    var fragobj = new GalleryTabView();
-                    fragobj.TabIndex = 0;
+                    var firstTab = new GalleryTabView();
+                    firstTab.TabIndex = 0;
                     // Albums holds a JSON array of AlbumInfo, deserialized anew each time the
                     // pager creates the fragment.
-                    fragobj.albums = JsonConvert.DeserializeObject<List<AlbumInfo>>(tabDetails.ElementAt(0).Albums);
-                    return fragobj;
+                    firstTab.albums = JsonConvert.DeserializeObject<List<AlbumInfo>>(tabDetails.ElementAt(0).Albums);
+                    return firstTab;
                     
                 case 1:
-                    var fragobj1 = new GalleryTabView();
-                    fragobj1.TabIndex = 1;
-                    fragobj1.albums = JsonConvert.DeserializeObject<List<AlbumInfo>>(tabDetails.ElementAt(1).Albums);
+                    var secondTab = new GalleryTabView();
+                    secondTab.TabIndex = 1;
+                    secondTab.albums = JsonConvert.DeserializeObject<List<AlbumInfo>>(tabDetails.ElementAt(1).Albums);
                
-                     return fragobj1;
+                     return secondTab;
             }
             return null;
         }
