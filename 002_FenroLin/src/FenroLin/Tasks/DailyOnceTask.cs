@@ -35,7 +35,7 @@ namespace FenroLin.Tasks
                 IList<ITaskExecutionValid> dependenTasksList = new List<ITaskExecutionValid>();
                 var empData = EmployeeData.GetInstance();
 
-                if (empData.IsEmployee == 0)
+                if (empData.IsEmployee == (int)MimeRo.Models.IsEmployee.NonEmployee)
                 {
                     var _nonEmployeeValidatePasswordUserTask = new NonEmployeeValidatePasswordUserTask();
                     FenroLin.Models.NonEmployeeLoginInputEncrypted obj = new FenroLin.Models.NonEmployeeLoginInputEncrypted();

@@ -64,9 +64,9 @@ namespace FenroLin.Tasks
                 input.IsEmployee = EmployeeData.GetInstance().IsEmployee;
                 // Non-employees with ADStatus 1 are submitted under NonEmpId. int.Parse throws if
                 // NonEmpId is not numeric, and the catch below then reports Exception.
-                if (EmployeeData.GetInstance().IsEmployee == 0 && EmployeeData.GetInstance().ADStatus == 1)
+                if (EmployeeData.GetInstance().IsEmployee == (int)MimeRo.Models.IsEmployee.NonEmployee && EmployeeData.GetInstance().ADStatus == 1)
                 {
-                    input.IsEmployee = 0;
+                    input.IsEmployee = (int)MimeRo.Models.IsEmployee.NonEmployee;
                     input.FenroLinId = int.Parse(EmployeeData.GetInstance().NonEmpId);
                 }
                 UserActionResponse userActionResponse = new UserActionResponse();

@@ -31,9 +31,9 @@ namespace FenroLin.Tasks
                 input.NTPwd = employeeData.EmpPwd;
                 input.EmailId = employeeData.EmpEmailId;
                 input.IsEmployee = employeeData.IsEmployee;
-                if (employeeData.IsEmployee == 0 && employeeData.ADStatus == 1)
+                if (employeeData.IsEmployee == (int)MimeRo.Models.IsEmployee.NonEmployee && employeeData.ADStatus == 1)
                 {
-                    input.IsEmployee = 0;
+                    input.IsEmployee = (int)MimeRo.Models.IsEmployee.NonEmployee;
                     input.FenroLinId = int.Parse(employeeData.NonEmpId);
                 }
                 var task = new HttpClientRequestTask<UserActionedInfo, UserActionResponse>(this, Constants.URLS.CloudURI, Constants.URLS.PostUserActionedInfoURI);
@@ -45,7 +45,7 @@ namespace FenroLin.Tasks
                         NotificationsInfo notificationsInfo = new NotificationsInfo();
                         notificationsInfo = notificationsInfo.GetAllDetailsOfNS<NotificationsInfo>(input.NRIUMDeviceMappingId);
                         NotificationsArchiveInfo notificationsArchiveInfo = notificationsInfo.ConvertToNotificationsArchiveInfo();
-                        notificationsArchiveInfo.IsAcknowledged = 0;
+                        notificationsArchiveInfo.IsAcknowledged = (int)IsAcknowledged.PendingAcknowledged;
                         notificationsArchiveInfo.IsRead = 1;
                         notificationsArchiveInfo.IsWebArchival = 3;
                         notificationsArchiveInfo.SaveNotificationsArchiveInfo(notificationsArchiveInfo);

@@ -83,14 +83,14 @@ namespace FenroLin.Tasks
                         {
                             // 1 marks the ids read and 0 marks them unread, the same flag values
                             // used when collecting pending acknowledgements.
-                            notificationArchiveInfo.ReadOrUnreadNS(syncNotificationsListsData.readNotificationsIdsList, 1);
+                            notificationArchiveInfo.ReadOrUnreadNS(syncNotificationsListsData.readNotificationsIdsList, (int)NotificationReadState.Read);
                             isNotificationsSynced = true;
                             NotificationsListView.GetNotifications().UpdateCollectionWith(new NotificationChange(0, 0, NotificationCategory.NotificationsArchiveInfo, NSActions.Read), syncNotificationsListsData.readNotificationsIdsList);
                         }
 
                         if (syncNotificationsListsData.unReadNotificationsIdsList != null && syncNotificationsListsData.unReadNotificationsIdsList.Count > 0)
                         {
-                            notificationArchiveInfo.ReadOrUnreadNS(syncNotificationsListsData.unReadNotificationsIdsList, 0);
+                            notificationArchiveInfo.ReadOrUnreadNS(syncNotificationsListsData.unReadNotificationsIdsList, (int)NotificationReadState.UnRead);
                             isNotificationsSynced = true;
                             NotificationsListView.GetNotifications().UpdateCollectionWith(new NotificationChange(0, 0, NotificationCategory.NotificationsArchiveInfo, NSActions.UnRead), syncNotificationsListsData.unReadNotificationsIdsList);
                         }

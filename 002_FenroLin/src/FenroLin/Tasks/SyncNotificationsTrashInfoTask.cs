@@ -102,13 +102,13 @@ namespace FenroLin.Tasks
                         // unread.
                         if (syncNotificationsListsData.readNotificationsIdsList != null && syncNotificationsListsData.readNotificationsIdsList.Count > 0)
                         {
-                            notificationTrashInfo.ReadOrUnreadNS(syncNotificationsListsData.readNotificationsIdsList, 1);
+                            notificationTrashInfo.ReadOrUnreadNS(syncNotificationsListsData.readNotificationsIdsList, (int)NotificationReadState.Read);
                             isNotificationsSynced = true;
                             NotificationsListView.GetNotifications().UpdateCollectionWith(new NotificationChange(0, 0, NotificationCategory.NotificationsTrashInfo, NSActions.Read), syncNotificationsListsData.readNotificationsIdsList);
                         }
                         if (syncNotificationsListsData.unReadNotificationsIdsList != null && syncNotificationsListsData.unReadNotificationsIdsList.Count > 0)
                         {
-                            notificationTrashInfo.ReadOrUnreadNS(syncNotificationsListsData.unReadNotificationsIdsList, 0);
+                            notificationTrashInfo.ReadOrUnreadNS(syncNotificationsListsData.unReadNotificationsIdsList, (int)NotificationReadState.UnRead);
                             isNotificationsSynced = true;
                             // This UI update is tagged with the acknowledgement category, unlike
                             // the read update above, which uses the trash category.

@@ -61,9 +61,9 @@ namespace FenroLin.Tasks.MYQR
                 input.EmpLocalGeoId = employeeDetails.EmpLocalGeoId;input.IsEmployee = employeeDetails.IsEmployee;
                 // For a non-employee with ADStatus 1, the non-employee id is sent in place of
                 // FenroLinId; Parse throws if that id is not an integer.
-                if (employeeDetails.IsEmployee == 0 && employeeDetails.ADStatus == 1)
+                if (employeeDetails.IsEmployee == (int)MimeRo.Models.IsEmployee.NonEmployee && employeeDetails.ADStatus == 1)
                 {
-                    input.IsEmployee = 0;
+                    input.IsEmployee = (int)MimeRo.Models.IsEmployee.NonEmployee;
                     input.FenroLinId = Int32.Parse(employeeDetails.NonEmpId);;
                 }
                 // The task is created with a null parent, unlike the asset tasks, which pass this.

@@ -36,9 +36,9 @@ namespace FenroLin.Tasks.NewsEvents
                 // A non-employee with ADStatus 1 is sent with the id parsed from NonEmpId in place
                 // of FenroLinId. int.Parse throws if NonEmpId is null or not numeric; the
                 // catch below then logs it and observers get no status.
-                if (employeeData.IsEmployee == 0 && employeeData.ADStatus == 1)
+                if (employeeData.IsEmployee == (int)MimeRo.Models.IsEmployee.NonEmployee && employeeData.ADStatus == 1)
                 {
-                    input.IsEmployee = 0;
+                    input.IsEmployee = (int)MimeRo.Models.IsEmployee.NonEmployee;
                     input.FenroLinId = int.Parse(employeeData.NonEmpId);
                 }
 

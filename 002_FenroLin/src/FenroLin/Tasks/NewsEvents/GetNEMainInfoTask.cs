@@ -43,9 +43,9 @@ namespace FenroLin.Tasks.NewsEvents
                 input.IsEmployee = employeeDetails.IsEmployee;
                 // For a non-employee with ADStatus 1, the non-employee id replaces FenroLinId;
                 // Parse throws if that id is not an integer.
-                if (employeeDetails.IsEmployee == 0 && employeeDetails.ADStatus == 1)
+                if (employeeDetails.IsEmployee == (int)MimeRo.Models.IsEmployee.NonEmployee && employeeDetails.ADStatus == 1)
                 {
-                    input.IsEmployee = 0;
+                    input.IsEmployee = (int)MimeRo.Models.IsEmployee.NonEmployee;
                     input.FenroLinId = Int32.Parse(employeeDetails.NonEmpId);;
                 }
 

@@ -24,9 +24,9 @@ namespace FenroLin.Tasks.SelfServe
                 input.IsEmployee = EmployeeData.GetInstance().IsEmployee;
                 // A non-employee with ADStatus 1 is sent with the NonEmpId value; int.Parse throws
                 // on a null or non-numeric NonEmpId.
-                if (EmployeeData.GetInstance().IsEmployee == 0 && EmployeeData.GetInstance().ADStatus == 1)
+                if (EmployeeData.GetInstance().IsEmployee == (int)MimeRo.Models.IsEmployee.NonEmployee && EmployeeData.GetInstance().ADStatus == 1)
                 {
-                    input.IsEmployee = 0;
+                    input.IsEmployee = (int)MimeRo.Models.IsEmployee.NonEmployee;
                     input.FenroLinId = int.Parse(EmployeeData.GetInstance().NonEmpId);
                 }
 

@@ -60,7 +60,7 @@ namespace FenroLin.ViewControllers.Notifications
             ns = table.GetAllDetailsOfNS<NotificationsInfo>(id);
             if (ns == null)
                 return;
-            table.ReadOrUnreadNS(new List<int> { id }, 1);
+            table.ReadOrUnreadNS(new List<int> { id }, (int)NotificationReadState.Read);
             FindViewById<TextView>(Resource.Id.nsSubject).Text = ns.NotificationSubject;
             if (string.IsNullOrEmpty(ns.NotificationContent))
                 DownloadContent();
