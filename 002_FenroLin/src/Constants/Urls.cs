@@ -173,7 +173,7 @@ public static readonly string DigiShelfBaseUrl = "FluHa4cxisdb7x4dRQWclGmQiV9LKm
 
 
 
-        //EC SB26 Web
+        //EC Web
         public static readonly string JiraMicrositesURI = "https://servicedesk.example/rest/servicedeskapi/servicedesk/21/requesttype/743/field";
 
         public static readonly string GetJIRADashBoard = "QQhO5Xv9AM4+KnjUpSswO0Metm/u9eLsN0O9AE3qmibOOtKS/uVjxW9aGjMpGhW2lILSsGpYGokPIxJiwcNhhQ==";
@@ -190,7 +190,7 @@ public static readonly string DigiShelfBaseUrl = "FluHa4cxisdb7x4dRQWclGmQiV9LKm
         public static readonly string GetSubJIRACategoriesURI = "HZEU4HrRuGmnVULns/5YwGBEzjg/qgixz5+atm8OsZYro1sLRrma4H6mdouuxSB+e3TzbqKDuntg1p54Yc2qrJUmYm4SRggndjkGnncHDD+9ekEUQiQFbhYuUJj0D+JUTvtTff8E2Hlci28SiOCUC7SFL/OkuFiG0iWX";
 
         /// <summary>
-        /// NE SB27 
+        /// NE
         /// </summary>
         public static readonly string AddNEUserLike = "gV2LwEdkMTAIWV0Dz7su66FH/nqhiQFfN5PIclWoQsVumpNZ2U3rJQWe7OgLk/oCgIjHEPBoS+wVW/NITg==";
         public static readonly string AddNEUserRating = "RtVvqIKysveYcUSNthW75gW0X6NJMl3p1ePjksqC66zvCRZKLw86HlWaerGXsjZmoiEzae6t/yB8Q2JEPgvV";
@@ -219,7 +219,7 @@ public static readonly string DigiShelfBaseUrl = "FluHa4cxisdb7x4dRQWclGmQiV9LKm
         public static readonly string PostAFBFeedbackController = "OA0jl6cKj0eeJ2sTPYVXYnkMOWuOHKhEP9N0qg28BhbObqD6BOxTTb1Y2sYtuzd7WUPhpthNIeUK/k1JLGat";
 
         /// <summary>
-        /// Get TimeTypes in Zest - SB27
+        /// Get TimeTypes in Zest
         /// </summary>
         public static readonly string GetZestUserTimeTypes = "DqM0r7FPRjcKDDclofRFitQzv1a9M5DwbCtYmed11vm0rT1D4tLHMcin8RVrat2wd/mD55/m7IFzj+tby0SbR+wqf6k=";
 
@@ -280,13 +280,13 @@ public static readonly string DigiShelfBaseUrl = "FluHa4cxisdb7x4dRQWclGmQiV9LKm
         public static readonly string CafeFallManageCount = "Vyhs+iif18vcsNUWosKB4GGepMOBWqYwiZhjhyH9e85aME4Bjhp2flZcx/bn3YuWDkWTgtm2wJa2OniboitnKqcMUw==";
         public static readonly string MyConnectUserSearch = "0gPC0IqHKjisQxBoVaH+zHjTdwiikGWC+R11hPN2StvjHJldMgn4ICiURTweznTzbbrxPCVlqTxc4hgP0OJZufnBKQ==";
 
-        /*SB32- Asset API*/
+        /* Asset API*/
         public static readonly string AssetsGetMyAssetsByConnectId = "jGrmF5kEuKXolxci89iwruydf2m7sP2Psjli7nbfX8fupdK1njhi9XUu3llRyNCBo0mK3g/1ilYFUa/RQzGuHJBfD1/t6RyKETIVjg==";
         public static readonly string AssetsReadAssetDetailsByAssetId = "XlyOymmfvD3Cx4o/dslSnGTTT55nzC9Nyh+dl3klCm/EOP+55h5HNdTc6+NLIlwqF9/8qY+3hJBCvqwlk5ppnCZsOl0R18R5i05DBSAP5Q==";
         public static readonly string AssetsGetAssetDetailsUserView = " l8gAmY535OTkjFpbUfFNPmwEsi4bI5SRhccrtGaauzeNWA7dE4AKidqaYY9DLDA47YYbKR2rc0tdhQeNTYzQZtkNscrtVXwnA5/RFek=";
         public static readonly string AssetsSearch = "S9WJmGoj5yKBCCINGxmVBkHo84Mr9ZiLZHoFnPmVsN6+w5m5LnQhLpdccPer5x3//aC8TreP0IGnzFM0";
 
-        /*SB33- Manage Asset API's Starts Here */
+        /* Manage Asset API's Starts Here */
         public static readonly string AssetsManageGetMasterDropdowns = "4BOgz2wc7XxImSc08PkiDCvZrk2yyQaxi9Ua7jMTD2Ki/uGdBFjAwwKDPYpwNpjqJqQeuiLCuGJehwzbK5i+epgcaQN78U7E2qH6Ecwv";
         public static readonly string AssetsManageGetMakeByCatgId = "fGwe1lQ6ZrVRqbW0IltGNXUkPeobbPamzv4jGhUXtdO+5g9n6uubCxyxd4r6GlbL0TxjEVbQwSZMkfLqFWTXdMIpp2kA93AGAYmL";
         public static readonly string AssetsManageGetModelByCatgMake = "SHTpNRgO3XNPmLC/Wf1iGft2/Iiog+TVyNA8I49OvdEtoUmDc5Da20T8c6q/AO51cmLXS1NHSeXtYLgnKVOIfIOMah1XGCsxXM1O5pNG";
@@ -295,15 +295,15 @@ public static readonly string DigiShelfBaseUrl = "FluHa4cxisdb7x4dRQWclGmQiV9LKm
         public static readonly string AssetsAddManageAsset = "r0/h0CSWQGqwG/XB8fv69rcnm/qwjSWTkD7dSSQ+PAvvaqcAuWvtaQ7vl9bELdaRDdY5aqHTCK0y+ejNzE4JV9rmxIA=";
         public static readonly string AssetsGetAssetDataForEdit = "X0+U5BMWpKL+/xx43CADExa1rUCoVSfyeq7lJ7hDh7WLejrlNStyhdcx82vKG4x6oOLvtLlD0aH3gL6XNb02mziDiGkrrx2Z4g==";
         public static readonly string AssetsManageGetCostByModel = "FBeVQrtiVOoHSjFrHvDGezsHmRZyh/dxD/MC3LBWjQJGRkCp5KZduQNekvhc0pr81CDCc6dySBM1D+3mXUVecxwj7GOszdLLEiQ=";
-        /*SB33- Manage Asset API's Ends Here */
+        /* Manage Asset API's Ends Here */
 
         public static readonly string AssetsPostUserActioned = "U5lKhaY4SLRvJVUplo4W3Hhv3URr4BQS+mikwKWi4jOHyz1rDbFHmODoJiMdSBWvo2TLDoNVhhi+PEglLpQkVTE16DdlDg==";
 
-        /*SB34- Asset Report Issue API */
+        /* Asset Report Issue API */
         public static readonly string AssetsAddAssetUserReportedInfo = "1ewuS1g3VMAidl+UHm5oHmM8KHFwQtIjdPalbBoGDI4w0yf8X8/OWF4rFpaKZIqv69g1ZiM0ABtIi0RfbWWqdM+AMvaCGqf1GUoevLzC";
-        /*SB34- Asset Report Issue API */
+        /* Asset Report Issue API */
 
-        /*SB39/New Version user action info */
+        /*New Version user action info */
         public static readonly string GetForceOperationStatusOnly = "lSUiqLTqUe04wUO7n046bjP/xH5Mrq2nl9P2lC2gRhYtRPRiiGJF1aeN3haRW5jmRN91EVVhVlvx8HmzLL4Owfm+/DRpjkPlmIzX";
 
         /*v42.1 Social Messaging API */
