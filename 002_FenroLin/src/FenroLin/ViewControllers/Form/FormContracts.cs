@@ -27,11 +27,6 @@ namespace FenroLin.ViewControllers.Form
     }
 }
 
-namespace MimeRo.Droid.Activities.PDF { }
-namespace MimeRo.Forms.Managers { }
-namespace FenroLin.Droid.Resources { }
-namespace FenroLin.Droid.Controllers { }
-
 namespace MimeRo.Droid.Activities.Utility
 {
     /// <summary>
