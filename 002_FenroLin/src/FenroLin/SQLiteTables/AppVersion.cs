@@ -63,8 +63,7 @@ namespace FenroLin.SQLiteTables
                 List<AppVersion> appVersionLst = GetConnection.Query<AppVersion>("Select Value from [AppVersion]  where Key = ?", key);
                 if (appVersionLst.Count > 0)
                 {
-                    AppVersion appV = appVersionLst.First();
-                    return appV;
+                    return appVersionLst.First();
                 }
             }
             return null;

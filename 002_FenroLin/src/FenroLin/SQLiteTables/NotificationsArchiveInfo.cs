@@ -172,16 +172,14 @@ namespace FenroLin.SQLiteTables
                 if(otherNotificationsArchive.Count>0) BulkDeleteNotificationsFromTable(dataToConcatProprabe);
                 lock (GetConnection)
                 {
-                    int rowsChanged = GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
-                    return rowsChanged;
+                    return GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
                 }
             }
             else
             {
                 lock (GetConnection)
                 {
-                    int rowsChanged = GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
-                    return rowsChanged;
+                    return GetConnection.InsertOrReplace(aNotificationsArchiveInfo);
                 }
             }
 

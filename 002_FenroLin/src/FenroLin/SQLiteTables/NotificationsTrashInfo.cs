@@ -156,7 +156,7 @@ namespace FenroLin.SQLiteTables
             {
                 // This removes the row for good. It is the only statement here that deletes from
                 // the trash table.
-                var g = GetConnection.Query<NotificationsTrashInfo>
+                GetConnection.Query<NotificationsTrashInfo>
                 (
 
                     "Delete from [NotificationsTrashInfo] where NRIUMDeviceMappingId= '"
@@ -289,7 +289,7 @@ namespace FenroLin.SQLiteTables
                 // loop, so no other caller can interleave.
                 foreach (var item in acknowledgedNotificaitons)
                 {
-                    var g = GetConnection.Query<NotificationsInfo>
+                    GetConnection.Query<NotificationsInfo>
                     (
 
                         "Update [NotificationsTrashInfo] set IsOtherDeviceTrashAcknowledged = 3 where NRIUMDeviceMappingId= '"
@@ -350,7 +350,7 @@ namespace FenroLin.SQLiteTables
             // rows stored, count is 101, deleteCount is 1, and the single oldest row is flagged.
             if (count > AppSettings.MaxTrashNSCount)
             {
-                deleteCount = count - (int)AppSettings.MaxTrashNSCount;
+                deleteCount = count - AppSettings.MaxTrashNSCount;
 
                 lock (GetConnection)
                 {

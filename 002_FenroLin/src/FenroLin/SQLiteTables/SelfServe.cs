@@ -430,8 +430,7 @@ namespace FenroLin.SQLiteTables
             }
             if (list.Count > 0)
             {
-                SSDependencyControls ssd = list[0];
-                return ssd;
+                return list[0];
             }
             else
                 return null;
@@ -494,8 +493,7 @@ namespace FenroLin.SQLiteTables
             }
             if (list.Count > 0)
             {
-                SSDependencyControls ssd = list[0];
-                return ssd;
+                return list[0];
             }
             else
                 return null;

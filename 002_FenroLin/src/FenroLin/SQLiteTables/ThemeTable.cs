@@ -71,8 +71,7 @@ namespace FenroLin.SQLiteTables
                 List<ThemeTable> themeRows = GetConnection.Query<ThemeTable>("Select Value from [ThemeTable]  where Key = ?", key);
                 if (themeRows.Count > 0)
                 {
-                    ThemeTable theme = themeRows.First();
-                    return theme;
+                    return themeRows.First();
                 }
             }
             return null;

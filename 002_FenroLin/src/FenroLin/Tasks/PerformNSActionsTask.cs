@@ -39,7 +39,7 @@ namespace FenroLin.Tasks
                                 NotificationsInfo oDetails = mainTable.GetAllDetailsOfNS<NotificationsInfo>(intId);
                                 if (oDetails != null)
                                 {
-                                    NotificationsTrashInfo trashInfo = oDetails.ConvertToNotificationsTrashInfo() as NotificationsTrashInfo;
+                                    NotificationsTrashInfo trashInfo = oDetails.ConvertToNotificationsTrashInfo();
                                     trashInfo.IsAcknowledged = Convert.ToInt32(IsAcknowledged.PendingAcknowledged);
                                     trashInfo.SaveNotificationsTrashInfo(trashInfo);
                                     oDetails.DeleteNotification(true, intId);
@@ -97,7 +97,7 @@ namespace FenroLin.Tasks
                                 NotificationsAckInfo oDetails = ackTable.GetAllDetailsOfNS<NotificationsAckInfo>(intId);
                                 if (oDetails != null)
                                 {
-                                    NotificationsTrashInfo trashInfo = oDetails.ConvertToNotificationsTrashInfo() as NotificationsTrashInfo;
+                                    NotificationsTrashInfo trashInfo = oDetails.ConvertToNotificationsTrashInfo();
                                     trashInfo.IsAcknowledged = Convert.ToInt32(IsAcknowledged.PendingAcknowledged);
                                     trashInfo.SaveNotificationsTrashInfo(trashInfo);
                                     oDetails.DeleteNotification(true, intId);

@@ -25,7 +25,7 @@ namespace QRCodeScanner.Services
 
             // Forces TLS 1.2 process-wide before every request, affecting all other connections
             // too.
-            ServicePointManager.SecurityProtocol = (SecurityProtocolType)SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             var response = new ServiceResponseObject<T>();
             HttpClient httpClient = new HttpClient();
             httpClient.Timeout = TimeSpan.FromMinutes(1);

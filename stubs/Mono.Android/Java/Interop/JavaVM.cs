@@ -208,7 +208,7 @@ namespace Java.Interop
 		}
 
 		static object ToJni (object r, Type type)
-			=> type == typeof (void) ? null : type.IsValueType && type != typeof (IntPtr) ? r : (object) ToHandle (r);
+			=> type == typeof (void) ? null : type.IsValueType && type != typeof (IntPtr) ? r : ToHandle (r);
 
 		/// <summary>The Java-side object of a handle: the replacement if its class is replaced, else the managed object.</summary>
 		public static object JavaLevel (IntPtr handle) => (object) PeerRegistry.GetJava (handle) ?? PeerRegistry.Get (handle);

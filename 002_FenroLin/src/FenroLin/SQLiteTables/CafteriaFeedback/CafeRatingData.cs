@@ -68,7 +68,7 @@ namespace FenroLin.SQLiteTables.CafteriaFeedback
                     GetConnection.Execute("delete from CafeRatingData where CafeRatingId = ? and isAdmin = ? and CafeCounterId = ? and CafeFeedMasterId = ?", ce.CafeRatingId, isAdmin, ce.CafeCounterId, ce.CafeFeedMasterId);
                     ce.AutoId = GetConnection.ExecuteScalar<int>("select ifnull(max(AutoId), 0) + 1 from CafeRatingData");
                    
-                    var x = GetConnection.Insert(ce);
+                    GetConnection.Insert(ce);
 
                 }
             }

@@ -41,8 +41,7 @@ namespace FenroLin.SQLiteTables.TMS
             lock (GetConnection)
             {
                 // Returns the number of rows changed, so 0 means no trip with that id.
-                int cancelStatus = GetConnection.Execute("update [TripsInfo] set IsCancelled = 1 where TripId = " + TripId);
-                return cancelStatus;
+                return GetConnection.Execute("update [TripsInfo] set IsCancelled = 1 where TripId = " + TripId);
             }
         }
         public int UpdateTripFeedback(double TripId)
@@ -50,8 +49,7 @@ namespace FenroLin.SQLiteTables.TMS
             lock (GetConnection)
             {
                 // Returns the number of rows changed, so 0 means no trip with that id.
-                int rowsChanged = GetConnection.Execute("update [TripsInfo] set IsFeedbackSubmitted = 1 where TripId =" + TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                return rowsChanged;
+                return GetConnection.Execute("update [TripsInfo] set IsFeedbackSubmitted = 1 where TripId =" + TripId.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public void InsertTripsInfo(TripsInfo trip)
@@ -82,8 +80,7 @@ namespace FenroLin.SQLiteTables.TMS
         {
             lock (GetConnection)
             {
-                List<TripsInfo> tripInfo = GetConnection.Query<TripsInfo>("Select * From [TripsInfo] where TripId =" + TripId);
-                return tripInfo;
+                return GetConnection.Query<TripsInfo>("Select * From [TripsInfo] where TripId =" + TripId);
             }
         }
     }

@@ -98,8 +98,7 @@ namespace FenroLin.Tasks.ScheduleMeeting
 					HttpResponseMessage response = httpClient.SendAsync(mailRequest).Result;
 					string responseJson = response.Content.ReadAsStringAsync().Result;
 					// If the body has no "value", this returns null instead of the empty list.
-					FetchMeetingRoomsResponse roomsResponse  = JsonConvert.DeserializeObject<FetchMeetingRoomsResponse>(responseJson);
-                    return roomsResponse.value;
+					return JsonConvert.DeserializeObject<FetchMeetingRoomsResponse>(responseJson).value;
 				}
 			}
 			catch (Exception ex)

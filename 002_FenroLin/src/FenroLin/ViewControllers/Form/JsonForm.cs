@@ -372,7 +372,7 @@ namespace FenroLin.ViewControllers.Form
 
         private void JsonForm_WrongFileTypeSelected(string obj)
         {
-            ((global::Android.App.Activity)(ctx as MimeRo.Droid.Activities.CustomAppCompactActivity)).RunOnUiThread(() => {
+            (ctx as MimeRo.Droid.Activities.CustomAppCompactActivity).RunOnUiThread(() => {
             });
         }
 
@@ -556,7 +556,7 @@ namespace FenroLin.ViewControllers.Form
             int counter = this.views.Count;
             for (int index = 0; index < counter; index++)
             {
-                IFormView itemValue = this.views.ElementAt(index).Value as IFormView;
+                IFormView itemValue = this.views.ElementAt(index).Value;
 
                 if(itemValue is IFormVideoView)
                 {
@@ -665,7 +665,7 @@ namespace FenroLin.ViewControllers.Form
                                     // Unlike the other types, the condition path here runs
                                     // whenever the field is not exempted and requiredConditions is
                                     // non-empty. It fails only if no condition holds.
-                                    if (((bool)(validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false)) == false && validation.requiredConditions != null && validation.requiredConditions.Count > 0)
+                                    if ((validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false) == false && validation.requiredConditions != null && validation.requiredConditions.Count > 0)
                                     {
                                         foreach (var requiedConditionsOfValidationType in validation.requiredConditions)
                                         {
@@ -684,7 +684,7 @@ namespace FenroLin.ViewControllers.Form
                                     {
                                         // When the not-required condition holds, the field passes
                                         // even if empty.
-                                        validationResult = new Tuple<bool, Validation, string>(((bool)(validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false)) || mandatoryValidation.isValid(), validation, mandatoryValidation.aletMessage);
+                                        validationResult = new Tuple<bool, Validation, string>((validation.notRequiredCondition != null ? validation.isValidationNotRequired(validation.notRequiredCondition, views, item.Value) : false) || mandatoryValidation.isValid(), validation, mandatoryValidation.aletMessage);
                                     }
                                     if (validationResult.Item1 == true)
                                     {

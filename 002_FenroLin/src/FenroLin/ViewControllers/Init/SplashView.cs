@@ -534,8 +534,7 @@ namespace FenroLin.ViewControllers.Init
             {
                 // The callback delivers a plain Java object, so it is cast to
                 // PendingDynamicLinkData.
-                PendingDynamicLinkData data = result.JavaCast<PendingDynamicLinkData>();
-                Android.Net.Uri deepLink = null;
+                result.JavaCast<PendingDynamicLinkData>();
             }
         }
     }

@@ -83,7 +83,7 @@ namespace FenroLin.ViewControllers.NewsEvents
         /// </summary>
         private void showFeedbackDailog(UserFeedbackActiveIO feedbackDetails)
         {
-            ((Activity)ctx).RunOnUiThread(() =>
+            ctx.RunOnUiThread(() =>
             {
                 GenericFeedbackDailogController genericFeedbackDailogController = new GenericFeedbackDailogController(ctx);
                 genericFeedbackDailogController.ShowDailog(feedbackDetails);

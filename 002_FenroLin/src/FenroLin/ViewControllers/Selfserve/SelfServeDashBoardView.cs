@@ -156,7 +156,7 @@ namespace FenroLin.ViewControllers.Selfserve
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = inflater.Inflate(Resource.Layout.tab_kiosk, container, false);
-            loadingLayout = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.loading_layout);
+            loadingLayout = view.FindViewById<LinearLayout>(Resource.Id.loading_layout);
 
             return view;
         }
@@ -167,16 +167,16 @@ namespace FenroLin.ViewControllers.Selfserve
         /// </summary>
         private GridView SSDashBoardGridView()
         {
-            var inflator = ((Activity)Activity).LayoutInflater;
+            var inflator = Activity.LayoutInflater;
             var customView_header = inflator.Inflate(Resource.Layout.selfserve_dashboard_gridview, null, false);
             var grid = customView_header as GridView;
-            loadingLayout = (LinearLayout)grid.FindViewById<LinearLayout>(Resource.Id.loading_layout);
+            loadingLayout = grid.FindViewById<LinearLayout>(Resource.Id.loading_layout);
             return grid;
         }
 
         private void RefreshGridView()
         {
-            ((Activity)Activity).RunOnUiThread(() =>
+            Activity.RunOnUiThread(() =>
             {
                LoadSSList();
                adapter = new SelfserveDashboardAdapter(ssList);
@@ -186,7 +186,7 @@ namespace FenroLin.ViewControllers.Selfserve
 
         private void OpenInSystemBrowser(string url)
         {
-            ((Activity)homeActivityContext).RunOnUiThread(() =>
+            homeActivityContext.RunOnUiThread(() =>
             {
                 // A blank URL is ignored. If no app on the device can open the link, the error is
                 // logged and no alert is shown.
@@ -209,7 +209,7 @@ namespace FenroLin.ViewControllers.Selfserve
 
         private void ShowLoading(string msg = null)
         {
-            ((Activity)homeActivityContext).RunOnUiThread(() =>
+            homeActivityContext.RunOnUiThread(() =>
             {
                 // A loader is shown only when no message is passed; a non-null message currently
                 // shows nothing.
@@ -221,7 +221,7 @@ namespace FenroLin.ViewControllers.Selfserve
         }
         private void HideLoading()
         {
-            ((Activity)homeActivityContext).RunOnUiThread(() =>
+            homeActivityContext.RunOnUiThread(() =>
             {
                 // Gone also removes the loader from layout, while OnResume uses Invisible, which
                 // keeps the loader's space.
@@ -270,9 +270,8 @@ namespace FenroLin.ViewControllers.Selfserve
                         StartActivity(intent);
                         break;
                     case "NonAdherence":
-                        var nrAdherenceSS = serializedSs;
                         intent = new Intent(Context, typeof(FenroLin.NonAdherence.NonAdherenceDetailViewController));
-                        intent.PutExtra("SSModel", nrAdherenceSS);
+                        intent.PutExtra("SSModel", serializedSs);
                         StartActivity(intent);
                         break;
                     case "WhistleBlower":
@@ -472,7 +471,7 @@ namespace FenroLin.ViewControllers.Selfserve
             // Location updates stop before the form opens, so later updates do not keep touching
             // the cached point while the user is away from this screen.
             userLocation.StopListeningLocationChanges();
-            ((Activity)homeActivityContext).RunOnUiThread(() =>
+            homeActivityContext.RunOnUiThread(() =>
             {                
                 Intent intent = new Intent(Context, typeof(ShiftFormController));
                 StartActivity(intent);                
@@ -481,7 +480,7 @@ namespace FenroLin.ViewControllers.Selfserve
 
         private void ShowWFHNotEnabledAlert()
         {
-            ((Activity)homeActivityContext).RunOnUiThread(() => 
+            homeActivityContext.RunOnUiThread(() => 
             {
                 AlertDialog.Builder alert = new AlertDialog.Builder(homeActivityContext);
                 alert.SetMessage(Text.WFHNotEnabled);

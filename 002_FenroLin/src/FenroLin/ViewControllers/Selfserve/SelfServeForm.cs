@@ -111,7 +111,7 @@ namespace FenroLin.ViewControllers.Selfserve
                                     }
                                     else
                                     {
-                                        ((view.GetControl() as Android.Widget.Button) as Android.Widget.Button).Click += Handle_Click;
+                                        (view.GetControl() as Android.Widget.Button).Click += Handle_Click;
                                     }
                                 }
 
@@ -152,7 +152,7 @@ namespace FenroLin.ViewControllers.Selfserve
                                 // arrives.
                                 view.BindData();
                                 // Add control to row
-                                rowView.AddDFView((IDFView)view);
+                                rowView.AddDFView(view);
 
                                 // A separator is drawn once per control when the row asks for one,
                                 // so the same setting is applied repeatedly in rows with several
@@ -215,7 +215,7 @@ namespace FenroLin.ViewControllers.Selfserve
                         }
                     }
 
-                    ((Android.App.Activity)(this.Context as CustomAppCompactActivity)).RunOnUiThread(() =>
+                    (this.Context as CustomAppCompactActivity).RunOnUiThread(() =>
                     {
                         DFSpinner spinner = this.GetAbstractViewWhereControlNameIs("ConcernWith") as DFSpinner;
                         spinner.DefaultDisplayData = strData;
@@ -259,7 +259,7 @@ namespace FenroLin.ViewControllers.Selfserve
                             }
                         }
 
-                        ((Android.App.Activity)(this.Context as CustomAppCompactActivity)).RunOnUiThread(() =>
+                        (this.Context as CustomAppCompactActivity).RunOnUiThread(() =>
                         {
                             AbstractDFView spinner = arg1.GetValueOfKey<AbstractDFView>("spinner");
                             // "&amp;" is turned back into "&" in the display text only. The hidden
@@ -510,7 +510,7 @@ namespace FenroLin.ViewControllers.Selfserve
                     {
                         string msg = usr.ShowMessage;
                         MimeRo.Droid.Activities.CustomAlert.ShowSimpleAlert(base.Context, msg, () => {
-                            ((Android.App.Activity)(this.Context as CustomAppCompactActivity)).Finish();
+                            (this.Context as CustomAppCompactActivity).Finish();
                         });
                     }
                     else

@@ -212,7 +212,7 @@ namespace MimeRo.Droid.Activities.Form
 
                                     FileCollectionModelList.FileCollection[fileCoutId] = (modelCollection);
                                 }
-                                var count = (mainList as ListView).Count;
+                                var count = mainList.Count;
                                 setheight(count);
                             }
                         }
@@ -372,7 +372,7 @@ namespace MimeRo.Droid.Activities.Form
                 // falls back to "0-1".
                 var temp = (sliderRange ?? "0-1").ToString().Split('-');
                 step = Convert.ToInt32(temp[temp.Length - 1]);
-                maxfile = Convert.ToInt32(step);
+                maxfile = step;
 
 
                 object MaxFileSizeInMB = "";

@@ -165,7 +165,7 @@ namespace MimeRo.Droid.Activities.Form
                 {
                     var intent = new Intent(Intent.ActionView);
                     intent.SetData(Android.Net.Uri.Parse(asociatedRow.data.content.GetValueOrDefault("uri").ToString()));
-                    ((formRef.Context as AndroidX.AppCompat.App.AppCompatActivity) as Context).StartActivity(intent);
+                    (formRef.Context as AndroidX.AppCompat.App.AppCompatActivity).StartActivity(intent);
                 }
                 catch (Exception ex)
                 {
@@ -242,13 +242,13 @@ namespace MimeRo.Droid.Activities.Form
                             //Get the OTT and redirect to the browser
                             if (!string.IsNullOrWhiteSpace(arg1.Result.Data.RedirectURL))
                             {
-                                ((formRef.Context as AndroidX.AppCompat.App.AppCompatActivity) as Android.App.Activity).RunOnUiThread(() =>
+                                (formRef.Context as AndroidX.AppCompat.App.AppCompatActivity).RunOnUiThread(() =>
                                 {
                                     try
                                     {
                                         var intent = new Intent(Intent.ActionView);
                                         intent.SetData(Android.Net.Uri.Parse(arg1.Result.Data.RedirectURL));
-                                        ((formRef.Context as AndroidX.AppCompat.App.AppCompatActivity) as Context).StartActivity(intent);
+                                        (formRef.Context as AndroidX.AppCompat.App.AppCompatActivity).StartActivity(intent);
                                     }
                                     catch (Exception ex)
                                     {

@@ -52,7 +52,6 @@ namespace MimeRo.Droid.Activities.LatestDashboard
         /// </summary>
         public override void OnBindViewHolder(RecyclerView.ViewHolder viewHolder, int position)
         {
-            RecyclerHolder holder = viewHolder as RecyclerHolder;
             
             try
             {

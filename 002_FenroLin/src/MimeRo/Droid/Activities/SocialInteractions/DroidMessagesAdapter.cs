@@ -138,7 +138,6 @@ namespace MimeRo.Droid.Activities.SocialInteractions
         public void BindData(MessagesAdapter adapter, int pos)
         {
             SocialMessage item = adapter.GetItemAt(pos);
-            SocialMessage item1 = adapter.GetItemAt(pos - 1);
             name.Text = item.MsgBy;
             time.Text = item.Time;
             message.Text = item.SocialMsg;

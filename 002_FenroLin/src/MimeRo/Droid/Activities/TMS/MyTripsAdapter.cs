@@ -78,7 +78,7 @@ namespace MimeRo.Droid.Activities.TMS
             {
                 viewHolder = (ViewHolder)convertView.Tag;
             }
-            var item = (TripsInfo)data.ElementAt(position);
+            var item = data.ElementAt(position);
             DateTime dt;
             // For a "Login trip" the shown time is EndTime; every other label uses StartTime. The
             // match is exact and case-sensitive.
