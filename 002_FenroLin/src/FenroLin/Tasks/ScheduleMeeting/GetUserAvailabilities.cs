@@ -87,6 +87,7 @@ namespace FenroLin.Tasks.ScheduleMeeting
             catch (Exception ev)
             {
                 FenroLin.Exceptions.Debug.SendToServer(ev);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
             
         }

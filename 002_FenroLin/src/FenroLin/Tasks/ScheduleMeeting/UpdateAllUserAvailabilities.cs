@@ -83,6 +83,7 @@ namespace FenroLin.Tasks.ScheduleMeeting
             catch (Exception ev)
             {
                 FenroLin.Exceptions.Debug.SendToServer(ev);
+                NotifyTaskStatusToObserver(CustomTaskStatus.Exception);
             }
         }
     }
