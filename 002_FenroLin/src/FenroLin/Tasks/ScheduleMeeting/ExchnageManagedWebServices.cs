@@ -148,9 +148,9 @@ namespace FenroLin.Tasks.ScheduleMeeting
 			List<ConnectAppointment> appointments = new List<ConnectAppointment>();
 			try{
 
-				// The service uses UTC, which is why event times are converted to local time
-				// below.
-				ExchangeService service = new ExchangeService(ExchangeVersion.Exchange2016,TimeZoneInfo.Utc);
+				// The service uses the device's time zone, so the window is read as local time and
+				// the event times come back local.
+				ExchangeService service = new ExchangeService(ExchangeVersion.Exchange2016,TimeZoneInfo.Local);
 				service.Credentials = new WebCredentials(GetUserID(userid), ntpwd);
                 service.Url = new Uri(Constants.URLS.OutlookURL);  
 				List<AttendeeInfo> attendees = new List<AttendeeInfo>();
