@@ -51,6 +51,9 @@ namespace FenroLin.Tasks.ScheduleMeeting
                     {
                         if (timeWindow.StartTime.Date.CompareTo(a.StartTime.Date) >= 0 && timeWindow.StartTime.Date.CompareTo(a.EndTime.Date) <= 0)
                         {
+                            // The evening part falls on the selected day unless the event ends
+                            // that day, and the morning tail only if it began before that day.
+                            bool endsLater = timeWindow.StartTime.Date.CompareTo(a.EndTime.Date) < 0, beganBefore = timeWindow.StartTime.Date.CompareTo(a.StartTime.Date) > 0;
                             // The dates are rebuilt through culture-formatted strings, so
                             // Convert.ToDateTime must parse with the same culture that
                             // ToShortDateString wrote with.
@@ -72,24 +75,31 @@ namespace FenroLin.Tasks.ScheduleMeeting
                                 a.EndTime = Convert.ToDateTime(a.StartTime.ToShortDateString() + " " + "23:59:59");
                             }
 
-                            myAppointments.Add(a);
+                            if (endsLater)
+                                myAppointments.Add(a);
 
                             // A second entry represents the early-morning tail, from 00:00:01 to
-                            // the original end time, so that both ends of the overnight event
-                            // block slots.
-                            var appt = new ConnectAppointment();
-                            appt.StartTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "00:00:01");
-                            appt.EndTime = Convert.ToDateTime(a.StartTime.ToShortDateString() + " " + spanTime);
-                            appt.Subject = a.Subject;
-                            appt.isMyCalander = a.isMyCalander;
-                            myAppointments.Add(appt);
+                            // the original end time (the whole day while the event runs on past
+                            // it), so that both ends of the overnight event block slots.
+                            if (beganBefore)
+                            {
+                                var appt = new ConnectAppointment();
+                                appt.StartTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "00:00:01");
+                                appt.EndTime = Convert.ToDateTime(a.StartTime.ToShortDateString() + " " + (endsLater ? "23:59:59" : spanTime));
+                                appt.Subject = a.Subject;
+                                appt.isMyCalander = a.isMyCalander;
+                                myAppointments.Add(appt);
+                            }
                         }
                     }
                     else
                     {
-                        // This keeps the start date but moves the end onto the same day,
-                        // collapsing a long event to its time-of-day span.
-                        a.EndTime = Convert.ToDateTime(a.StartTime.ToShortDateString() + " " + a.EndTime.Hour + ":" + a.EndTime.Minute + ":" + a.EndTime.Second);
+                        // A long event is clipped to the selected day, so it blocks every slot
+                        // of that day it covers.
+                        if (timeWindow.StartTime.Date.CompareTo(a.StartTime.Date) > 0)
+                            a.StartTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "00:00:01");
+                        if (timeWindow.StartTime.Date.CompareTo(a.EndTime.Date) < 0)
+                            a.EndTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "23:59:59");
                         myAppointments.Add(a);
                     }
                 }
@@ -129,6 +139,7 @@ namespace FenroLin.Tasks.ScheduleMeeting
                     {
                         if (timeWindow.StartTime.Date.CompareTo(c.StartTime.Date) >= 0 && timeWindow.StartTime.Date.CompareTo(c.EndTime.Date) <= 0)
                         {
+                            bool endsLater = timeWindow.StartTime.Date.CompareTo(c.EndTime.Date) < 0, beganBefore = timeWindow.StartTime.Date.CompareTo(c.StartTime.Date) > 0;
                             c.StartTime = Convert.ToDateTime(timeWindow.StartTime.Date.ToShortDateString() + " " + c.StartTime.Hour + ":" + c.StartTime.Minute + ":" + c.StartTime.Second);
                             c.EndTime = Convert.ToDateTime(c.StartTime.AddDays(1).ToShortDateString() + " " + c.EndTime.Hour + ":" + c.EndTime.Minute + ":" + c.EndTime.Second);
                             var nextDateDiffTime = Convert.ToDateTime(c.EndTime).Subtract(Convert.ToDateTime(c.StartTime));
@@ -137,19 +148,26 @@ namespace FenroLin.Tasks.ScheduleMeeting
                             {
                                 c.EndTime = Convert.ToDateTime(c.StartTime.ToShortDateString() + " " + "23:59:59");
                             }
-                            roomAppointments.Add(c);
+                            if (endsLater)
+                                roomAppointments.Add(c);
 
-                            var appt = new ConnectAppointment();
-                            appt.StartTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "00:00:01");
-                            appt.EndTime = Convert.ToDateTime(c.StartTime.ToShortDateString() + " " + spanTime);
-                            appt.Subject = c.Subject;
-                            appt.isMyCalander = c.isMyCalander;
-                            roomAppointments.Add(appt);
+                            if (beganBefore)
+                            {
+                                var appt = new ConnectAppointment();
+                                appt.StartTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "00:00:01");
+                                appt.EndTime = Convert.ToDateTime(c.StartTime.ToShortDateString() + " " + (endsLater ? "23:59:59" : spanTime));
+                                appt.Subject = c.Subject;
+                                appt.isMyCalander = c.isMyCalander;
+                                roomAppointments.Add(appt);
+                            }
                         }
                     }
                     else
                     {
-                        c.EndTime = Convert.ToDateTime(c.StartTime.ToShortDateString() + " " + c.EndTime.Hour + ":" + c.EndTime.Minute + ":" + c.EndTime.Second);
+                        if (timeWindow.StartTime.Date.CompareTo(c.StartTime.Date) > 0)
+                            c.StartTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "00:00:01");
+                        if (timeWindow.StartTime.Date.CompareTo(c.EndTime.Date) < 0)
+                            c.EndTime = Convert.ToDateTime(timeWindow.StartTime.ToShortDateString() + " " + "23:59:59");
                         roomAppointments.Add(c);
                     }
                 }
