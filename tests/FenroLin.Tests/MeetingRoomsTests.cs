@@ -110,7 +110,7 @@ namespace FenroLin.Tests
         }
 
         [Fact]
-        public void MeetingScreen_ShowsTheMorningOfAnOvernightRoomBooking_AsBooked()
+        public void MeetingScreen_ShowsAnOvernightRoomBooking_AsBookedOnlyWhileItRuns()
         {
             var day = new DateTime(2030, 4, 9);
             new SendInvitationTask().Execute(new List<string> { "vega.c@corp-two.example" }, new Dictionary<string, object> { { "StartTime", day.AddHours(16) }, { "EndTime", day.AddHours(33) }, { "Scope", "Migration" } });
@@ -122,6 +122,13 @@ namespace FenroLin.Tests
             var screen = Device.Screen();
             Assert.Contains(Slot(day.AddHours(32)) + " Booked", screen);
             Assert.Contains(Slot(day.AddHours(33)) + "\"", screen);
+            Assert.Contains(Slot(day.AddHours(40)) + "\"", screen);
+
+            PickDate(day);
+
+            screen = Device.Screen();
+            Assert.Contains(Slot(day.AddHours(8)) + "\"", screen);
+            Assert.Contains(Slot(day.AddHours(16)) + " Booked", screen);
         }
 
         [Fact]

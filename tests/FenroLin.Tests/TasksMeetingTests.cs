@@ -51,9 +51,24 @@ namespace FenroLin.Tests
             Assert.Empty(dayBefore.Result.Data);
         }
 
+        /// <summary>In a zone ahead of UTC, as an invitee's times are local.</summary>
         [Fact]
         public void GetUserAvailabilities_ReportsAnInviteeBusyOnlyWhileBooked()
         {
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+            TimeZoneInfo.ClearCachedData();
+            try { InviteeBusyOnlyWhileBooked(); }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        void InviteeBusyOnlyWhileBooked()
+        {
+            Assert.NotEqual(TimeSpan.Zero, TimeZoneInfo.Local.BaseUtcOffset);
             var day = new DateTime(2030, 3, 5);
             Book(day.AddHours(14), day.AddHours(15), "Design sync", "meera@corp-two.example");
             var meera = new ChatEmployeeInfo { EmpName = "Meera", EmpEmail = "meera@corp-two.example" };
@@ -70,6 +85,39 @@ namespace FenroLin.Tests
             Assert.Equal("Meera", busy.Result.Data.BookedBy);
             Assert.False(all[0].isAvailable);
             Assert.True(all[1].isAvailable);
+        }
+
+        [Fact]
+        public void AvailabilityTasks_WithoutTimesTheyCanRead_ReportAnException()
+        {
+            var seen = new List<CustomTaskStatus>();
+            var one = new GetUserAvailabilities();
+            one.StatusListener += (t, s) => seen.Add(s);
+            one.Execute(new ChatEmployeeInfo { EmpName = "Meera", EmpEmail = "meera@corp-two.example" }, new Dictionary<string, object>());
+            var all = new UpdateAllUserAvailabilities();
+            all.StatusListener += (t, s) => seen.Add(s);
+            all.Execute(new List<ConnectAppointment>(), new Dictionary<string, object> { { "StartTime", "ten" }, { "EndTime", "eleven" } });
+
+            Assert.Equal(new[] { CustomTaskStatus.Started, CustomTaskStatus.Exception, CustomTaskStatus.Ended, CustomTaskStatus.Started, CustomTaskStatus.Exception, CustomTaskStatus.Ended }, seen);
+        }
+
+        /// <summary>A night shift (15:00 to 08:00), a three-day offsite and a two-night migration, each day they touch.</summary>
+        [Fact]
+        public void CreateSlotsTask_MarksALongOwnEventOnlyWhileItRuns()
+        {
+            var day = new DateTime(2030, 3, 11);
+            (double from, double to)[] events = { (15, 32), (57, 113), (136, 177) };
+            Book(day.AddHours(15), day.AddHours(32), "Night shift");
+            Book(day.AddHours(57), day.AddHours(113), "Offsite");
+            Book(day.AddHours(136), day.AddHours(177), "Migration");
+
+            for (var date = day; date <= day.AddDays(7); date = date.AddDays(1))
+            {
+                var task = new CreateSlotsTask();
+                task.Execute(me, new Dictionary<string, object> { { "selectedDateTime", date }, { "selectectdRoom", new MeetingRooms { Name = "Lyra", Address = "room.lyra@corp-two.example" } } });
+                foreach (var slot in task.Result.Data)
+                    Assert.True(events.Any(e => slot.StartTime >= day.AddHours(e.from) && slot.StartTime < day.AddHours(e.to)) == slot.hasClash, slot.StartTime.ToString("s"));
+            }
         }
 
         [Fact]
