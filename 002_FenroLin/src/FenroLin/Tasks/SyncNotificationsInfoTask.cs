@@ -49,6 +49,8 @@ namespace FenroLin.Tasks
                     tableStructure.Drop();
 
                     NotificationsListView.ResetNotifications();
+                    // The status report below is made from the account as it was before it is deleted.
+                    var eData = EmployeeData.GetInstance();
                     CredentialsStoreImplementation.DeleteAccount();
                     EmployeeData.ResetInstance();
 
@@ -77,7 +79,6 @@ namespace FenroLin.Tasks
                     var task = new SendForceOperationStatusTask();
 
                     var input = new AppRequestInputs();
-                    var eData = EmployeeData.GetInstance();
                     input.DeviceId = eData.DeviceId;
                     input.FenroLinId = eData.FenroLinId;
                     input.FenroLinKey = eData.FenroLinKey;
@@ -106,6 +107,9 @@ namespace FenroLin.Tasks
                         }
                     };
                     task.Execute(input);
+                    // A report that fails still leaves the tables the app reads.
+                    if (task.Result.Status != CustomTaskStatus.Success)
+                        tableStructure.Create();
                 }
             }
             catch (Exception e1)
