@@ -249,14 +249,14 @@ namespace FenroLin
 			}
 		}
 		/// <summary>
-		/// Stored as the caller supplies it; this property adds no encoding of its own.
+		/// Kept encrypted with the app's cipher, as the account keeps the staff password.
 		/// </summary>
 		public static String NonEmpPwd {
 			get {
-				return GetSettings.GetValueOrDefault(nonEmpPwdKey, nonEmpPwdValue);
+				return MimeRo.Utils.Crypto.SimpleDecryptWithPassword(GetSettings.GetValueOrDefault(nonEmpPwdKey, nonEmpPwdValue)) ?? nonEmpPwdValue;
 			}
 			set {
-				GetSettings.AddOrUpdateValue(nonEmpPwdKey, value);
+				GetSettings.AddOrUpdateValue(nonEmpPwdKey, MimeRo.Utils.Crypto.SimpleEncryptWithPassword(value));
 			}
 		}
 
