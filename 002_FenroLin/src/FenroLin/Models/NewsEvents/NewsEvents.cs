@@ -121,8 +121,8 @@ namespace FenroLin.Models.NewsEvents
 
         /// <summary>
         /// Fills the news and events sets without clearing them first and raises CollectionUpdated
-        /// while still holding the lock. cell is never assigned, so every call ends by throwing
-        /// NewsEventNotAvailable(0).
+        /// while still holding the lock. No single item is picked, so it returns null, as the news
+        /// screen's FilterByID does.
         /// </summary>
         public NEMainInfo FilterByID()
         {
@@ -147,10 +147,6 @@ namespace FenroLin.Models.NewsEvents
 
                 }
                 catch (Exception e) { Debug.SendToServer(e); }
-            }
-            if (cell == null)
-            {
-                throw new NewsEventNotAvailable(0);
             }
             return cell;
         }
