@@ -29,9 +29,9 @@ namespace FenroLin.Utils
         /// </summary>
         public static float ConvertToDP(Context c, float px) => TypedValue.ApplyDimension(ComplexUnitType.Dip, px, c.Resources.DisplayMetrics);
 		/// <summary>
-		/// With a pixel unit the value comes back unchanged.
+		/// Treats the argument as dp and returns pixels by the screen density.
 		/// </summary>
-		public static float ConvertToPixel(Context c, float dp) => TypedValue.ApplyDimension(ComplexUnitType.Px, dp, c.Resources.DisplayMetrics);
+		public static float ConvertToPixel(Context c, float dp) => TypedValue.ApplyDimension(ComplexUnitType.Dip, dp, c.Resources.DisplayMetrics);
 
 		public static float ScreenHeight(Context c) => c.Resources.DisplayMetrics.HeightPixels;
 		public static float ScreenWidth(Context c) => c.Resources.DisplayMetrics.WidthPixels;
