@@ -115,11 +115,12 @@ namespace MimeRo.Droid.Activities.LatestDashboard
 
             }
             /// <summary>
-            /// BindingAdapterPosition is -1 when the row is unbound, and indexing with it throws
-            /// outside any try.
+            /// A tap on a row that is being removed or not yet bound (no position) opens nothing.
             /// </summary>
             public void ShowDetails(object sender, EventArgs e)
             {
+                if (this.BindingAdapterPosition == RecyclerView.NoPosition)
+                    return;
                 Intent intent = new Intent(context, typeof(PaySlipDetailViewController));
                 intent.PutExtra("cycleId", items[this.BindingAdapterPosition].cycle_id);
                 intent.PutExtra("month", items[this.BindingAdapterPosition].month);
