@@ -106,10 +106,9 @@ namespace FenroLin.Tests
         public void CreateSlotsTask_MarksALongOwnEventOnlyWhileItRuns()
         {
             var day = new DateTime(2030, 3, 11);
-            (double from, double to)[] events = { (15, 32), (57, 113), (136, 177) };
-            Book(day.AddHours(15), day.AddHours(32), "Night shift");
-            Book(day.AddHours(57), day.AddHours(113), "Offsite");
-            Book(day.AddHours(136), day.AddHours(177), "Migration");
+            (double from, double to, string subject)[] events = { (15, 32, "Night shift"), (57, 113, "Offsite"), (136, 177, "Migration") };
+            foreach (var e in events)
+                Book(day.AddHours(e.from), day.AddHours(e.to), e.subject);
 
             for (var date = day; date <= day.AddDays(7); date = date.AddDays(1))
             {
